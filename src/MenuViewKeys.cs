@@ -1,0 +1,14 @@
+/// <summary>
+/// Key help view; Home returns to Settings.
+/// </summary>
+public class MenuViewKeys : MenuView
+{
+    public MenuViewKeys()
+    {
+    }
+
+    public void Home()
+    {
+        MenuMaster.instance.LoadView("Settings");
+    }
+}

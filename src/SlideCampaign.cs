@@ -1,0 +1,5 @@
+/// <summary>
+/// Campaign slide with no members of its own; behaviour comes entirely from SlideScenario.
+/// </summary>
+public class SlideCampaign : SlideScenario {
+}
