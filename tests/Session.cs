@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using Host;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	/// <summary>A run of the start, as the README's commands drive it, with saved settings of its own.</summary>
+	public class Session
+	{
+		readonly StringWriter output = new StringWriter();
+		Commands commands;
+		public readonly string Prefs;
+
+		public Session(string prefs = null)
+		{
+			Prefs = prefs ?? Path.Combine(Path.GetTempPath(), "flightgame-test-" + Guid.NewGuid().ToString("N"), "prefs.txt");
+			commands = Commands.Begin(output, Prefs);
+		}
+
+		/// <summary>Runs the command lines and gives back what the game printed meanwhile.</summary>
+		public string Run(params string[] lines)
+		{
+			int from = output.GetStringBuilder().Length;
+			foreach (string line in lines) commands.Run(line);
+			string printed = output.ToString().Substring(from);
+			Assert.DoesNotContain("exception:", printed);
+			return printed;
+		}
+
+		/// <summary>A new start on the same saved settings.</summary>
+		public Session Restart() { return new Session(Prefs); }
+
+		public bool Ended { get { return commands.Ended; } }
+	}
+}
