@@ -3,6 +3,14 @@ using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
+public enum eGameState
+{
+	INTRO,
+	PLAYING,
+	WIN,
+	GAMEOVER
+}
+
 public enum eMarket
 {
 	APPLE,
@@ -46,6 +54,26 @@ public class Master
 	public static List<ScenarioItem> ScenariosAvailable = new List<ScenarioItem>();
 	public static string ActiveMenu = string.Empty;									// Vista aperta al prossimo caricamento del menu
 	public static bool AudioRadioEnabled;
+	public static string Scenario = "Carrier";										// Scenario mostrato nella campagna
+
+	// Aerei disponibili, ciascuno con la portaerei (risorsa in Carriers/) da cui parte
+	public static List<AircraftItem> Aircrafts = new List<AircraftItem> {
+		new AircraftItem("SH60B", "CVN")
+	};
+	public static string Aircraft = "SH60B";										// Aereo dei voli liberi
+
+	// Stato della partita in corso
+	public static PlayBox SelectedPlayBox;
+	public static eGameState GameState = eGameState.INTRO;
+	public static bool Paused;
+	public static bool Replay;
+	public static int CameraView;
+	public static bool RemoteControlled;											// Partita comandata da un telecomando in rete
+	public static string WeatherEngine = "settings";								// "random" sceglie un weather set a caso
+	public static bool Ads = false;
+	public static bool LiteVersion = false;
+	public static bool IsTablet = false;
+	public static Texture LoadingTexture;
 
 	public Master()
 	{
@@ -56,6 +84,7 @@ public class Master
 	static void Load()
 	{
 		AudioRadioEnabled = PlayerPrefs.GetString("AudioRadioEnabled", "1") == "1";
+		Scenario = PlayerPrefs.GetString("Scenario", "Carrier");
 		AudioListener.volume = SoundOn ? 1 : 0;
 		// Gli scenari in vendita restano bloccati finché non sono acquistati
 		ScenariosAvailable = Scenarios.Where(a => a.ID == "Carrier").ToList();
@@ -92,6 +121,17 @@ public class Master
 	{
 		PlayerPrefs.DeleteAll();
 		Load();
+	}
+
+	public static string GetRandomAircraft()
+	{
+		return Aircrafts[Random.Range(0, Aircrafts.Count)].ID;
+	}
+
+	// Cerca tra i figli attivi (a qualsiasi profondità) l'oggetto con il nome indicato
+	public static Transform FindGO(Transform parent, string name)
+	{
+		return parent.GetComponentsInChildren<Transform>().FirstOrDefault(a => a.name == name);
 	}
 
 	// Cerca tra i figli (a qualsiasi profondità) l'oggetto con il nome indicato
