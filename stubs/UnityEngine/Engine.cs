@@ -16,6 +16,7 @@ namespace UnityEngine
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly Dictionary<string, Func<Object>> resources = new Dictionary<string, Func<Object>>();
+		static readonly Dictionary<string, Func<string, Object>> folders = new Dictionary<string, Func<string, Object>>();
 		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 		static readonly List<KeyValuePair<Object, float>> toDestroy = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
@@ -36,6 +37,8 @@ namespace UnityEngine
 
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 		public static void RegisterResource(string path, Func<Object> build) { resources[path] = build; }
+		/// <summary>Every path under a folder, such as placeholder sounds under "Audio/": built from the path's last part.</summary>
+		public static void RegisterFolder(string folder, Func<string, Object> build) { folders[folder] = build; }
 
 		/// <summary>Empties the player: no objects, time at zero, nothing loaded; the registry stays.</summary>
 		public static void Reset()
@@ -56,7 +59,12 @@ namespace UnityEngine
 		{
 			if (!loaded.TryGetValue(path, out Object o))
 			{
-				if (!resources.TryGetValue(path, out Func<Object> build)) return null;
+				string folder = path.Contains('/') ? path.Substring(0, path.LastIndexOf('/') + 1) : "";
+				if (!resources.TryGetValue(path, out Func<Object> build))
+				{
+					if (!folders.TryGetValue(folder, out Func<string, Object> make)) return null;
+					build = () => make(path.Substring(folder.Length));
+				}
 				bool was = BuildingPrefab;
 				BuildingPrefab = true;
 				try { o = build(); }

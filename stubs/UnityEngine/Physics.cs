@@ -163,11 +163,25 @@ namespace UnityEngine
 					now.Add((a, b));
 					if (!touching.Contains((a, b))) Meet(a, b, ra, rb, "Enter");
 					else Meet(a, b, ra, rb, "Stay");
+					Hold(a, ra, b, rb);
+					Hold(b, rb, a, ra);
 				}
 			foreach (var p in touching.ToList())
 				if (!now.Contains(p) && p.Item1 != null && p.Item2 != null) Meet(p.Item1, p.Item2, p.Item1.attachedRigidbody, p.Item2.attachedRigidbody, "Exit");
 			touching.Clear();
 			touching.UnionWith(now);
+		}
+
+		/// <summary>A moving body that comes down on a still or kinematic collider (ground, deck, sea) rests on its top.</summary>
+		static void Hold(Collider a, Rigidbody ra, Collider b, Rigidbody rb)
+		{
+			if (a.isTrigger || b.isTrigger || ra == null || ra.isKinematic || (rb != null && !rb.isKinematic) || !a.enabled || !b.enabled) return;
+			Bounds ba = a.bounds, bb = b.bounds;
+			float depth = bb.max.y - ba.min.y;
+			if (depth <= 0 || depth > ba.size.y || ba.center.y < bb.center.y) return;
+			ra.transform.position += Vector3.up * depth;
+			float floor = rb != null ? rb.velocity.y : 0;
+			if (ra.velocity.y < floor) ra.velocity = new Vector3(ra.velocity.x, floor, ra.velocity.z);
 		}
 
 		static void Meet(Collider a, Collider b, Rigidbody ra, Rigidbody rb, string phase)

@@ -146,7 +146,7 @@ namespace UnityEngine
             return output;
         }
 
-        static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
+        public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
         {
             Vector3 d = target - current;
             float m = d.magnitude;

@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Host
+{
+	public static partial class Scenes
+	{
+		static void RegisterLevels()
+		{
+			for (int i = 1; i <= 5; i++)
+			{
+				int scenario = i;
+				Engine.RegisterScene("scene" + i, () => LevelScene(scenario));
+			}
+			Engine.RegisterResource("Menu/Manager", ManagerPrefab);
+			Engine.RegisterResource("Carriers/CVN", CarrierPrefab);
+			foreach (string set in new[] { "DAY", "DAWN", "OVERCAST", "NIGHT" })
+			{
+				string name = set;
+				Engine.RegisterResource("WeatherSets/" + name, () => WeatherPrefab(name));
+			}
+			Engine.RegisterFolder("Audio/", name => new AudioClip(name, 2));
+			Engine.RegisterFolder("Audio/Music/", name => new AudioClip(name, 20));
+			Engine.RegisterFolder("Scene/", name => new GameObject(name, typeof(ParticleSystem)));
+			Engine.RegisterFolder("Explosions/", name => new GameObject(name, typeof(ParticleEmitter)));
+			Engine.RegisterResource("Aircrafts/Shared/BlobShadowHD", () => new GameObject("BlobShadowHD", typeof(CharacterShadow)));
+			RegisterAircraft();
+		}
+
+		/// <summary>The level class that the selected box names: a mission by its level name, a challenge by its type, a free flight by its index.</summary>
+		public static Type LevelClass(PlayBox box)
+		{
+			switch (box.playBoxType)
+			{
+				case PlayBox.PlayBoxType.Mission:
+					string n = box.levelName;
+					return Type.GetType(string.Format("Level{0}_Mission{1}, Game", n.Substring(5, 1), n.Substring(n.Length - 2)));
+				case PlayBox.PlayBoxType.Challenge:
+					return Type.GetType("Level_" + box.challengerType + ", Game");
+				default:
+					return new[] { typeof(Level_FreeFlight), typeof(Level_CarrierLanding), typeof(Level_CarrierTakeoff) }[box.index - 1];
+			}
+		}
+
+		/// <summary>A scenario's scene: sea, sun, cameras, the carrier's route, the targets the levels name, the in-game views and the level.</summary>
+		static void LevelScene(int scenario)
+		{
+			GameObject ocean = Obj("Ocean", null, typeof(BoxCollider));
+			ocean.layer = 15;
+			ocean.GetComponent<BoxCollider>().size = new Vector3(40000, 2, 40000);
+			ocean.transform.position = new Vector3(0, -1, 0);
+			Obj("Sun1", null, typeof(Light)).GetComponent<Light>().type = LightType.Directional;
+
+			GameObject group = Obj("CameraGroup", null, typeof(CameraSmooth), typeof(CameraTouch), typeof(RotateAR2));
+			group.GetComponent<CameraSmooth>().enabled = false;
+			group.GetComponent<RotateAR2>().enabled = false;
+			GameObject main = Obj("MainCamera", group.transform, typeof(Camera));
+			Obj("AircraftCamera", main.transform, typeof(Camera));
+			GameObject cockpit = Obj("CockpitCamera", null);
+			Obj("innercockpitcamera", cockpit.transform, typeof(Camera));
+
+			Transform route = Obj("TrajectoryCarrier", null).transform;
+			foreach (Vector3 p in new[] { Vector3.zero, new Vector3(0, 0, 3000), new Vector3(3000, 0, 3000), new Vector3(3000, 0, 0) })
+				Obj("P", route).transform.position = p;
+
+			// The places and objects that the levels look up by name.
+			Waypoint("WPT1", new Vector3(0, 300, 4000));
+			Waypoint("WPT2", new Vector3(4000, 300, 4000));
+			Waypoint("CHP1", new Vector3(2000, 100, 2000));
+			Ground("LND1", new Vector3(-3000, 0, 2000));
+			Ground("LND2", new Vector3(-3000, 0, -2000));
+			Ground("ARP1", new Vector3(-5000, 0, 0));
+			Ground("RES", new Vector3(-2000, 0, 5000));
+			Ground("PLT", new Vector3(2000, 0, 6000));
+			Ground("REL", new Vector3(5000, 0, 1000));
+			foreach (string t in new[] { "DEL7", "CRG1", "CRG2", "CRG3", "SUB1", "SUB2" })
+				Destroyable(t, new Vector3(1000 * (t[t.Length - 1] - '0'), 0, 5000 + (t[0] - 'A') * 10));
+
+			GameObject gui = Obj("GUI", null, typeof(InputManager));
+			AudioSource radio = Obj("AudioRadio", gui.transform).AddComponent<AudioSource>();
+			radio.playOnAwake = false;
+			AudioSource background = Obj("BackgroundRadio", radio.transform).AddComponent<AudioSource>();
+			background.playOnAwake = false;
+			background.loop = true;
+			background.clip = (AudioClip)Resources.Load("Audio/radio");
+			radio.gameObject.AddComponent<AudioRadio>().BackgroundRadio = background;
+
+			// The level wakes after the input manager and starts before the views open.
+			GameObject level = Obj("Level", null);
+			Level l = (Level)level.AddComponent(LevelClass(global::Master.SelectedPlayBox));
+			l.RandomStart = false;
+			l.RandomStartCarrier = false;
+			l.StartY = 300;
+			l.StartZ = -2000;
+			l.StartSpeed = 60;
+			l.StartPotenza = 0.6f;
+
+			MenuMaster views = Master("InGame");
+			views.transform.parent = gui.transform;
+			MenuViewInGame inGame = View<MenuViewInGame>("InGame", views.transform);
+			inGame.BtnView = Add<SingleControlManager>("BtnView", inGame.transform);
+			foreach (string v in new[] { "Pause", "Win", "End", "Map", "Replay" }) View<MenuView>(v, views.transform);
+			MenuViewInfo info = View<MenuViewInfo>("Info", views.transform);
+			for (int i = 1; i <= 6; i++) Label("Page" + i, info.transform, "Help page " + i);
+
+		}
+
+		static TargetTag Tag(GameObject g, bool enemy)
+		{
+			TargetTag t = g.AddComponent<TargetTag>();
+			t.Name = g.name;
+			t.IsEnemy = enemy;
+			return t;
+		}
+
+		static void Waypoint(string name, Vector3 p)
+		{
+			Obj(name, null).transform.position = p;
+		}
+
+		static void Ground(string name, Vector3 p)
+		{
+			GameObject g = Obj(name, null, typeof(BoxCollider));
+			g.GetComponent<BoxCollider>().size = new Vector3(200, 2, 200);
+			g.transform.position = p;
+			g.layer = 15;
+		}
+
+		static void Destroyable(string name, Vector3 p)
+		{
+			GameObject g = Obj(name, null, typeof(BoxCollider), typeof(DestroyableElement));
+			g.transform.position = p;
+			g.GetComponent<BoxCollider>().size = new Vector3(30, 10, 60);
+			Tag(g, true);
+		}
+
+		/// <summary>The in-game interface: messages, the controls, the panel's parts, music.</summary>
+		static GameObject ManagerPrefab()
+		{
+			GameObject g = new GameObject("Manager", typeof(Manager), typeof(ControlPanelManager), typeof(MenuMusic), typeof(AudioSource), typeof(StateManager), typeof(GUITargetMarks), typeof(GUIRadarTargetMarks), typeof(GUIRadarMissileMarks));
+			g.GetComponent<AudioSource>().playOnAwake = false;
+			Manager m = g.GetComponent<Manager>();
+			GameObject message = Obj("GUIMessage", g.transform, typeof(GUIMessage), typeof(AudioSource));
+			message.GetComponent<AudioSource>().playOnAwake = false;
+			message.GetComponent<AudioSource>().clip = new AudioClip("typing", 0.1f);
+			GUIMessage gm = message.GetComponent<GUIMessage>();
+			gm.Label = Label("Text", message.transform);
+			gm.Background = Add<UISprite>("Background", message.transform);
+			gm.Bar = Add<UISprite>("Bar", message.transform);
+			m.GUIMessage = message;
+			m.ControlsFull = Obj("Controls", g.transform);
+			Controls(m.ControlsFull.transform);
+			ControlPanelManager panel = g.GetComponent<ControlPanelManager>();
+			panel.HUD = Obj("HUD", g.transform);
+			panel.HUDNumbers = Obj("HUDNumbers", g.transform);
+			panel.ILS = Obj("ILS", g.transform);
+			panel.Radar = Obj("Radar", g.transform);
+			panel.LaunchButton = Obj("LaunchButton", g.transform);
+			panel.LaunchButton.SetActive(false);
+			return g;
+		}
+
+		/// <summary>The player's controls, each registered by its name.</summary>
+		static void Controls(Transform parent)
+		{
+			Add<SingleControlManager>("Score", parent);
+			Add<SingleControlManager>("FireFlares", parent);
+			Add<SingleControlManager>("FireMissile", parent);
+		}
+
+		static GameObject CarrierPrefab()
+		{
+			GameObject g = new GameObject("CVN", typeof(Rigidbody), typeof(TrajectoryControllerSimple), typeof(Carrier));
+			g.GetComponent<Rigidbody>().useGravity = false;
+			GameObject deck = Obj("Deck", g.transform, typeof(BoxCollider));
+			deck.GetComponent<BoxCollider>().size = new Vector3(40, 20, 300);
+			deck.transform.localPosition = new Vector3(0, 10, 0);
+			deck.layer = 15;
+			GameObject car = Obj("CAR", g.transform);
+			car.transform.localPosition = new Vector3(0, 20, -100);
+			Tag(car, false).HasIflols = true;
+			Obj("Iflols", g.transform, typeof(Iflols)).transform.localPosition = new Vector3(-20, 20, -80);
+			Obj("Aircrafts", g.transform);
+			return g;
+		}
+
+		static GameObject WeatherPrefab(string name)
+		{
+			GameObject g = new GameObject(name, typeof(WeatherSet));
+			WeatherSet w = g.GetComponent<WeatherSet>();
+			w.Name = name;
+			w.Lights = name == "NIGHT";
+			w.SunIntensity = name == "NIGHT" ? 0.1f : name == "DAY" ? 0.6f : 0.4f;
+			return g;
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Ombra a macchia sotto un oggetto: resta sul terreno sotto il bersaglio e si rimpicciolisce con la quota.
+/// </summary>
+public class CharacterShadow : MonoBehaviour
+{
+	public GameObject target;
+	public float Size = 10;
+
+	void LateUpdate()
+	{
+		if (target == null) {
+			return;
+		}
+		RaycastHit hit;
+		Vector3 p = target.transform.position;
+		float ground = Physics.Raycast(new Ray(p, Vector3.down), out hit, 2000, 1 << 15) ? hit.point.y : 0;
+		transform.position = new Vector3(p.x, ground + 0.1f, p.z);
+		float s = Size / (1 + (p.y - ground) / 100);
+		transform.localScale = new Vector3(s, 1, s);
+	}
+}

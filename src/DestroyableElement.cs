@@ -1,0 +1,89 @@
+using UnityEngine;
+
+/// <summary>
+/// Oggetto che si può distruggere: i colpi ne consumano Health; a zero passa allo stato
+/// distrutto (parti intatte spente, rottami accesi, esplosione), dà Score punti e lo registra
+/// per il replay.
+/// </summary>
+public class DestroyableElement : ReplayObject
+{
+	public float Health = 100;
+	public int Score = 100;
+	public GameObject[] ActiveGameObjects = new GameObject[0];						// Parti intatte
+	public GameObject[] DestroyedGameObjects = new GameObject[0];					// Rottami
+	public string ExplosionName;													// Risorsa in Explosions/
+	public Vector3 ExplosionOffset;
+	public float ExplosionForce;
+	public float ExplosionRange = 50;
+	public bool RemoveAfter;														// Le parti intatte restano visibili
+	[HideInInspector] public bool Destroyed;
+	[HideInInspector] public string PendingReplayEvents = string.Empty;
+
+	protected virtual void Start()
+	{
+		if (Level.ActiveLevel != null && !Level.ActiveLevel.ReplayObjectList.Contains(gameObject)) {
+			Level.ActiveLevel.ReplayObjectList.Add(gameObject);
+		}
+	}
+
+	// Un colpo ricevuto
+	public void Hit(float damage)
+	{
+		if (Destroyed) {
+			return;
+		}
+		Health -= damage;
+		if (Health <= 0) {
+			Destroyed = true;
+			PendingReplayEvents = "destroyed";
+			DestroyObject();
+			Level.ActiveLevel.AddScore(Score);
+		}
+	}
+
+	protected virtual void DestroyObject()
+	{
+		if (!RemoveAfter) {
+			foreach (GameObject go in ActiveGameObjects) {
+				go.SetActive(false);
+			}
+		}
+		foreach (GameObject go in DestroyedGameObjects) {
+			go.SetActive(true);
+		}
+		if (!string.IsNullOrEmpty(ExplosionName)) {
+			Object.Instantiate(Resources.Load(string.Format("Explosions/{0}", ExplosionName)), transform.position + ExplosionOffset, Quaternion.identity);
+		}
+		TargetTag tag = GetComponent<TargetTag>();
+		if (tag != null) {
+			tag.enabled = false;
+		}
+	}
+
+	public override ObjectFrame RecordReplayFrame()
+	{
+		ObjectFrameDE frame = new ObjectFrameDE();
+		frame.Position = transform.position;
+		frame.EulerAngles = transform.eulerAngles;
+		frame.Destroyed = Destroyed;
+		frame.Events = PendingReplayEvents;
+		PendingReplayEvents = string.Empty;
+		return frame;
+	}
+
+	public override void SetReplayFrame(ObjectFrame Frame)
+	{
+		transform.position = Frame.Position;
+		transform.eulerAngles = Frame.EulerAngles;
+		ObjectFrameDE frame = Frame as ObjectFrameDE;
+		if (frame != null && frame.Destroyed != Destroyed) {
+			Destroyed = frame.Destroyed;
+			foreach (GameObject go in ActiveGameObjects) {
+				go.SetActive(!Destroyed || RemoveAfter);
+			}
+			foreach (GameObject go in DestroyedGameObjects) {
+				go.SetActive(Destroyed);
+			}
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Punti del radar per i missili in volo (oggetti con tag "Missile") entro la portata.
+/// </summary>
+public class GUIRadarMissileMarks : MonoBehaviour
+{
+	public static GUIRadarMissileMarks instance;
+	public float Range = 10000;
+	[HideInInspector] public List<Vector2> Marks = new List<Vector2>();
+
+	void Awake()
+	{
+		instance = this;
+	}
+
+	public void SearchTargets()
+	{
+		Marks.Clear();
+		Transform aircraft = Level.ActiveLevel.ActiveAircraft.transform;
+		foreach (GameObject m in GameObject.FindGameObjectsWithTag("Missile")) {
+			Vector3 d = aircraft.InverseTransformDirection(m.transform.position - aircraft.position);
+			if (new Vector2(d.x, d.z).magnitude < Range) {
+				Marks.Add(new Vector2(d.x, d.z) / Range);
+			}
+		}
+	}
+}

@@ -1,0 +1,161 @@
+using UnityEngine;
+
+// Comandi del giocatore: potenza, flap, aerofreno, timone, inclinazione del dispositivo,
+// carrello, ali, modalita' verticale, pausa e viste. Vive nella GUI del livello.
+public class InputManager : MonoBehaviour {
+	public static InputManager ActiveInputManager;
+
+	[HideInInspector] public float Potenza;			// Manetta (0-1)
+	[HideInInspector] public float Flaps;			// Flap richiesti (gradi)
+	[HideInInspector] public float Airbrake;		// Aerofreno (0-1)
+	[HideInInspector] public float Rudder;			// Timone (-1..1)
+	[HideInInspector] public float Pitch;			// Beccheggio del dispositivo, gradi oltre la calibrazione
+	[HideInInspector] public Vector3 PitchYaw;		// Beccheggio (x) e rollio (z) con la sensibilita'
+	[HideInInspector] public float YawNoSens;		// Rollio del dispositivo senza sensibilita'
+	[HideInInspector] public float OffsetPitch = -55;	// Inclinazione di riposo del dispositivo
+	[HideInInspector] public eGearState StatoWings = eGearState.DOWN;	// DOWN: ali aperte
+	[HideInInspector] public Vector2 PanAngle;		// Sguardo nel cockpit
+	[HideInInspector] public float Zoom;
+	public float WingsFoldedAngle = 90;				// Angolo delle ali chiuse
+	public float WingsTime = 4;						// Durata di apertura/chiusura delle ali
+
+	void Awake() {
+		ActiveInputManager = this;
+	}
+
+	Aircraft ActiveAircraft {
+		get { return Level.ActiveLevel != null ? Level.ActiveLevel.ActiveAircraft : null; }
+	}
+
+	// A terra, in combattimento (obiettivo nemico sul radar) o in volo
+	public eStatoAereo StatoAereo {
+		get {
+			switch (ActiveAircraft.Stato) {
+			case eAereoState.INVOLO:
+			case eAereoState.DECOLLO:
+			case eAereoState.ESPLOSO:
+			case eAereoState.COLLISIONETERRA:
+			case eAereoState.REFUELING:
+				TargetTag target = Level.ActiveLevel.RadarCurrentTarget;
+				return target != null && target.IsEnemy ? eStatoAereo.COMBAT_ENTER : eStatoAereo.INVOLO;
+			default:
+				return eStatoAereo.ATERRA;
+			}
+		}
+	}
+
+	public eGearState StatoLandingGear {
+		get { return ActiveAircraft.LandingGearState; }
+	}
+
+	void Update() {
+		// Inclinazione del dispositivo: x rollio, y e z beccheggio (a faccia in su vale -90)
+		Vector3 acc = Input.acceleration;
+		if (Screen.orientation != ScreenOrientation.LandscapeLeft)
+			acc.x = -acc.x;
+		Pitch = Mathf.Clamp(Mathf.DeltaAngle(OffsetPitch, RawPitch(acc)), -90, 90);
+		YawNoSens = -Mathf.Asin(Mathf.Clamp(acc.x, -1, 1)) * Mathf.Rad2Deg;
+		float sens = 0.5f + Master.Sensitivity;
+		PitchYaw = new Vector3(Mathf.Clamp(Pitch * sens, -90, 90), 0, Mathf.Clamp(YawNoSens * sens, -90, 90));
+
+		// Ali: si aprono e chiudono in WingsTime secondi
+		if (ActiveAircraft != null && (StatoWings == eGearState.TOUP || StatoWings == eGearState.TODOWN)) {
+			float target = StatoWings == eGearState.TOUP ? WingsFoldedAngle : 0;
+			float angle = Mathf.MoveTowards(ActiveAircraft.WingsAngle, target, WingsFoldedAngle / WingsTime * Time.deltaTime);
+			ActiveAircraft.SetWings(angle);
+			if (angle == target)
+				StatoWings = StatoWings == eGearState.TOUP ? eGearState.UP : eGearState.DOWN;
+		}
+	}
+
+	static float RawPitch(Vector3 acc) {
+		return Mathf.Atan2(acc.z, -acc.y) * Mathf.Rad2Deg;
+	}
+
+	// La posizione attuale del dispositivo diventa quella di riposo
+	public void SetCalibration() {
+		OffsetPitch = RawPitch(Input.acceleration);
+		PlayerPrefs.SetFloat("OffsetPitch", OffsetPitch);
+	}
+
+	// Stato iniziale dei comandi all'avvio del livello
+	public void InitializeInputGUI(int gear, float potenza) {
+		Potenza = potenza;
+		Airbrake = 0;
+		Rudder = 0;
+		StatoWings = eGearState.DOWN;
+		if (ActiveAircraft != null) {
+			ActiveAircraft.SetWings(0);
+			if ((eGearState)gear == eGearState.DOWN)
+				ActiveAircraft.GearDown();
+			else if ((eGearState)gear == eGearState.UP)
+				ActiveAircraft.GearUp();
+		}
+	}
+
+	public void AnimLandingGearDown() {
+		ActiveAircraft.SetLandingGearDown();
+	}
+
+	public void AnimLandingGearUp() {
+		ActiveAircraft.SetLandingGearUp();
+	}
+
+	public void AnimWingsUp() {
+		StatoWings = eGearState.TOUP;
+	}
+
+	public void AnimWingsDown() {
+		StatoWings = eGearState.TODOWN;
+	}
+
+	public void SetVertical(bool vertical) {
+		ActiveAircraft.Vertical = vertical;
+	}
+
+	// Lancio dalla catapulta (pulsante di lancio)
+	public void Launch() {
+		if (ActiveAircraft.Stato == eAereoState.LANCIOPRONTO && !Master.Paused) {
+			ActiveAircraft.Lancio();
+			ControlPanelManager.instance.LaunchButton.SetActive(false);
+		}
+	}
+
+	public void SetPaused() {
+		Level.ActiveLevel.SetPaused();
+	}
+
+	public void SetResumed() {
+		Level.ActiveLevel.SetResumed();
+	}
+
+	public void SetViewChanged() {
+		Level.ActiveLevel.NextCameraView();
+	}
+
+	// Torna alla vista esterna
+	public void SetViewBase() {
+		if (Master.Paused || Master.GameState != eGameState.PLAYING)
+			return;
+		Level.ActiveLevel.CameraView = 0;
+		Master.CameraView = 0;
+		Level.ActiveLevel.SetView(0);
+		Level.ActiveLevel.SetGUIEnabled(true);
+	}
+
+	public void SetView(int view) {
+		Level.ActiveLevel.CameraView = view;
+		Level.ActiveLevel.SetView(view);
+	}
+
+	// Riporta lo sguardo e lo zoom al centro
+	public void ResetView(bool immediate) {
+		if (immediate) {
+			PanAngle = Vector2.zero;
+			Zoom = 0;
+		} else {
+			PanAngle = Vector2.Lerp(PanAngle, Vector2.zero, Time.deltaTime * 5);
+			Zoom = Mathf.Lerp(Zoom, 0, Time.deltaTime * 5);
+		}
+	}
+}

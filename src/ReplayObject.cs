@@ -1,0 +1,21 @@
+using UnityEngine;
+
+// Oggetto che viene registrato e riprodotto nel replay
+public class ReplayObject : MonoBehaviour {
+	public virtual void InitReplay(ObjectFrame Frame) {
+		if (Frame != null)
+			SetReplayFrame(Frame);
+	}
+
+	public virtual ObjectFrame RecordReplayFrame() {
+		ObjectFrame frame = new ObjectFrame();
+		frame.Position = transform.position;
+		frame.EulerAngles = transform.eulerAngles;
+		return frame;
+	}
+
+	public virtual void SetReplayFrame(ObjectFrame Frame) {
+		transform.position = Frame.Position;
+		transform.eulerAngles = Frame.EulerAngles;
+	}
+}

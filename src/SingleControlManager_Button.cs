@@ -1,0 +1,3 @@
+// Pulsante: tenuto premuto (fuoco) o toccato
+public class SingleControlManager_Button : SingleControlManager {
+}

@@ -1,0 +1,3 @@
+// Cursore: sa se e' tenuto premuto mentre si trascina
+public class SingleControlManager_Slider : SingleControlManager {
+}

@@ -1,0 +1,11 @@
+// Interruttore: il tocco lo accende o lo spegne
+public class SingleControlManager_SwitchVertical : SingleControlManager {
+	protected override void Refresh() {
+		base.Refresh();
+		ShowChecked();
+	}
+
+	void OnClick() {
+		Switch();
+	}
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+/// <summary>
+/// Fa seguire all'oggetto i punti figli di Trajectory, in giro chiuso, alla velocità TargetSpeed.
+/// Lo usa la portaerei; TrajectoryControllerAircraft lo estende per gli aerei nemici.
+/// </summary>
+public class TrajectoryControllerSimple : MonoBehaviour
+{
+	public Transform Trajectory;
+	public int StartFromPoint;
+	public bool RandomStart;
+	public float TargetSpeed = 15f;
+	public float SpeedFactor = 1f;													// Rapidità con cui la velocità raggiunge TargetSpeed
+	public float RotationSpeed = 1f;												// Gradi al secondo di virata per unità di velocità
+	public float ReachDistance = 50f;												// Distanza a cui un punto si considera raggiunto
+	[HideInInspector] public Transform NextTarget;
+	[HideInInspector] public float currentSpeed;
+
+	public virtual void Start()
+	{
+		int count = Trajectory.childCount;
+		int index = RandomStart ? Random.Range(0, count) : StartFromPoint % count;
+		transform.position = Trajectory.GetChild(index).position;
+		NextTarget = Trajectory.GetChild((index + 1) % count);
+		transform.LookAt(new Vector3(NextTarget.position.x, transform.position.y, NextTarget.position.z));
+		currentSpeed = TargetSpeed;
+	}
+
+	protected virtual void FixedUpdate()
+	{
+		if (NextTarget == null || Master.Replay) {
+			return;
+		}
+		Vector3 toTarget = NextTarget.position - transform.position;
+		toTarget.y = 0;
+		if (toTarget.magnitude < ReachDistance) {
+			NextTarget = Trajectory.GetChild((NextTarget.GetSiblingIndex() + 1) % Trajectory.childCount);
+			return;
+		}
+		float turn = Mathf.DeltaAngle(transform.eulerAngles.y, Quaternion.LookRotation(toTarget).eulerAngles.y);
+		float maxTurn = RotationSpeed * Time.deltaTime;
+		transform.Rotate(new Vector3(0, Mathf.Clamp(turn, -maxTurn, maxTurn), 0), Space.World);
+		currentSpeed = Mathf.Lerp(currentSpeed, TargetSpeed, Time.deltaTime * SpeedFactor);
+		if (rigidbody != null && !rigidbody.isKinematic) {
+			rigidbody.velocity = transform.forward * currentSpeed;
+		} else {
+			transform.position += transform.forward * currentSpeed * Time.deltaTime;
+		}
+	}
+}
