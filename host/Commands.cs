@@ -54,10 +54,12 @@ namespace Host
 					Find(words[1])?.SendMessage("OnPress", words[0] == "press");
 					break;
 				case "slide":
-					Component<UISlider>(words[1]).value = Number(words[2]);
+					UISlider slider = Component<UISlider>(words[1]);
+					if (slider != null) slider.value = Number(words[2]);
 					break;
 				case "type":
-					Component<UIInput>(words[1]).value = rest.Substring(words[1].Length).Trim();
+					UIInput input = Component<UIInput>(words[1]);
+					if (input != null) input.value = rest.Substring(words[1].Length).Trim();
 					break;
 				case "key":
 					KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), words[1], true);
