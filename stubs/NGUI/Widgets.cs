@@ -5,6 +5,7 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>A listener: a method, by name, of a script.</summary>
+[System.Serializable]
 public class EventDelegate
 {
 	public MonoBehaviour target;

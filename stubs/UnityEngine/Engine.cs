@@ -371,6 +371,14 @@ namespace UnityEngine
 				return c;
 			}
 			if (v is IDictionary d && v.GetType().IsGenericType) return Activator.CreateInstance(v.GetType(), d);
+			// A serializable class of the scripts (e.g. a button's EventDelegate) is copied, its references remapped
+			if (v != null && v.GetType().IsClass && v.GetType().IsSerializable && v.GetType().Assembly != typeof(object).Assembly)
+			{
+				object c = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null);
+				foreach (FieldInfo f in v.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+					if (!f.IsInitOnly) f.SetValue(c, CopyValue(f.GetValue(v), map));
+				return c;
+			}
 			return v;
 		}
 	}
