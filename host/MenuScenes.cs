@@ -27,6 +27,8 @@ namespace Host
 			Button("Exit", home.transform, "Exit");
 
 			SettingsView(m.transform);
+			CampaignView(m.transform);
+			LevelStart(m);
 
 			MenuViewReset reset = View<MenuViewReset>("Reset", m.transform);
 			Label("Question", reset.transform, "Reset all progress and settings?");
@@ -81,6 +83,78 @@ namespace Host
 			Button("Rate", info, "Rate");
 			Button("Web", info, "Web");
 			Button("Video", info, "Video");
+		}
+
+		/// <summary>Campaign: the tabs switch the slides of missions, challenges and free flights of the scenario shown.</summary>
+		static void CampaignView(Transform master)
+		{
+			MenuView c = View<MenuView>("Campaign", master);
+			UILabel scenario = Label("Scenario", c.transform);
+			Transform tabs = Obj("Tabs", c.transform).transform;
+			SlideScenario missions = Slide<SlideCampaign>("MissionSlide", c, PlayBox.PlayBoxType.Mission, 0, scenario);
+			SlideScenario challenges = Slide<SlideChallenges>("ChallengeSlide", c, PlayBox.PlayBoxType.Challenge, 1, scenario);
+			SlideScenario free = Slide<SlideChallenges>("FreeFlightSlide", c, PlayBox.PlayBoxType.FreeFlight, 2, scenario);
+			Button("Missions", tabs, "Missions", missions, "Select");
+			Button("Challenges", tabs, "Challenges", challenges, "Select");
+			Button("FreeFlights", tabs, "Free flights", free, "Select");
+			Button("NextScenario", c.transform, "Next scenario", missions, "NextScenario");
+		}
+
+		static SlideScenario Slide<T>(string name, MenuView view, PlayBox.PlayBoxType kind, int tab, UILabel scenario) where T : SlideScenario
+		{
+			T s = Add<T>(name, view.transform);
+			s.Kind = kind;
+			s.Tab = tab;
+			s.LblScenario = scenario;
+			s.Grid = Add<UIGrid>("Grid", s.transform);
+			return s;
+		}
+
+		/// <summary>The selected box's intro message, then the loading screen, which loads its scene.</summary>
+		static void LevelStart(MenuMaster m)
+		{
+			IntroMessage intro = Add<IntroMessage>("IntroMessage", m.transform);
+			intro.Message = Obj("Message", intro.transform, typeof(GUIMessageIntro), typeof(AudioSource)).GetComponent<GUIMessageIntro>();
+			intro.Message.Label = Label("Text", intro.Message.transform);
+			intro.Message.gameObject.SetActive(false);
+			m.IntroMessage = intro.gameObject;
+			m.Loading = Obj("Loading", m.transform, typeof(MenuLoading));
+			Label("Text", m.Loading.transform, "Loading...");
+			m.Loading.SetActive(false);
+		}
+
+		/// <summary>The prefabs that the menu's lists are built of.</summary>
+		static void MenuResources()
+		{
+			Engine.RegisterResource("Menu/MissionItem", () =>
+			{
+				MissionBox b = Add<MissionBox>("MissionItem", null);
+				b.LblNumber = Label("Number", b.transform);
+				b.LblTitle = Label("Title", b.transform);
+				b.LblDescription = Label("Description", b.transform);
+				b.LblScore = Label("Score", b.transform);
+				b.LblOnline = Label("Online", b.transform, "Online");
+				b.SprLocked = Sprite("Locked", b.transform, "lock");
+				b.SprBronze = Sprite("Bronze", b.transform, "medal_bronze");
+				b.SprSilver = Sprite("Silver", b.transform, "medal_silver");
+				b.SprGold = Sprite("Gold", b.transform, "medal_gold");
+				Button("Play", b.transform, "Play", b, "Play");
+				return b.gameObject;
+			});
+		}
+
+		static UIButton Button(string name, Transform parent, string caption, MonoBehaviour target, string method)
+		{
+			UIButton b = Button(name, parent, caption);
+			b.onClick.Add(new EventDelegate(target, method));
+			return b;
+		}
+
+		static UISprite Sprite(string name, Transform parent, string sprite)
+		{
+			UISprite s = Add<UISprite>(name, parent);
+			s.spriteName = sprite;
+			return s;
 		}
 
 		static Transform Panel(MenuViewSettings s, string name)

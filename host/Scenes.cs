@@ -17,6 +17,7 @@ namespace Host
 			Engine.RegisterScene("intro", Intro);
 			Engine.RegisterScene("menu", Menu);
 			Engine.RegisterResource("Audio/intro", () => new AudioClip("intro", 3));
+			MenuResources();
 		}
 
 		// Building blocks

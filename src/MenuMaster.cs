@@ -9,6 +9,8 @@ public class MenuMaster : MonoBehaviour
 	public static MenuMaster instance;
 	public string FirstView = "Home";											// Vista aperta all'avvio della scena
 	[HideInInspector] public MenuView ActiveMenuView;
+	public GameObject IntroMessage;												// Messaggio di presentazione del livello scelto
+	public GameObject Loading;													// Schermata di caricamento: mostrata, carica il livello
 
 	void Awake()
 	{

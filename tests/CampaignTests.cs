@@ -1,0 +1,62 @@
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	public class CampaignTests
+	{
+		[Fact]
+		public void CampaignListsTheScenarioMissionsFirstOpen()
+		{
+			Session s = new Session();
+			string shown = s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "show");
+			Assert.Contains("Campaign/Scenario: \"Carrier\"", shown);
+			Assert.Contains("Grid/0101/Number: \"01\"", shown);
+			Assert.Contains("Grid/0101/Play: [Play]\n", shown.Replace("\r", ""));
+			Assert.Contains("Grid/0101/Gold: sprite medal_gold faded", shown);
+			foreach (string id in new[] { "0102", "0103", "0104", "0105", "0106" })
+			{
+				Assert.Contains("Grid/" + id + "/Locked: sprite lock", shown);
+				Assert.Contains("Grid/" + id + "/Play: [Play] disabled", shown);
+			}
+			Assert.DoesNotContain("0107", shown);
+
+			// Scenarios for sale: every box locked
+			string railway = s.Run("tap NextScenario.OnClick", "show");
+			Assert.Contains("Campaign/Scenario: \"Railway\"", railway);
+			Assert.Contains("Grid/0201/Play: [Play] disabled", railway);
+		}
+
+		[Fact]
+		public void CampaignOpensOnTheSavedTabOfChallenges()
+		{
+			Session s = new Session();
+			PlayerPrefs.SetInt("Carrier_tabSelected", 1);					// as Level.LoadNextLevel leaves it after mission 06
+			string shown = s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "show");
+			Assert.DoesNotContain("Grid/0101", shown);
+			Assert.Contains("ChallengeSlide/Grid/0107/Title: \"Fast carrier landing\"", shown);
+			Assert.Contains("Grid/0107/Online: \"Online\"", shown);
+			Assert.DoesNotContain("Grid/0108/Online", shown);
+			Assert.Contains("Grid/0124/Number: \"18\"", shown);
+
+			string free = s.Run("tap FreeFlights.OnClick", "show");
+			Assert.Contains("FreeFlightSlide/Grid/0127/Number: \"03\"", free);
+			Assert.DoesNotContain("Grid/0107", free);
+		}
+
+		[Fact]
+		public void MissionUnlockedByItsFlagOpensAndLoadsItsScene()
+		{
+			Session s = new Session();
+			PlayerPrefs.SetInt("unlocked_0102", 1);
+			s = s.Restart();
+			// The level scenes are built elsewhere: a blank one here, only the request of its load counts
+			Engine.RegisterScene("scene1", () => { });
+			string shown = s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "show");
+			Assert.Contains("Grid/0102/Play: [Play]\n", shown.Replace("\r", ""));
+			Assert.Contains("IntroMessage/Message/Text: \"MISSION 02", s.Run("tap 0102/Play.OnClick", "wait 1", "show"));
+			Assert.Equal("0102", Master.SelectedPlayBox.ID);
+			Assert.Contains("scene: scene1", s.Run("wait 6"));
+		}
+	}
+}
