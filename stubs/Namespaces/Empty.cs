@@ -1,5 +1,6 @@
 // The namespaces that the game's scripts name only in using lines; nothing of theirs is used.
-namespace KGFUtils { }
-namespace KGFUtils.Settings { }
-namespace Settings { }
-namespace MiniJSON { }
+// A namespace with no type is not kept in the assembly, so each holds one internal marker.
+namespace KGFUtils { class Marker { } }
+namespace KGFUtils.Settings { class Marker { } }
+namespace Settings { class Marker { } }
+namespace MiniJSON { class Marker { } }
