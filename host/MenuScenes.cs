@@ -24,10 +24,12 @@ namespace Host
 			Button("Campaign", home.transform, "Campaign");
 			Button("Settings", home.transform, "Settings");
 			Button("More", home.transform, "More");
+			Button("Moregames", home.transform, "More games");
 			Button("Exit", home.transform, "Exit");
 
 			SettingsView(m.transform);
 			CampaignView(m.transform);
+			MoreViews(m.transform);
 			LevelStart(m);
 
 			MenuViewReset reset = View<MenuViewReset>("Reset", m.transform);
@@ -98,6 +100,7 @@ namespace Host
 			Button("Challenges", tabs, "Challenges", challenges, "Select");
 			Button("FreeFlights", tabs, "Free flights", free, "Select");
 			Button("NextScenario", c.transform, "Next scenario", missions, "NextScenario");
+			missions.BtnStore = Button("BuyScenario", c.transform, "Buy this scenario", missions, "Store").gameObject;
 		}
 
 		static SlideScenario Slide<T>(string name, MenuView view, PlayBox.PlayBoxType kind, int tab, UILabel scenario) where T : SlideScenario
@@ -108,6 +111,37 @@ namespace Host
 			s.LblScenario = scenario;
 			s.Grid = Add<UIGrid>("Grid", s.transform);
 			return s;
+		}
+
+		/// <summary>More: the store's packs and the more-games list, as panels; and the more-games view of its own.</summary>
+		static void MoreViews(Transform master)
+		{
+			MenuViewMore more = View<MenuViewMore>("More", master);
+			more.CrossFade = more.gameObject.AddComponent<MenuCrossFade>();
+			more.CrossFade.Panel = more.GetComponent<UIPanel>();
+			more.LblAds = Label("Ads", more.transform, "Ads");
+			Transform tabs = Obj("Tabs", more.transform).transform;
+			more.BtnStore = KeysButton("Store", tabs, "Store");
+			more.BtnMore = KeysButton("Games", tabs, "More games");
+			more.BtnBack = KeysButton("Back", more.transform, "Back");
+			GameObject store = Obj("Store", more.transform), games = Obj("Moregames", more.transform);
+			more.Panels = new List<GameObject> { store, games };
+			more.ScrollView = Add<UIScrollView>("ScrollView", store.transform);
+			more.grid = Obj("Grid", more.ScrollView.transform, typeof(UIGrid));
+			more.ScrollView1 = Add<UIScrollView>("ScrollView", games.transform);
+			more.grid1 = Obj("Grid", more.ScrollView1.transform, typeof(UIGrid));
+
+			MenuViewMoregames list = View<MenuViewMoregames>("Moregames", master);
+			list.ScrollView = Add<UIScrollView>("ScrollView", list.transform);
+			list.grid = Obj("Grid", list.ScrollView.transform, typeof(UIGrid));
+			list.BtnBack = KeysButton("Home", list.transform, "Back");
+		}
+
+		static GameObject KeysButton(string name, Transform parent, string caption)
+		{
+			UIButton b = Button(name, parent, caption);
+			b.gameObject.AddComponent<UIButtonKeysE>();
+			return b.gameObject;
 		}
 
 		/// <summary>The selected box's intro message, then the loading screen, which loads its scene.</summary>
@@ -139,6 +173,23 @@ namespace Host
 				b.SprSilver = Sprite("Silver", b.transform, "medal_silver");
 				b.SprGold = Sprite("Gold", b.transform, "medal_gold");
 				Button("Play", b.transform, "Play", b, "Play");
+				return b.gameObject;
+			});
+			Engine.RegisterResource("Menu/StoreItem", () =>
+			{
+				StoreBox b = Add<StoreBox>("StoreItem", null);
+				b.LblTitle = Label("Title", b.transform);
+				b.LblDescription = Label("Description", b.transform);
+				Button("Buy", b.transform, "Buy", b, "Buy").gameObject.AddComponent<UIButtonKeysE>();
+				return b.gameObject;
+			});
+			Engine.RegisterResource("Menu/MoreItem", () =>
+			{
+				MoreBox b = Add<MoreBox>("MoreItem", null);
+				b.SprIcon = Sprite("Icon", b.transform, "");
+				b.LblTitle = Label("Title", b.transform);
+				b.LblText = Label("Text", b.transform);
+				Button("Open", b.transform, "Open", b, "Open").gameObject.AddComponent<UIButtonKeysE>();
 				return b.gameObject;
 			});
 		}

@@ -13,9 +13,13 @@ public class SlideScenario : MonoBehaviour
 	public int Tab;																// Posizione della scheda: 0 missioni, 1 sfide, 2 voli liberi
 	public UIGrid Grid;															// Griglia dei box, visibile solo con la scheda scelta
 	public UILabel LblScenario;
+	public GameObject BtnStore;													// Offre il pacchetto di uno scenario in vendita
 
 	void OnEnable()
 	{
+		// Tornati nella campagna (anche dallo store), lo store riprende a offrire tutti i pacchetti
+		MenuViewMore.SourceMenu = string.Empty;
+		MenuViewMore.ProductID = string.Empty;
 		if (PlayerPrefs.GetInt(Master.Scenario + "_tabSelected", 0) == Tab) {
 			Select();
 		}
@@ -41,6 +45,14 @@ public class SlideScenario : MonoBehaviour
 		}
 	}
 
+	// Apre lo store sul pacchetto dello scenario mostrato; Back riporta alla campagna
+	public void Store()
+	{
+		MenuViewMore.SourceMenu = "Campaign";
+		MenuViewMore.ProductID = Master.Scenario;
+		MenuMaster.instance.LoadView("More");
+	}
+
 	IEnumerable<SlideScenario> Slides()
 	{
 		return transform.parent.GetComponentsInChildren<SlideScenario>(true);
@@ -61,6 +73,9 @@ public class SlideScenario : MonoBehaviour
 		Grid.Reposition();
 		if (LblScenario != null) {
 			LblScenario.text = scenario.ID;
+		}
+		if (BtnStore != null) {
+			BtnStore.SetActive(!Master.ScenariosAvailable.Contains(scenario));
 		}
 	}
 }

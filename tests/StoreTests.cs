@@ -1,0 +1,53 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Tests
+{
+	public class StoreTests
+	{
+		static int Count(string text, string part) { return Regex.Matches(text, Regex.Escape(part)).Count; }
+
+		[Fact]
+		public void StoreOffersThePacksBuyingAnswersUnpaidAndMoreGamesOpenLinks()
+		{
+			Session s = new Session();
+			string store = s.Run("wait 5", "tap MenuMaster.LoadView More", "wait 1", "show");
+			Assert.Equal(7, Count(store, "StoreItem(Clone)/Buy: [Buy]"));
+			Assert.Contains("StoreItem(Clone)/Title: \"Arctic scenario\"", store);
+			Assert.Contains("StoreItem(Clone)/Title: \"All scenarios\"", store);
+
+			string bought = s.Run("tap Buy.OnClick", "wait 1");
+			Assert.DoesNotContain("scene:", bought);
+			Assert.Equal(new[] { "Carrier" }, Master.ScenariosAvailable.Select(a => a.ID));
+
+			string games = s.Run("tap More.More", "wait 1", "show");
+			Assert.Equal(5, Count(games, "MoreItem(Clone)/Open: [Open]"));
+			Assert.Contains("url: https://", s.Run("tap Open.OnClick"));
+			Assert.Contains("view: Home", s.Run("tap More.Back"));
+
+			// From a scenario for sale, its pack first; Back returns to the campaign, still locked
+			string offered = s.Run("tap MenuMaster.LoadView Campaign", "tap NextScenario.OnClick", "tap BuyScenario.OnClick", "wait 1", "show");
+			Assert.Equal(3, Count(offered, "StoreItem(Clone)/Buy: [Buy]"));
+			Assert.Contains("StoreItem(Clone)/Title: \"Railway scenario\"", offered);
+			string back = s.Run("tap Buy.OnClick", "tap More.Back", "show");
+			Assert.Contains("view: Campaign", back);
+			Assert.Contains("Grid/0201/Play: [Play] disabled", back);
+
+			Assert.Equal("", s.Run("tap MenuMaster.LoadView Settings", "tap Settings.System", "wait 1", "slide RestorePurchases 1").Replace("view: Settings\n", ""));
+			Assert.Single(Master.ScenariosAvailable);
+		}
+
+		[Fact]
+		public void OwnedScenariosAreNotOffered()
+		{
+			Session s = new Session();
+			s.Run("wait 5");
+			Master.ScenariosAvailable.Add(Master.Scenarios.First(a => a.ID == "Railway"));
+			string store = s.Run("tap MenuMaster.LoadView More", "wait 1", "show");
+			Assert.DoesNotContain("Railway scenario", store);
+			Assert.DoesNotContain("Railway and Refinery", store);
+			Assert.Equal(5, Count(store, "StoreItem(Clone)/Buy: [Buy]"));
+		}
+	}
+}
