@@ -65,7 +65,7 @@ namespace Host
 				Obj("P", route).transform.position = p;
 
 			// The places and objects that the levels look up by name.
-			Waypoint("WPT1", new Vector3(0, 300, 4000));
+			Destroyable("WPT1", new Vector3(0, 0, 4000)).RemoveAfter = true;
 			Waypoint("WPT2", new Vector3(4000, 300, 4000));
 			Waypoint("CHP1", new Vector3(2000, 100, 2000));
 			Ground("LND1", new Vector3(-3000, 0, 2000));
@@ -74,8 +74,21 @@ namespace Host
 			Ground("RES", new Vector3(-2000, 0, 5000));
 			Ground("PLT", new Vector3(2000, 0, 6000));
 			Ground("REL", new Vector3(5000, 0, 1000));
-			foreach (string t in new[] { "DEL7", "CRG1", "CRG2", "CRG3", "SUB1", "SUB2" })
+			foreach (string t in new[] { "CRG1", "CRG2", "CRG3", "SUB1", "SUB2" })
 				Destroyable(t, new Vector3(1000 * (t[t.Length - 1] - '0'), 0, 5000 + (t[0] - 'A') * 10));
+			GameObject del7 = Leader("DEL7", new[] { new Vector3(0, 300, -1000), new Vector3(0, 300, 1500), new Vector3(0, 300, 3000) });
+			Transform[] gates = new Transform[4], targets = new Transform[4];
+			for (int i = 0; i < 4; i++)
+			{
+				gates[i] = Obj("GATE" + (i + 1), null, typeof(SphereCollider)).transform;
+				gates[i].position = new Vector3(500 * i, 200, 1000 + 1000 * i);
+				targets[i] = Destroyable("TGT" + (i + 1), new Vector3(-500 * i, 0, 1500 + 800 * i)).transform;
+			}
+			GameObject medium = Obj("Medium", null), hard = Obj("Hard", null);
+			Destroyable("Enemy2", new Vector3(300, 0, 4200)).transform.parent = medium.transform;
+			Destroyable("Enemy3", new Vector3(-300, 0, 4200)).transform.parent = hard.transform;
+			medium.SetActive(false);
+			hard.SetActive(false);
 
 			GameObject gui = Obj("GUI", null, typeof(InputManager));
 			AudioSource radio = Obj("AudioRadio", gui.transform).AddComponent<AudioSource>();
@@ -95,6 +108,16 @@ namespace Host
 			l.StartZ = -2000;
 			l.StartSpeed = 60;
 			l.StartPotenza = 0.6f;
+			// The objects the level's own fields point at, by their names.
+			foreach (var f in l.GetType().GetFields())
+				if (f.FieldType == typeof(GameObject) && GameObject.Find(f.Name) != null) f.SetValue(l, GameObject.Find(f.Name));
+			var levelTargets = l.GetType().GetField("Targets");
+			if (levelTargets != null) levelTargets.SetValue(l, Array.ConvertAll(l is Level_Slalom ? gates : targets, t => t.gameObject));
+			if (l is Level_Mission mission)
+			{
+				mission.Medium = medium;
+				mission.Hard = hard;
+			}
 
 			MenuMaster views = Master("InGame");
 			views.transform.parent = gui.transform;
@@ -127,12 +150,37 @@ namespace Host
 			g.layer = 15;
 		}
 
-		static void Destroyable(string name, Vector3 p)
+		static DestroyableElement Destroyable(string name, Vector3 p)
 		{
 			GameObject g = Obj(name, null, typeof(BoxCollider), typeof(DestroyableElement));
 			g.transform.position = p;
 			g.GetComponent<BoxCollider>().size = new Vector3(30, 10, 60);
 			Tag(g, true);
+			return g.GetComponent<DestroyableElement>();
+		}
+
+		/// <summary>An aircraft flying its route, the points of "Trajectory" + name; at the last one it stops and tells the level FollowCompleted.</summary>
+		static GameObject Leader(string name, Vector3[] route)
+		{
+			Transform trajectory = Obj("Trajectory" + name, null).transform;
+			foreach (Vector3 p in route) Obj("P", trajectory).transform.position = p;
+			TrajectoryTriggerAircraft2 end = Obj("End", trajectory.GetChild(route.Length - 1), typeof(SphereCollider), typeof(TrajectoryTriggerAircraft2)).GetComponent<TrajectoryTriggerAircraft2>();
+			end.GetComponent<SphereCollider>().isTrigger = true;
+			end.GetComponent<SphereCollider>().radius = 100;
+			end.TriggerColliderName = name;
+			end.Message = "FollowCompleted";
+			GameObject g = Obj(name, null, typeof(Rigidbody), typeof(SphereCollider), typeof(Aircraft2), typeof(TrajectoryControllerAircraft));
+			Obj("Model", g.transform, typeof(MeshRenderer));
+			g.GetComponent<SphereCollider>().radius = 10;
+			TrajectoryControllerAircraft c = g.GetComponent<TrajectoryControllerAircraft>();
+			c.Trajectory = trajectory;
+			c.TargetSpeed = 60;
+			c.SpeedFactor = 1;
+			Aircraft2 a = g.GetComponent<Aircraft2>();
+			a.GearsGo = new GameObject[0];
+			a.Smoke = Obj("Smoke", g.transform, typeof(ParticleSystem));
+			Tag(g, false);
+			return g;
 		}
 
 		/// <summary>The in-game interface: messages, the controls, the panel's parts, music.</summary>

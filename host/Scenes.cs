@@ -17,11 +17,8 @@ namespace Host
 			Engine.RegisterScene("intro", Intro);
 			Engine.RegisterScene("menu", Menu);
 			Engine.RegisterResource("Audio/intro", () => new AudioClip("intro", 3));
-<<<<<<< HEAD
-			RegisterLevels();
-=======
 			MenuResources();
->>>>>>> main
+			RegisterLevels();
 		}
 
 		// Building blocks

@@ -15,7 +15,7 @@ public class DestroyableElement : ReplayObject
 	public Vector3 ExplosionOffset;
 	public float ExplosionForce;
 	public float ExplosionRange = 50;
-	public bool RemoveAfter;														// Le parti intatte restano visibili
+	public bool RemoveAfter;														// Distrutto, l'oggetto intero si rimuove dopo poco
 	[HideInInspector] public bool Destroyed;
 	[HideInInspector] public string PendingReplayEvents = string.Empty;
 
@@ -57,6 +57,10 @@ public class DestroyableElement : ReplayObject
 		TargetTag tag = GetComponent<TargetTag>();
 		if (tag != null) {
 			tag.enabled = false;
+		}
+		// Con RemoveAfter l'oggetto intero sparisce poco dopo
+		if (RemoveAfter) {
+			gameObject.AddComponent<TimeDestroyer>().Delay = 3;
 		}
 	}
 

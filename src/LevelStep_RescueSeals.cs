@@ -47,9 +47,6 @@ public class LevelStep_RescueSeals : LevelStep
             timeLeft -= Time.deltaTime;
         else
             timeLeft = BoardTime;
-        // The callers give no distance: they land within 100 of the zone just before this step.
-        if (Distance <= 0)
-            Distance = 100;
 
         if (timeLeft < 0)
         {

@@ -19,10 +19,13 @@ public class MenuMaster : MonoBehaviour
 
 	void Start()
 	{
-		// Master.ActiveMenu, se indicato, sceglie la vista al ritorno nel menu, una volta sola
+		// Master.ActiveMenu, se indicato, sceglie la vista al ritorno nel menu, una volta sola;
+		// nulla si apre se il livello ha già aperto una vista
 		string view = string.IsNullOrEmpty(Master.ActiveMenu) ? FirstView : Master.ActiveMenu;
 		Master.ActiveMenu = string.Empty;
-		LoadViewImmediate(view);
+		if (ActiveMenuView == null) {
+			LoadViewImmediate(view);
+		}
 	}
 
 	public void LoadView(string name)
