@@ -212,7 +212,8 @@ namespace Host
 		/// <summary>The player's controls, each registered by its name.</summary>
 		static void Controls(Transform parent)
 		{
-			Add<SingleControlManager>("Score", parent);
+			Add<SingleControlManager>("Score", parent).gameObject.AddComponent<GUI_Score_Label>();
+			Label("Points", parent.Find("Score"));
 			Add<SingleControlManager>("FireFlares", parent);
 			Add<SingleControlManager>("FireMissile", parent);
 		}

@@ -26,6 +26,14 @@ public class DestroyableElement : ReplayObject
 		}
 	}
 
+	// Rimosso dalla scena, esce anche dal replay
+	void OnDestroy()
+	{
+		if (Level.ActiveLevel != null) {
+			Level.ActiveLevel.ReplayObjectList.Remove(gameObject);
+		}
+	}
+
 	// Un colpo ricevuto
 	public void Hit(float damage)
 	{

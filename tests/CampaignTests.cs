@@ -50,13 +50,12 @@ namespace Tests
 			Session s = new Session();
 			PlayerPrefs.SetInt("unlocked_0102", 1);
 			s = s.Restart();
-			// The level scenes are built elsewhere: a blank one here, only the request of its load counts
-			Engine.RegisterScene("scene1", () => { });
 			string shown = s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "show");
 			Assert.Contains("Grid/0102/Play: [Play]\n", shown.Replace("\r", ""));
 			Assert.Contains("IntroMessage/Message/Text: \"MISSION 02", s.Run("tap 0102/Play.OnClick", "wait 1", "show"));
 			Assert.Equal("0102", Master.SelectedPlayBox.ID);
 			Assert.Contains("scene: scene1", s.Run("wait 6"));
+			Assert.IsType<Level1_Mission02>(Level.ActiveLevel);
 		}
 	}
 }

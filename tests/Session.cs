@@ -26,7 +26,7 @@ namespace Tests
 			int from = output.GetStringBuilder().Length;
 			foreach (string line in lines) commands.Run(line);
 			string printed = output.ToString().Substring(from);
-			Assert.DoesNotContain("exception:", printed);
+			Assert.False(printed.Contains("exception:"), printed);
 			return printed;
 		}
 
