@@ -38,7 +38,7 @@ namespace Host
 			Button("Back", reset.transform, "Back");
 
 			MenuViewKeys keys = View<MenuViewKeys>("Keys", m.transform);
-			Label("Help", keys.transform, "Arrows or WASD: pitch and roll | Q: throttle mode | Tab: view | Return: pause | T: speed up time");
+			Label("Help", keys.transform, "Arrows or WASD: pitch and roll | PageUp, PageDown: throttle | Space: gun | M: missile | F: flare | R: radar target | Q: throttle mode | Tab: view | Return: pause | T: speed up time");
 			Button("Home", keys.transform, "Back");
 
 			MenuViewExit exit = View<MenuViewExit>("Exit", m.transform);
