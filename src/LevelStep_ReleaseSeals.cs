@@ -8,7 +8,7 @@ public class LevelStep_ReleaseSeals : LevelStep
 {
     public float HoverHeight = 20;          // Altezza massima sopra il bersaglio
     public float MaxSpeed = 3;              // Velocita' massima rispetto al bersaglio
-    public float ReleaseTime = 3;           // Secondi per far scendere i SEAL
+    public float ReleaseTime = 3;           // Secondi per far scendere (o salire) i SEAL
 
     private float timeLeft;
     private Vector3 lastOffset;

@@ -1,59 +1,22 @@
 using UnityEngine;
 
 /// <summary>
-/// Take the seals on board at the target zone: the aircraft must stay within Distance of the
-/// target (horizontally), low over it and still relative to it, landed or hovering, for BoardTime.
+/// Take the seals on board at the target zone: the rule of releasing them, lower over the zone
+/// and for longer.
 /// </summary>
-public class LevelStep_RescueSeals : LevelStep
+public class LevelStep_RescueSeals : LevelStep_ReleaseSeals
 {
-    public float HoverHeight = 10;          // Altezza massima sopra il bersaglio
-    public float MaxSpeed = 3;              // Velocita' massima rispetto al bersaglio
-    public float BoardTime = 5;             // Secondi per far salire i SEAL
-
-    private float timeLeft;
-    private Vector3 lastOffset;
-    private bool hasOffset;
+    public LevelStep_RescueSeals()
+    {
+        HoverHeight = 10;
+        ReleaseTime = 5;
+    }
 
     public override void Init()
     {
-        base.Init();
-        timeLeft = BoardTime;
         // The callers give no distance: they land within 100 of the zone just before this step.
         if (Distance <= 0)
             Distance = 100;
-        hasOffset = false;
-        // The zone gets a radar tag, as a landing zone does, unless it has one already.
-        if (TargetGO.GetComponent<TargetTag>() == null)
-        {
-            TargetTag t = TargetGO.AddComponent<TargetTag>();
-            t.Name = TargetName;
-            t.IsWaypoint = true;
-            Level.ActiveLevel.TargetTags.Add(t);
-        }
-    }
-
-    public override void Update()
-    {
-        base.Update();
-
-        // The offset from the target is tracked, so hovering over a moving deck counts as still.
-        Vector3 offset = Level.ActiveLevel.ActiveAircraft.transform.position - TargetGO.transform.position;
-        float speed = hasOffset && Time.deltaTime > 0 ? (offset - lastOffset).magnitude / Time.deltaTime : 0;
-        lastOffset = offset;
-        hasOffset = true;
-
-        // Leaving the zone, climbing or moving starts the count again.
-        if (new Vector3(offset.x, 0, offset.z).magnitude < Distance && offset.y < HoverHeight && speed < MaxSpeed)
-            timeLeft -= Time.deltaTime;
-        else
-            timeLeft = BoardTime;
-
-        if (timeLeft < 0)
-        {
-            Accomplished = true;
-            StopEvidence();
-            Level.ActiveLevel.GUIMessage.Stop();
-            Level.ActiveLevel.NextStep();
-        }
+        base.Init();
     }
 }
