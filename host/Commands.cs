@@ -118,7 +118,7 @@ namespace Host
 			{
 				Aircraft a = level.ActiveAircraft;
 				output.WriteLine(string.Format(CultureInfo.InvariantCulture, "level: {0} {1}, step {2} {3}, time {4:0.0}, score {5}", level.GetType().Name, Master.GameState, level.CurrentStepIndex, level.CurrentStep == null ? "none" : level.CurrentStep.GetType().Name, level.LevelTime, level.Score));
-				output.WriteLine(string.Format(CultureInfo.InvariantCulture, "aircraft: {0}, speed {1:0}, altitude {2:0}, power {3:0.00}, gear {4}, flaps {5:0}, fuel {6:0}, health {7:0}{8}", a.Stato, a.Velocita, a.Altitude, InputManager.ActiveInputManager.Potenza, a.LandingGearState, a.Flaps, a.FuelLeft, a.Health, a.Stallo ? ", stall" : ""));
+				output.WriteLine(string.Format(CultureInfo.InvariantCulture, "aircraft: {0}, speed {1:0}, altitude {2:0}, power {3:0.00}, gear {4}, flaps {5:0}, airbrake {9:0.00}, wings {10:0}, fuel {6:0}, health {7:0}{11}{8}", a.Stato, a.Velocita, a.Altitude, InputManager.ActiveInputManager.Potenza, a.LandingGearState, a.Flaps, a.FuelLeft, a.Health, a.Stallo ? ", stall" : "", a.AirBrake, a.WingsAngle, a.Vertical ? ", vertical" : ""));
 			}
 			foreach (MonoBehaviour w in UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)).Cast<MonoBehaviour>().Where(w => w.enabled))
 			{
@@ -135,7 +135,7 @@ namespace Host
 				case UISlider s: return "slider " + s.value.ToString("0.##", CultureInfo.InvariantCulture);
 				case UIInput i: return "input \"" + i.value + "\"";
 				case UIButton b: return "[" + b.GetComponentInChildren<UILabel>()?.text + "]" + (b.isEnabled ? "" : " disabled");
-				case UISprite s: return "sprite " + s.spriteName + (s.alpha < 1 ? " faded" : "");
+				case UISprite s: return "sprite " + s.spriteName + (s.alpha < 1 ? " faded" : "") + (s.fillAmount < 1 ? " fill " + s.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) : "");
 				default: return null;
 			}
 		}

@@ -123,7 +123,8 @@ namespace Host
 			views.transform.parent = gui.transform;
 			MenuViewInGame inGame = View<MenuViewInGame>("InGame", views.transform);
 			inGame.BtnView = Add<SingleControlManager>("BtnView", inGame.transform);
-			foreach (string v in new[] { "Pause", "Win", "End", "Map", "Replay" }) View<MenuView>(v, views.transform);
+			foreach (string v in new[] { "Pause", "Map", "Replay" }) View<MenuView>(v, views.transform);
+			EndViews(views);
 			MenuViewInfo info = View<MenuViewInfo>("Info", views.transform);
 			for (int i = 1; i <= 6; i++) Label("Page" + i, info.transform, "Help page " + i);
 
@@ -205,26 +206,27 @@ namespace Host
 			panel.ILS = Obj("ILS", g.transform);
 			panel.Radar = Obj("Radar", g.transform);
 			panel.LaunchButton = Obj("LaunchButton", g.transform);
+			LaunchButton(panel.LaunchButton);
 			panel.LaunchButton.SetActive(false);
 			return g;
-		}
-
-		/// <summary>The player's controls, each registered by its name.</summary>
-		static void Controls(Transform parent)
-		{
-			Add<SingleControlManager>("Score", parent);
-			Add<SingleControlManager>("FireFlares", parent);
-			Add<SingleControlManager>("FireMissile", parent);
 		}
 
 		static GameObject CarrierPrefab()
 		{
 			GameObject g = new GameObject("CVN", typeof(Rigidbody), typeof(TrajectoryControllerSimple), typeof(Carrier));
 			g.GetComponent<Rigidbody>().useGravity = false;
-			GameObject deck = Obj("Deck", g.transform, typeof(BoxCollider));
+			g.GetComponent<Rigidbody>().mass = 100000;
+			// The flight deck, as the aircraft knows it, and the zone just above it
+			GameObject deck = Obj("ponte", g.transform, typeof(BoxCollider));
 			deck.GetComponent<BoxCollider>().size = new Vector3(40, 20, 300);
 			deck.transform.localPosition = new Vector3(0, 10, 0);
 			deck.layer = 15;
+			GameObject over = Obj("over_ponte", g.transform, typeof(BoxCollider));
+			over.GetComponent<BoxCollider>().size = new Vector3(40, 1, 300);
+			over.GetComponent<BoxCollider>().isTrigger = true;
+			over.transform.localPosition = new Vector3(0, 20.5f, 0);
+			// The aircraft's origin stands this high over its wheels' contact with the deck
+			g.GetComponent<Carrier>().DeckHeight = 22.5f;
 			GameObject car = Obj("CAR", g.transform);
 			car.transform.localPosition = new Vector3(0, 20, -100);
 			Tag(car, false).HasIflols = true;
@@ -238,6 +240,7 @@ namespace Host
 			GameObject g = new GameObject(name, typeof(WeatherSet));
 			WeatherSet w = g.GetComponent<WeatherSet>();
 			w.Name = name;
+			w.WindStrenght = 0.03f;
 			w.Lights = name == "NIGHT";
 			w.SunIntensity = name == "NIGHT" ? 0.1f : name == "DAY" ? 0.6f : 0.4f;
 			return g;

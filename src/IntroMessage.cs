@@ -3,12 +3,14 @@ using UnityEngine;
 
 /// <summary>
 /// Messaggio di presentazione del box scelto (Master.SelectedPlayBox): scrive titolo e descrizione
-/// con GUIMessageIntro e, quando il messaggio si chiude, mostra la schermata di caricamento.
+/// con GUIMessageIntro e, quando il messaggio si chiude, mostra la schermata di caricamento (nel
+/// menu) o la vista View (a fine missione, il riepilogo).
 /// </summary>
 public class IntroMessage : MonoBehaviour
 {
 	public GUIMessageIntro Message;
 	public float ReadTime = 2f;													// Secondi di lettura dopo la scrittura del testo
+	public string View = string.Empty;											// Vista che si apre alla chiusura; vuota: il caricamento
 
 	public void LoadIntroMessage()
 	{
@@ -25,6 +27,10 @@ public class IntroMessage : MonoBehaviour
 		while (Message.gameObject.activeSelf) {
 			yield return null;
 		}
-		MenuMaster.instance.Loading.SetActive(true);
+		if (string.IsNullOrEmpty(View)) {
+			MenuMaster.instance.Loading.SetActive(true);
+		} else {
+			MenuMaster.instance.LoadViewImmediate(View);
+		}
 	}
 }

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Medaglie del risultato: per ognuna la soglia del box; accese quelle che il risultato raggiunge
+/// (quello di questa partita o il record salvato).
+/// </summary>
+public class ChallengerResultManager : MonoBehaviour
+{
+	public UISprite Bronze;
+	public UISprite Silver;
+	public UISprite Gold;
+	public UILabel BronzeValue;
+	public UILabel SilverValue;
+	public UILabel GoldValue;
+
+	public void init(PlayBox box, bool lastScore)
+	{
+		float value = lastScore ? box.score : box.record;
+		Show(Bronze, BronzeValue, box.bronze, box.hasBronze(value), box);
+		Show(Silver, SilverValue, box.silver, box.hasSilver(value), box);
+		Show(Gold, GoldValue, box.gold, box.hasGold(value), box);
+	}
+
+	// Una medaglia vinta e' piena, le altre sbiadite
+	void Show(UISprite medal, UILabel label, float threshold, bool won, PlayBox box)
+	{
+		medal.alpha = won ? 1f : 0.3f;
+		label.text = box.formatValue(threshold);
+	}
+}
