@@ -227,6 +227,11 @@ namespace Host
 			over.transform.localPosition = new Vector3(0, 20.5f, 0);
 			// The aircraft's origin stands this high over its wheels' contact with the deck
 			g.GetComponent<Carrier>().DeckHeight = 22.5f;
+			// The catapult, its run ending off the bow
+			GameObject catapult = AudioObj("Catapult", g.transform, 3, false);
+			catapult.transform.localPosition = new Vector3(0, 22.5f, 50);
+			Emitter("Steam", catapult.transform);
+			g.GetComponent<Carrier>().Catapult = catapult;
 			GameObject car = Obj("CAR", g.transform);
 			car.transform.localPosition = new Vector3(0, 20, -100);
 			Tag(car, false).HasIflols = true;

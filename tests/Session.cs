@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Host;
+using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -34,5 +35,16 @@ namespace Tests
 		public Session Restart() { return new Session(Prefs); }
 
 		public bool Ended { get { return commands.Ended; } }
+
+		/// <summary>Sets the flying aircraft down on the carrier's deck, along the ship, at the speed given over the ship's.</summary>
+		public void OnDeck(float speed)
+		{
+			Aircraft a = Level.ActiveLevel.ActiveAircraft;
+			Transform ship = a.goCarrierShip.transform;
+			a.SetPosition(ship.TransformPoint(new Vector3(0, a.goCarrier.GetComponent<Carrier>().DeckHeight, -100)));
+			a.transform.rotation = ship.rotation;
+			a.rigidbody.velocity = ship.forward * speed + a.goCarrier.rigidbody.velocity;
+			a.Velocita = speed;
+		}
 	}
 }
