@@ -44,6 +44,15 @@ public class UIPanel : MonoBehaviour { public float alpha = 1; }
 
 public class UIRoot : MonoBehaviour { }
 
+/// <summary>Passes the object's press to a delegate set in code, as NGUI's listener does.</summary>
+public class UIEventListener : MonoBehaviour
+{
+	public delegate void BoolDelegate(GameObject go, bool state);
+	public BoolDelegate onPress;
+	void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
+	public static UIEventListener Get(GameObject go) { return go.GetComponent<UIEventListener>() ?? go.AddComponent<UIEventListener>(); }
+}
+
 public class UIButton : MonoBehaviour
 {
 	public bool isEnabled = true;

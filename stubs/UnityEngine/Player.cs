@@ -171,7 +171,9 @@ namespace UnityEngine
 
 	public static class LightmapSettings
 	{
-		public static LightmapData[] lightmaps = new LightmapData[0];
+		static LightmapData[] maps = new LightmapData[0];
+		/// <summary>Null clears them: the engine gives back an empty array.</summary>
+		public static LightmapData[] lightmaps { get { return maps; } set { maps = value ?? new LightmapData[0]; } }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
