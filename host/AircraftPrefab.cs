@@ -60,6 +60,7 @@ namespace Host
 			flares.AddComponent<ParticleEmitter>().emit = false;
 			a.AircraftFlares = flares.AddComponent<FlareLauncher>();
 			Obj("LandingLights", t, typeof(Light));
+			Obj("GunCamera", t, typeof(AircraftCamera1)).transform.localPosition = new Vector3(0, -1, 3);
 			// The rescue rope: points hanging under the winch, each one catching what it touches.
 			Rope rope = Obj("Rope", t, typeof(Rope)).GetComponent<Rope>();
 			rope.transform.localPosition = new Vector3(0, -1, 0);

@@ -26,6 +26,7 @@ namespace Host
 			Engine.RegisterFolder("Explosions/", name => new GameObject(name, typeof(ParticleEmitter)));
 			Engine.RegisterResource("Aircrafts/Shared/BlobShadowHD", () => new GameObject("BlobShadowHD", typeof(CharacterShadow)));
 			RegisterAircraft();
+			RegisterViews();
 		}
 
 		/// <summary>The level class that the selected box names: a mission by its level name, a challenge by its type, a free flight by its index.</summary>
@@ -123,7 +124,8 @@ namespace Host
 			views.transform.parent = gui.transform;
 			MenuViewInGame inGame = View<MenuViewInGame>("InGame", views.transform);
 			inGame.BtnView = Add<SingleControlManager>("BtnView", inGame.transform);
-			foreach (string v in new[] { "Pause", "Win", "End", "Map", "Replay" }) View<MenuView>(v, views.transform);
+			foreach (string v in new[] { "Win", "End" }) View<MenuView>(v, views.transform);
+			InGameViews(views.transform, gui, inGame);
 			MenuViewInfo info = View<MenuViewInfo>("Info", views.transform);
 			for (int i = 1; i <= 6; i++) Label("Page" + i, info.transform, "Help page " + i);
 

@@ -1,0 +1,34 @@
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	public class CameraViewTests
+	{
+		/// <summary>A new start flying the first free flight.</summary>
+		public static Session FreeFlight()
+		{
+			Session s = new Session();
+			s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "tap FreeFlights.OnClick", "tap 0125/Play.OnClick", "wait 8");
+			return s;
+		}
+
+		[Fact]
+		public void ViewButtonCyclesHoldReturnsTabAndFireView()
+		{
+			Session s = FreeFlight();
+			Assert.Contains("camera: view 1", s.Run("press BtnView", "release BtnView", "show"));
+			Assert.Contains("camera: view 2", s.Run("press BtnView", "release BtnView", "show"));
+			Assert.Contains("camera: view 0", s.Run("press BtnView", "release BtnView", "show"));
+			s.Run("press BtnView", "release BtnView");
+			Assert.Contains("camera: view 0", s.Run("press BtnView", "wait 0.5", "release BtnView", "show"));
+			Assert.Contains("camera: view 1", s.Run("key Tab", "show"));
+
+			// The fire view: held, the gun camera's view 3 and the gun; released, back to the cockpit
+			Assert.Contains("camera: view 3", s.Run("press FireView", "wait 0.5", "show"));
+			Assert.True(Level.ActiveLevel.ActiveAircraft.MachineGun.IsFiring);
+			Assert.Equal("GunCamera", Level.ActiveLevel.MainCamera.transform.parent.name);
+			Assert.Contains("camera: view 1", s.Run("release FireView", "show"));
+		}
+	}
+}
