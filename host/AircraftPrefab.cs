@@ -9,7 +9,12 @@ namespace Host
 		static void RegisterAircraft()
 		{
 			Engine.RegisterResource("Aircrafts/SH60B/Aircraft", AircraftPrefab);
-			Engine.RegisterResource("Aircrafts/SH60B/Shadow", () => new GameObject("Shadow", typeof(MeshRenderer)));
+			Engine.RegisterResource("Aircrafts/SH60B/Shadow", () =>
+			{
+				GameObject g = new GameObject("Shadow", typeof(Projector), typeof(ShadowFollow));
+				g.GetComponent<ShadowFollow>().LowShadowProjector = Add<Projector>("LowShadow", g.transform);
+				return g;
+			});
 			Engine.RegisterResource("Aircrafts/SH60B/Cockpit", () =>
 			{
 				GameObject g = new GameObject("Cockpit");

@@ -120,6 +120,8 @@ namespace Host
 				output.WriteLine(string.Format(CultureInfo.InvariantCulture, "level: {0} {1}, step {2} {3}, time {4:0.0}, score {5}", level.GetType().Name, Master.GameState, level.CurrentStepIndex, level.CurrentStep == null ? "none" : level.CurrentStep.GetType().Name, level.LevelTime, level.Score));
 				output.WriteLine(string.Format(CultureInfo.InvariantCulture, "aircraft: {0}, speed {1:0}, altitude {2:0}, power {3:0.00}, gear {4}, flaps {5:0}, fuel {6:0}, health {7:0}{8}", a.Stato, a.Velocita, a.Altitude, InputManager.ActiveInputManager.Potenza, a.LandingGearState, a.Flaps, a.FuelLeft, a.Health, a.Stallo ? ", stall" : ""));
 				output.WriteLine("camera: view " + level.CameraView);
+				if (Master.Replay && level is Level_Replay replay && lastView is MenuViewReplay rv)
+					output.WriteLine(string.Format(CultureInfo.InvariantCulture, "replay: frame {0} of {1}, thumb at {2:0}, aircraft at ({3:0}, {4:0}, {5:0})", replay.replayIndex, replay.ReplayFrameCount, rv.ThumbReplay.localPosition.x, a.transform.position.x, a.transform.position.y, a.transform.position.z));
 			}
 			foreach (MonoBehaviour w in UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)).Cast<MonoBehaviour>().Where(w => w.enabled))
 			{

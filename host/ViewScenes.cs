@@ -16,9 +16,10 @@ namespace Host
 			});
 		}
 
-		/// <summary>The level's Pause and Map views, and the in-game view's calibrate and fire view buttons.</summary>
+		/// <summary>The level's Pause, Map and Replay views, the in-game view, calibrate and fire view buttons, and the replay's fixed cameras.</summary>
 		static void InGameViews(Transform master, GameObject gui, MenuViewInGame inGame)
 		{
+			gui.AddComponent<UIRoot>();
 			UIEventListener.Get(inGame.BtnView.gameObject).onPress = (go, pressed) => inGame.OnViewPress(pressed);
 			Button("Calibrate", inGame.transform, "Calibrate").gameObject.AddComponent<GUI_Calibrate_NGUI>();
 			Obj("FireView", inGame.transform, typeof(SingleControlManager), typeof(GUI_FireView_NGUI));
@@ -40,7 +41,29 @@ namespace Host
 			Button("Back", map.transform, "Back");
 			Button("Resume", map.transform, "Resume");
 
-			View<MenuView>("Replay", master);
+			MenuViewReplay replay = View<MenuViewReplay>("Replay", master);
+			replay.CameraTitle = Label("Camera", replay.transform, "FOLLOW");
+			replay.ThumbReplay = Sprite("Thumb", replay.transform, "replay_thumb").transform;
+			replay.BtnRecStart = Button("RecStart", replay.transform, "Record").gameObject;
+			replay.BtnRecStop = Button("RecStop", replay.transform, "Stop").gameObject;
+			foreach (string b in new[] { "PlayPause", "Restart", "View", "Back" }) Button(b, replay.transform, b);
+
+			// The replay's fixed cameras, off until the replay picks one; the light it switches after each pick; the sea it moves.
+			Obj("Sun", null, typeof(Light));
+			GameObject.Find("Ocean").AddComponent<CyvavanWater>();
+			ReplayCam("Tower", new Vector3(150, 40, -1000), true);
+			ReplayCam("Chase", new Vector3(100, 500, -1800), false);
+			ReplayCam("Deck", new Vector3(-40, 25, 0), false);
+		}
+
+		static void ReplayCam(string name, Vector3 p, bool important)
+		{
+			ReplayCamera c = Add<ReplayCamera>("ReplayCamera" + name, null);
+			c.transform.position = p;
+			c.ReplayCameraName = name.ToUpper();
+			c.Important = important;
+			c.AlwaysInclude = important;
+			c.enabled = false;
 		}
 	}
 }

@@ -108,6 +108,9 @@ public class AircraftBase : ReplayObject {
 	}
 
 	protected virtual void Start() {
+		// L'aereo si registra tra gli oggetti del replay
+		if (Level.ActiveLevel != null && !Level.ActiveLevel.ReplayObjectList.Contains(gameObject))
+			Level.ActiveLevel.ReplayObjectList.Add(gameObject);
 		if (LandingGearState == eGearState.DOWN)
 			GearDown();
 		else if (LandingGearState == eGearState.UP)

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Camera fissa del replay: quando è attiva porta a sé la camera principale e, ad ogni passo del
-/// replay, la punta sull'aereo.
+/// Camera fissa del replay: quando è attiva porta a sé la camera principale, ne mostra il nome
+/// nella vista del replay e, ad ogni passo del replay, la punta sull'aereo.
 /// </summary>
 public class ReplayCamera : MonoBehaviour
 {
@@ -20,6 +20,10 @@ public class ReplayCamera : MonoBehaviour
 		Level.ActiveLevel.MainCamera.transform.parent = transform;
 		Level.ActiveLevel.MainCamera.transform.localPosition = Vector3.zero;
 		Level.ActiveLevel.MainCamera.camera.fieldOfView = FieldOfView;
+		MenuViewReplay view = MenuMaster.instance.ActiveMenuView as MenuViewReplay;
+		if (view != null) {
+			view.CameraTitle.text = ReplayCameraName;
+		}
 		AnimationStep();
 	}
 

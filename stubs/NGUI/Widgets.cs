@@ -42,7 +42,12 @@ public class UITexture : UIWidget { public Texture mainTexture; }
 
 public class UIPanel : MonoBehaviour { public float alpha = 1; }
 
-public class UIRoot : MonoBehaviour { }
+public class UIRoot : MonoBehaviour
+{
+	public int manualHeight = 768;
+	/// <summary>Scales the interface so that manualHeight units fill the screen's height, as NGUI's fixed-size root does.</summary>
+	void Awake() { transform.localScale = Vector3.one * (2f / manualHeight); }
+}
 
 /// <summary>Passes the object's press to a delegate set in code, as NGUI's listener does.</summary>
 public class UIEventListener : MonoBehaviour
