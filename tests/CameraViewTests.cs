@@ -23,6 +23,8 @@ namespace Tests
 			s.Run("press BtnView", "release BtnView");
 			Assert.Contains("camera: view 0", s.Run("press BtnView", "wait 0.5", "release BtnView", "show"));
 			Assert.Contains("camera: view 1", s.Run("key Tab", "show"));
+			s.Run("wait 1");
+			Assert.Equal(8, Level.ActiveLevel.CockpitCamera.transform.localEulerAngles.x, 0);		// the cockpit's look, a little down
 
 			// The fire view: held, the gun camera's view 3 and the gun; released, back to the cockpit
 			Assert.Contains("camera: view 3", s.Run("press FireView", "wait 0.5", "show"));
