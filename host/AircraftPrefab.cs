@@ -9,7 +9,12 @@ namespace Host
 		static void RegisterAircraft()
 		{
 			Engine.RegisterResource("Aircrafts/SH60B/Aircraft", AircraftPrefab);
-			Engine.RegisterResource("Aircrafts/SH60B/Shadow", () => new GameObject("Shadow", typeof(MeshRenderer)));
+			Engine.RegisterResource("Aircrafts/SH60B/Shadow", () =>
+			{
+				GameObject g = new GameObject("Shadow", typeof(Projector), typeof(ShadowFollow));
+				g.GetComponent<ShadowFollow>().LowShadowProjector = Add<Projector>("LowShadow", g.transform);
+				return g;
+			});
 			Engine.RegisterResource("Aircrafts/SH60B/Cockpit", () =>
 			{
 				GameObject g = new GameObject("Cockpit");
@@ -60,6 +65,7 @@ namespace Host
 			flares.AddComponent<ParticleEmitter>().emit = false;
 			a.AircraftFlares = flares.AddComponent<FlareLauncher>();
 			Obj("LandingLights", t, typeof(Light));
+			Obj("GunCamera", t, typeof(AircraftCamera1)).transform.localPosition = new Vector3(0, -1, 3);
 			// The rescue rope: points hanging under the winch, each one catching what it touches.
 			Rope rope = Obj("Rope", t, typeof(Rope)).GetComponent<Rope>();
 			rope.transform.localPosition = new Vector3(0, -1, 0);

@@ -42,7 +42,21 @@ public class UITexture : UIWidget { public Texture mainTexture; }
 
 public class UIPanel : MonoBehaviour { public float alpha = 1; }
 
-public class UIRoot : MonoBehaviour { }
+public class UIRoot : MonoBehaviour
+{
+	public int manualHeight = 768;
+	/// <summary>Scales the interface so that manualHeight units fill the screen's height, as NGUI's fixed-size root does.</summary>
+	void Awake() { transform.localScale = Vector3.one * (2f / manualHeight); }
+}
+
+/// <summary>Passes the object's press to a delegate set in code, as NGUI's listener does.</summary>
+public class UIEventListener : MonoBehaviour
+{
+	public delegate void BoolDelegate(GameObject go, bool state);
+	public BoolDelegate onPress;
+	void OnPress(bool isPressed) { if (onPress != null) onPress(gameObject, isPressed); }
+	public static UIEventListener Get(GameObject go) { return go.GetComponent<UIEventListener>() ?? go.AddComponent<UIEventListener>(); }
+}
 
 public class UIButton : MonoBehaviour
 {
