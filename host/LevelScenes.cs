@@ -46,6 +46,11 @@ namespace Host
 		/// <summary>A scenario's scene: sea, sun, cameras, the carrier's route, the targets the levels name, the in-game views and the level.</summary>
 		static void LevelScene(int scenario)
 		{
+			if (Network.isClient)
+			{
+				RemoteLevel();
+				return;
+			}
 			GameObject ocean = Obj("Ocean", null, typeof(BoxCollider));
 			ocean.layer = 15;
 			ocean.GetComponent<BoxCollider>().size = new Vector3(40000, 2, 40000);

@@ -28,6 +28,7 @@ namespace Host
 			Button("Exit", home.transform, "Exit");
 
 			SettingsView(m.transform);
+			RemoteViews(m);
 			CampaignView(m.transform);
 			MoreViews(m.transform);
 			LevelStart(m);

@@ -30,6 +30,8 @@ public class InputManager : MonoBehaviour {
 	// A terra, in combattimento (obiettivo nemico sul radar) o in volo
 	public eStatoAereo StatoAereo {
 		get {
+			if (Network.isClient)
+				return NetworkManager.ActiveNetworkManager.StatoAereo;
 			switch (ActiveAircraft.Stato) {
 			case eAereoState.INVOLO:
 			case eAereoState.DECOLLO:
@@ -49,14 +51,17 @@ public class InputManager : MonoBehaviour {
 	}
 
 	void Update() {
-		// Inclinazione del dispositivo: x rollio, y e z beccheggio (a faccia in su vale -90)
+		// Inclinazione del dispositivo: x rollio, y e z beccheggio (a faccia in su vale -90);
+		// comandata da un telecomando, arriva dalla rete (NetworkManager)
 		Vector3 acc = Input.acceleration;
 		if (Screen.orientation != ScreenOrientation.LandscapeLeft)
 			acc.x = -acc.x;
-		Pitch = Mathf.Clamp(Mathf.DeltaAngle(OffsetPitch, RawPitch(acc)), -90, 90);
-		YawNoSens = -Mathf.Asin(Mathf.Clamp(acc.x, -1, 1)) * Mathf.Rad2Deg;
-		float sens = 0.5f + Master.Sensitivity;
-		PitchYaw = new Vector3(Mathf.Clamp(Pitch * sens, -90, 90), 0, Mathf.Clamp(YawNoSens * sens, -90, 90));
+		if (!Master.RemoteControlled) {
+			Pitch = Mathf.Clamp(Mathf.DeltaAngle(OffsetPitch, RawPitch(acc)), -90, 90);
+			YawNoSens = -Mathf.Asin(Mathf.Clamp(acc.x, -1, 1)) * Mathf.Rad2Deg;
+			float sens = 0.5f + Master.Sensitivity;
+			PitchYaw = new Vector3(Mathf.Clamp(Pitch * sens, -90, 90), 0, Mathf.Clamp(YawNoSens * sens, -90, 90));
+		}
 
 		// Ali: si aprono e chiudono in WingsTime secondi
 		if (ActiveAircraft != null && (StatoWings == eGearState.TOUP || StatoWings == eGearState.TODOWN)) {
@@ -122,25 +127,41 @@ public class InputManager : MonoBehaviour {
 	}
 
 	public void SetPaused() {
+		if (Remote("SetPaused"))
+			return;
 		Level.ActiveLevel.SetPaused();
 	}
 
 	public void SetResumed() {
+		if (Remote("SetResumed"))
+			return;
 		Level.ActiveLevel.SetResumed();
 	}
 
 	public void SetViewChanged() {
+		if (Remote("SetViewChanged"))
+			return;
 		Level.ActiveLevel.NextCameraView();
 	}
 
 	// Torna alla vista esterna
 	public void SetViewBase() {
+		if (Remote("SetViewBase"))
+			return;
 		if (Master.Paused || Master.GameState != eGameState.PLAYING)
 			return;
 		Level.ActiveLevel.CameraView = 0;
 		Master.CameraView = 0;
 		Level.ActiveLevel.SetView(0);
 		Level.ActiveLevel.SetGUIEnabled(true);
+	}
+
+	// Sul telecomando il comando va alla partita sullo schermo
+	bool Remote(string command) {
+		if (!Network.isClient)
+			return false;
+		NetworkManager.ActiveNetworkManager.InputServer(command);
+		return true;
 	}
 
 	public void SetView(int view) {

@@ -10,11 +10,13 @@ public class EventDelegate
 {
 	public MonoBehaviour target;
 	public string methodName;
+	public object argument;
 	public EventDelegate(MonoBehaviour target, string methodName) { this.target = target; this.methodName = methodName; }
+	public EventDelegate(MonoBehaviour target, string methodName, object argument) : this(target, methodName) { this.argument = argument; }
 	public static void Execute(List<EventDelegate> list)
 	{
 		foreach (EventDelegate d in list.ToArray())
-			if (d.target != null) Engine.Call(d.target, d.methodName, null);
+			if (d.target != null) Engine.Call(d.target, d.methodName, d.argument);
 	}
 }
 

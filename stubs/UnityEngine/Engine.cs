@@ -90,6 +90,10 @@ namespace UnityEngine
 				if (g.activeInHierarchy)
 					foreach (Component c in g.components.ToArray())
 						if (!c.awoken && g.activeInHierarchy) Awaken(c);
+			int index = scenes.Keys.ToList().IndexOf(name);
+			foreach (GameObject g in objects.ToArray())
+				foreach (Component c in g.components.ToArray())
+					if (c is MonoBehaviour && !c.destroyed && g.activeInHierarchy) Call(c, "OnLevelWasLoaded", index);
 		}
 
 		internal static void RequestLevel(string name) { pendingLevel = name; }
@@ -164,6 +168,7 @@ namespace UnityEngine
 		{
 			Time.BeginFrame(FrameTime);
 			Input.BeginFrame();
+			Network.Deliver();
 			RunStarts();
 			fixedAccumulator += FrameTime * Time.timeScale;
 			while (fixedAccumulator >= Time.fixedDeltaTime - 1e-6f && Time.timeScale > 0)
