@@ -119,6 +119,7 @@ namespace Host
 				Aircraft a = level.ActiveAircraft;
 				output.WriteLine(string.Format(CultureInfo.InvariantCulture, "level: {0} {1}, step {2} {3}, time {4:0.0}, score {5}", level.GetType().Name, Master.GameState, level.CurrentStepIndex, level.CurrentStep == null ? "none" : level.CurrentStep.GetType().Name, level.LevelTime, level.Score));
 				output.WriteLine(string.Format(CultureInfo.InvariantCulture, "aircraft: {0}, speed {1:0}, altitude {2:0}, power {3:0.00}, gear {4}, flaps {5:0}, fuel {6:0}, health {7:0}{8}", a.Stato, a.Velocita, a.Altitude, InputManager.ActiveInputManager.Potenza, a.LandingGearState, a.Flaps, a.FuelLeft, a.Health, a.Stallo ? ", stall" : ""));
+				output.WriteLine(Scenes.WorldLine());
 			}
 			foreach (MonoBehaviour w in UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)).Cast<MonoBehaviour>().Where(w => w.enabled))
 			{

@@ -26,6 +26,7 @@ namespace Host
 			Engine.RegisterFolder("Explosions/", name => new GameObject(name, typeof(ParticleEmitter)));
 			Engine.RegisterResource("Aircrafts/Shared/BlobShadowHD", () => new GameObject("BlobShadowHD", typeof(CharacterShadow)));
 			RegisterAircraft();
+			RegisterWorld();
 		}
 
 		/// <summary>The level class that the selected box names: a mission by its level name, a challenge by its type, a free flight by its index.</summary>
@@ -62,7 +63,7 @@ namespace Host
 
 			Transform route = Obj("TrajectoryCarrier", null).transform;
 			foreach (Vector3 p in new[] { Vector3.zero, new Vector3(0, 0, 3000), new Vector3(3000, 0, 3000), new Vector3(3000, 0, 0) })
-				Obj("P", route).transform.position = p;
+				Obj("P" + (route.childCount + 1), route).transform.position = p;
 
 			// The places and objects that the levels look up by name.
 			Destroyable("WPT1", new Vector3(0, 0, 4000)).RemoveAfter = true;
@@ -126,7 +127,7 @@ namespace Host
 			foreach (string v in new[] { "Pause", "Win", "End", "Map", "Replay" }) View<MenuView>(v, views.transform);
 			MenuViewInfo info = View<MenuViewInfo>("Info", views.transform);
 			for (int i = 1; i <= 6; i++) Label("Page" + i, info.transform, "Help page " + i);
-
+			World();
 		}
 
 		static TargetTag Tag(GameObject g, bool enemy)
@@ -163,7 +164,7 @@ namespace Host
 		static GameObject Leader(string name, Vector3[] route)
 		{
 			Transform trajectory = Obj("Trajectory" + name, null).transform;
-			foreach (Vector3 p in route) Obj("P", trajectory).transform.position = p;
+			foreach (Vector3 p in route) Obj("P" + (trajectory.childCount + 1), trajectory).transform.position = p;
 			TrajectoryTriggerAircraft2 end = Obj("End", trajectory.GetChild(route.Length - 1), typeof(SphereCollider), typeof(TrajectoryTriggerAircraft2)).GetComponent<TrajectoryTriggerAircraft2>();
 			end.GetComponent<SphereCollider>().isTrigger = true;
 			end.GetComponent<SphereCollider>().radius = 100;
@@ -239,7 +240,38 @@ namespace Host
 			WeatherSet w = g.GetComponent<WeatherSet>();
 			w.Name = name;
 			w.Lights = name == "NIGHT";
-			w.SunIntensity = name == "NIGHT" ? 0.1f : name == "DAY" ? 0.6f : 0.4f;
+			w.BoatTrailMaterial = new Material { name = "BoatTrail" + name };
+			w.WindStrenght = 0.03f;
+			switch (name)
+			{
+				case "DAY":
+					w.AmbientLightColor = new Color(0.5f, 0.5f, 0.55f);
+					w.SunColor = new Color(1, 0.96f, 0.88f);
+					w.SunIntensity = 0.6f;
+					break;
+				case "DAWN":
+					w.AmbientLightColor = new Color(0.45f, 0.35f, 0.3f);
+					w.SunColor = new Color(1, 0.6f, 0.35f);
+					w.SunDirection = new Vector3(8, 100, 0);
+					w.SunIntensity = 0.4f;
+					break;
+				case "OVERCAST":
+					w.AmbientLightColor = new Color(0.4f, 0.4f, 0.42f);
+					w.SunColor = new Color(0.7f, 0.7f, 0.75f);
+					w.SunIntensity = 0.3f;
+					w.WindDuration = 1;
+					w.WindStrenght = 0.06f;
+					w.Clouds.CloudsQuantityMin = 30;
+					w.Clouds.CloudsQuantityMax = 40;
+					w.Clouds.Center = new Vector3(0, 800, 0);
+					break;
+				case "NIGHT":
+					w.AmbientLightColor = new Color(0.08f, 0.08f, 0.15f);
+					w.SunColor = new Color(0.5f, 0.55f, 0.8f);
+					w.SunDirection = new Vector3(60, 200, 0);
+					w.SunIntensity = 0.1f;
+					break;
+			}
 			return g;
 		}
 	}

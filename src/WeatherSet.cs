@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Insieme di condizioni meteo (risorse WeatherSets/DAY, DAWN, OVERCAST, NIGHT): luce del sole e
 /// ambiente, luci accese, raffiche. Quando entra in scena diventa quello attivo, prende il vento
-/// scelto dal livello e aggiunge pioggia, neve e tempesta (risorse Scene/Rain, Snow, Storm).
+/// scelto dal livello e aggiunge pioggia, neve e tempesta (risorse Scene/Rain, Snow, Storm) e le
+/// nuvole (Scene/Cloud) secondo Clouds e la copertura del livello.
 /// </summary>
 public class WeatherSet : MonoBehaviour
 {
@@ -18,6 +19,7 @@ public class WeatherSet : MonoBehaviour
 	public Material BoatTrailMaterial;
 	public float WindDuration = 2;													// Durata di una raffica
 	public float WindStrenght = 1;													// Forza delle raffiche
+	public CloudsSetting Clouds = new CloudsSetting();
 	[HideInInspector] public float Wind;
 	[HideInInspector] public float WindDirection;
 
@@ -42,6 +44,14 @@ public class WeatherSet : MonoBehaviour
 		}
 		if (level.SettingsStorm) {
 			Object.Instantiate(Resources.Load("Scene/Storm"));
+		}
+		// Nuvole sparse nel quadrato attorno al centro, tante quante la copertura del cielo chiede
+		if (QualitySet.GlobalLevel >= Clouds.ActiveFromQualityLevel) {
+			int count = Mathf.RoundToInt(Random.Range(Clouds.CloudsQuantityMin, Clouds.CloudsQuantityMax) * level.SettingsClouds);
+			for (int i = 0; i < count; i++) {
+				Vector3 offset = new Vector3(Random.Range(-Clouds.HalfSideWidth, Clouds.HalfSideWidth), 0, Random.Range(-Clouds.HalfSideWidth, Clouds.HalfSideWidth));
+				Object.Instantiate(Resources.Load("Scene/Cloud"), Clouds.Center + offset, Quaternion.identity);
+			}
 		}
 	}
 }

@@ -26,9 +26,9 @@ public class WheelSmoke : MonoBehaviour {
             return;
 
 
-        // Arming on the gear-down state means smoke puffs once per touchdown, not every frame on
-        // the ground.
-        if (!armed && Level.ActiveLevel.ActiveAircraft.Stato == eAereoState.CARRELLO)
+        // Arming with the gear down off the ground means smoke puffs once per touchdown, not every
+        // frame on the ground.
+        if (!armed && Level.ActiveLevel.ActiveAircraft.LandingGearState == eGearState.DOWN && Level.ActiveLevel.ActiveAircraft.Stato != eAereoState.ATERRA)
             armed = true;
         else if (armed) {
             if (Master.Replay) {

@@ -14,7 +14,6 @@ public enum eAereoState {
 	LANCIO,
 	REFUELING,
 	INMARE,
-	CARRELLO,
 	COLLISIONETERRA,
 	ESPLOSO
 }

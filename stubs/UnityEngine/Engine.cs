@@ -1,5 +1,5 @@
 // Stand-in for the engine player's core: the scene and resource registry, the frame loop
-// (Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, coroutines, Invoke), Instantiate and Destroy.
+// (Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnPreCull of cameras, coroutines, Invoke), Instantiate and Destroy.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -190,6 +190,7 @@ namespace UnityEngine
 							}
 					}
 			Broadcast("LateUpdate");
+			Broadcast("OnPreCull", g => g.GetComponent<Camera>() is Camera cam && cam.enabled);
 			foreach (var d in toDestroy.ToArray())
 				if (d.Value <= Time.time)
 				{
@@ -221,9 +222,9 @@ namespace UnityEngine
 					}
 		}
 
-		static void Broadcast(string message)
+		static void Broadcast(string message, Func<GameObject, bool> where = null)
 		{
-			foreach (GameObject g in Live())
+			foreach (GameObject g in Live().Where(g => where == null || where(g)))
 				foreach (Component c in g.components.ToArray())
 					if (c.started && !c.destroyed && g.activeInHierarchy && c is Behaviour b && b.enabled) Call(c, message, null);
 		}

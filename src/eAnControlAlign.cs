@@ -1,0 +1,5 @@
+// Allineamento orizzontale di un elemento sullo schermo (AnElement)
+public enum eAnControlAlign {
+	LEFT,
+	RIGHT
+}

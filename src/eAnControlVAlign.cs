@@ -1,0 +1,5 @@
+// Allineamento verticale di un elemento sullo schermo (AnElement)
+public enum eAnControlVAlign {
+	TOP,
+	BOTTOM
+}
