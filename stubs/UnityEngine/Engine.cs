@@ -53,6 +53,7 @@ namespace UnityEngine
 			fixedAccumulator = 0;
 			Time.Reset();
 			Input.Reset();
+			Random.seed = 0;
 		}
 
 		internal static Object LoadResource(string path)
