@@ -112,7 +112,8 @@ namespace Host
 			foreach (TrajectoryControllerSimple t in UnityEngine.Object.FindObjectsOfType(typeof(TrajectoryControllerSimple)))
 			{
 				Vector3 p = t.transform.position;
-				line += string.Format(CultureInfo.InvariantCulture, "; {0} {1:0},{2:0},{3:0} to {4}", t.name, p.x, p.y, p.z, t.NextTarget == null ? "none" : t.NextTarget.name);
+				bool down = t.GetComponent<DestroyableElement>() != null && t.GetComponent<DestroyableElement>().Destroyed;
+				line += string.Format(CultureInfo.InvariantCulture, "; {0} {1:0},{2:0},{3:0} to {4}{5}", t.name, p.x, p.y, p.z, t.NextTarget == null ? "none" : t.NextTarget.name, down ? ", shot down" : "");
 			}
 			VerticalDust dust = UnityEngine.Object.FindObjectsOfType(typeof(VerticalDust)).Cast<VerticalDust>().FirstOrDefault();
 			if (dust != null && dust.particleSystem.isPlaying) line += string.Format(CultureInfo.InvariantCulture, "; dust at {0:0.0}", dust.transform.position.y);
