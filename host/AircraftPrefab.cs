@@ -11,7 +11,9 @@ namespace Host
 			Engine.RegisterResource("Aircrafts/SH60B/Aircraft", AircraftPrefab);
 			Engine.RegisterResource("Aircrafts/SH60B/Shadow", () =>
 			{
+				// A projector, off unless the detail level wants it, with a low detail one under it
 				GameObject g = new GameObject("Shadow", typeof(Projector), typeof(ShadowFollow));
+				g.GetComponent<Projector>().enabled = false;
 				g.GetComponent<ShadowFollow>().LowShadowProjector = Add<Projector>("LowShadow", g.transform);
 				return g;
 			});

@@ -122,6 +122,7 @@ namespace Host
 				output.WriteLine("camera: view " + level.CameraView);
 				if (Master.Replay && level is Level_Replay replay && lastView is MenuViewReplay rv)
 					output.WriteLine(string.Format(CultureInfo.InvariantCulture, "replay: frame {0} of {1}, thumb at {2:0}, aircraft at ({3:0}, {4:0}, {5:0})", replay.replayIndex, replay.ReplayFrameCount, rv.ThumbReplay.localPosition.x, a.transform.position.x, a.transform.position.y, a.transform.position.z));
+				output.WriteLine(Scenes.WorldLine());
 			}
 			foreach (MonoBehaviour w in UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)).Cast<MonoBehaviour>().Where(w => w.enabled))
 			{
