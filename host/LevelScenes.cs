@@ -133,7 +133,14 @@ namespace Host
 			EndViews(views);
 			InGameViews(views.transform, gui, inGame);
 			MenuViewInfo info = View<MenuViewInfo>("Info", views.transform);
-			for (int i = 1; i <= 6; i++) Label("Page" + i, info.transform, "Help page " + i);
+			string[] pages = {
+				"Throttle: the slider or PageUp and PageDown. Pitch and roll: the arrows or WASD.",
+				"Gear, flaps, airbrake, wings and vertical mode: their switches and sliders on the panel.",
+				"Follow the radar to the target of each step; the messages tell what the step asks.",
+				"Gun: Space or the fire button. Missiles: M. Flares against missiles: F. Radar target: R.",
+				"Landing: gear down, slow and gentle; on the carrier the hook catches a wire.",
+				"Pause: Return. Camera views: Tab or the view button. Time five times faster: T." };
+			for (int i = 1; i <= 6; i++) Label("Page" + i, info.transform, pages[i - 1]);
 			World();
 		}
 

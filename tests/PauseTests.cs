@@ -32,7 +32,7 @@ namespace Tests
 			Assert.True(RenderSettings.fog);
 			Assert.Equal(WeatherSet.ActiveWeatherSet.SunIntensity, GameObject.Find("Sun1").light.intensity);
 
-			Assert.Contains("Info/Page2: \"Help page 2\"", s.Run("tap Pause.Info", "tap Info.Next", "show"));
+			Assert.Contains("Info/Page2: \"Gear, flaps", s.Run("tap Pause.Info", "tap Info.Next", "show"));
 			Assert.Contains("view: Pause", s.Run("tap Info.Back"));
 			Assert.Contains("view: InGame", s.Run("tap Pause.Resume"));
 			Assert.Equal(1, Time.timeScale);
