@@ -18,12 +18,8 @@ public class GUIRadarMissileMarks : MonoBehaviour
 	public void SearchTargets()
 	{
 		Marks.Clear();
-		Transform aircraft = Level.ActiveLevel.ActiveAircraft.transform;
 		foreach (GameObject m in GameObject.FindGameObjectsWithTag("Missile")) {
-			Vector3 d = aircraft.InverseTransformDirection(m.transform.position - aircraft.position);
-			if (new Vector2(d.x, d.z).magnitude < Range) {
-				Marks.Add(new Vector2(d.x, d.z) / Range);
-			}
+			GUIRadarTargetMarks.AddMark(Marks, m.transform.position, Range);
 		}
 	}
 }

@@ -18,14 +18,20 @@ public class GUIRadarTargetMarks : MonoBehaviour
 	public void SearchTargets()
 	{
 		Marks.Clear();
-		Transform aircraft = Level.ActiveLevel.ActiveAircraft.transform;
 		foreach (TargetTag t in Level.ActiveLevel.TargetTags) {
 			if (t != null && t.enabled && t.IsEnemy) {
-				Vector3 d = aircraft.InverseTransformDirection(t.transform.position - aircraft.position);
-				if (new Vector2(d.x, d.z).magnitude < Range) {
-					Marks.Add(new Vector2(d.x, d.z) / Range);
-				}
+				AddMark(Marks, t.transform.position, Range);
 			}
+		}
+	}
+
+	// Aggiunge il punto, se entro la portata, relativo all'aereo e in frazioni della portata
+	public static void AddMark(List<Vector2> marks, Vector3 position, float range)
+	{
+		Transform aircraft = Level.ActiveLevel.ActiveAircraft.transform;
+		Vector3 d = aircraft.InverseTransformDirection(position - aircraft.position);
+		if (new Vector2(d.x, d.z).magnitude < range) {
+			marks.Add(new Vector2(d.x, d.z) / range);
 		}
 	}
 }
