@@ -68,7 +68,7 @@ namespace Host
 			Destroyable("WPT1", new Vector3(0, 0, 4000)).RemoveAfter = true;
 			Waypoint("WPT2", new Vector3(4000, 300, 4000));
 			Waypoint("CHP1", new Vector3(2000, 100, 2000));
-			Ground("LND1", new Vector3(-3000, 0, 2000));
+			Ground("LND1", new Vector3(-1500, 0, 2500));
 			Ground("LND2", new Vector3(-3000, 0, -2000));
 			Ground("ARP1", new Vector3(-5000, 0, 0));
 			Ground("RES", new Vector3(-2000, 0, 5000));
@@ -76,7 +76,7 @@ namespace Host
 			Ground("REL", new Vector3(5000, 0, 1000));
 			foreach (string t in new[] { "CRG1", "CRG2", "CRG3", "SUB1", "SUB2" })
 				Destroyable(t, new Vector3(1000 * (t[t.Length - 1] - '0'), 0, 5000 + (t[0] - 'A') * 10));
-			GameObject del7 = Leader("DEL7", new[] { new Vector3(0, 300, -1000), new Vector3(0, 300, 1500), new Vector3(0, 300, 3000) });
+			GameObject del7 = Leader("DEL7", new[] { new Vector3(0, 300, -1000), new Vector3(0, 300, 3000) });
 			Transform[] gates = new Transform[4], targets = new Transform[4];
 			for (int i = 0; i < 4; i++)
 			{
@@ -143,12 +143,14 @@ namespace Host
 			Obj(name, null).transform.position = p;
 		}
 
+		/// <summary>A place to land: its ground is a child named "terrain", as the aircraft knows it, and a landing there is in the place's name.</summary>
 		static void Ground(string name, Vector3 p)
 		{
-			GameObject g = Obj(name, null, typeof(BoxCollider));
-			g.GetComponent<BoxCollider>().size = new Vector3(200, 2, 200);
+			GameObject g = Obj(name, null);
 			g.transform.position = p;
-			g.layer = 15;
+			GameObject terrain = Obj("terrain", g.transform, typeof(BoxCollider));
+			terrain.GetComponent<BoxCollider>().size = new Vector3(400, 2, 400);
+			terrain.layer = 15;
 		}
 
 		static DestroyableElement Destroyable(string name, Vector3 p)
@@ -175,7 +177,7 @@ namespace Host
 			g.GetComponent<SphereCollider>().radius = 10;
 			TrajectoryControllerAircraft c = g.GetComponent<TrajectoryControllerAircraft>();
 			c.Trajectory = trajectory;
-			c.TargetSpeed = 60;
+			c.TargetSpeed = 110;
 			c.SpeedFactor = 1;
 			Aircraft2 a = g.GetComponent<Aircraft2>();
 			a.GearsGo = new GameObject[0];
@@ -236,6 +238,15 @@ namespace Host
 			car.transform.localPosition = new Vector3(0, 20, -100);
 			Tag(car, false).HasIflols = true;
 			Obj("Iflols", g.transform, typeof(Iflols)).transform.localPosition = new Vector3(-20, 20, -80);
+			// The arresting wires across the deck, astern of the landing point
+			Carrier carrier = g.GetComponent<Carrier>();
+			carrier.Wires = new GameObject[4];
+			for (int i = 0; i < 4; i++)
+			{
+				carrier.Wires[i] = Obj("cavo" + (i + 1), g.transform, typeof(Rigidbody));
+				carrier.Wires[i].GetComponent<Rigidbody>().isKinematic = true;
+				carrier.Wires[i].transform.localPosition = new Vector3(0, 20, -125 + 12 * i);
+			}
 			Obj("Aircrafts", g.transform);
 			return g;
 		}

@@ -1,7 +1,10 @@
 using UnityEngine;
 
-// Portaerei: le due catapulte e l'altezza del ponte di volo
+// Portaerei: le due catapulte, l'altezza del ponte di volo e i cavi d'arresto
 public class Carrier : MonoBehaviour {
+	public GameObject[] Wires = new GameObject[0];	// Cavi d'arresto "cavo1".."cavoN", da poppa verso prua
+	public Vector3 Hook = new Vector3(0, -2, -8);	// Gancio dell'aereo, in coordinate dell'aereo
+	Vector3 lastHook;
 	public float CatapultAccel = 20;	// Accelerazione della catapulta
 	public float DeckHeight = 20;		// Altezza locale del ponte, dove si posa l'aereo
 	public GameObject Catapult;			// Catapulta dell'aereo del giocatore (suono e vapore)
@@ -26,6 +29,24 @@ public class Carrier : MonoBehaviour {
 			steam.emit = true;
 			StartCoroutine(StopSteam(steam));
 		}
+	}
+
+	// L'aereo col gancio abbassato, posato sul ponte, aggancia il primo cavo che il gancio oltrepassa
+	void FixedUpdate() {
+		Aircraft a = Level.ActiveLevel != null ? Level.ActiveLevel.ActiveAircraft : null;
+		if (a == null || a.goCarrier != gameObject) {
+			return;
+		}
+		Vector3 hook = a.transform.TransformPoint(Hook);
+		if (a.HookEnabled && !a.Agganciato && a.Stato == eAereoState.INPONTE) {
+			for (int i = 0; i < Wires.Length; i++) {
+				if (Wires[i].transform.InverseTransformPoint(lastHook).z < 0 && Wires[i].transform.InverseTransformPoint(hook).z >= 0) {
+					a.AgganciatoCavo(i + 1);
+					break;
+				}
+			}
+		}
+		lastHook = hook;
 	}
 
 	System.Collections.IEnumerator StopSteam(ParticleEmitter steam) {

@@ -19,8 +19,9 @@ public class Wheel : MonoBehaviour {
 
 	void OnCollisionEnter(Collision collision) { Touch(collision.collider); }
 	void OnCollisionStay(Collision collision) { Touch(collision.collider); }
-	void OnTriggerEnter(Collider other) { Touch(other); }
-	void OnTriggerStay(Collider other) { Touch(other); }
+	// Delle zone (trigger) contano solo quelle di avvicinamento (over_...), che dicono la superficie
+	void OnTriggerEnter(Collider other) { if (other.name.StartsWith("over_")) Touch(other); }
+	void OnTriggerStay(Collider other) { if (other.name.StartsWith("over_")) Touch(other); }
 
 	void OnCollisionExit(Collision collision) { Touched = false; }
 	void OnTriggerExit(Collider other) { Touched = false; }

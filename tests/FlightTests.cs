@@ -48,7 +48,7 @@ namespace Tests
 			Session s = Start("0126");
 			s.Run("tap Gear.OnClick", "wait 6");
 			s.OnDeck(60);
-			Assert.Contains("aircraft: INPONTE", s.Run("wait 0.2", "show"));
+			Assert.Contains("aircraft: LANCIOPRONTO", s.Run("wait 0.2", "show"));
 
 			s = Start("0126");
 			s.Run("tap Gear.OnClick", "wait 6");

@@ -36,6 +36,16 @@ namespace Tests
 
 		public bool Ended { get { return commands.Ended; } }
 
+		/// <summary>Puts the flying aircraft at a point, heading for another, at the speed given: a long flight cut short.</summary>
+		public void FlyAt(Vector3 from, Vector3 to, float speed)
+		{
+			Aircraft a = Level.ActiveLevel.ActiveAircraft;
+			a.SetPosition(from);
+			a.transform.rotation = Quaternion.LookRotation(to - from);
+			a.rigidbody.velocity = a.transform.forward * speed;
+			a.Velocita = speed;
+		}
+
 		/// <summary>Sets the flying aircraft down on the carrier's deck, along the ship, at the speed given over the ship's.</summary>
 		public void OnDeck(float speed)
 		{

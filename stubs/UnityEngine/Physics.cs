@@ -103,8 +103,7 @@ namespace UnityEngine
 		{
 			Vector3 oc = ray.origin - transform.TransformPoint(center);
 			float b = Vector3.Dot(oc, ray.direction), c = oc.sqrMagnitude - WorldRadius * WorldRadius, disc = b * b - c;
-			distance = disc < 0 ? -1 : -b - Mathf.Sqrt(disc);
-			if (distance < 0 && disc >= 0) distance = -b + Mathf.Sqrt(disc);
+			distance = disc < 0 || c < 0 ? -1 : -b - Mathf.Sqrt(disc);
 			return distance >= 0 && distance <= max;
 		}
 	}
@@ -114,6 +113,15 @@ namespace UnityEngine
 		public float radius = 0.5f, suspensionDistance = 0.3f, brakeTorque, motorTorque, steerAngle, mass = 1;
 		public bool isGrounded { get { return Physics.Raycast(new Ray(transform.position, -transform.up), out RaycastHit h, radius + suspensionDistance, ~0, this); } }
 		public override Bounds bounds { get { return new Bounds(transform.position - transform.up * suspensionDistance * 0.5f, new Vector3(radius * 2, radius * 2 + suspensionDistance, radius * 2)); } }
+
+		/// <summary>On the ground, the brake torque slows the body against what the wheel stands on: force = torque / radius.</summary>
+		internal void Brake(Rigidbody r, Rigidbody ground, float dt)
+		{
+			if (brakeTorque <= 0) return;
+			Vector3 v = r.velocity - (ground != null ? ground.velocity : Vector3.zero);
+			v.y = 0;
+			if (v.magnitude > 0) r.velocity -= v.normalized * Mathf.Min(v.magnitude, brakeTorque / radius / r.mass * dt);
+		}
 	}
 
 	public struct RaycastHit
@@ -163,8 +171,8 @@ namespace UnityEngine
 					now.Add((a, b));
 					if (!touching.Contains((a, b))) Meet(a, b, ra, rb, "Enter");
 					else Meet(a, b, ra, rb, "Stay");
-					Hold(a, ra, b, rb);
-					Hold(b, rb, a, ra);
+					Hold(a, ra, b, rb, dt);
+					Hold(b, rb, a, ra, dt);
 				}
 			foreach (var p in touching.ToList())
 				if (!now.Contains(p) && p.Item1 != null && p.Item2 != null) Meet(p.Item1, p.Item2, p.Item1.attachedRigidbody, p.Item2.attachedRigidbody, "Exit");
@@ -172,8 +180,8 @@ namespace UnityEngine
 			touching.UnionWith(now);
 		}
 
-		/// <summary>A moving body that comes down on a still or kinematic collider (ground, deck, sea) rests on its top.</summary>
-		static void Hold(Collider a, Rigidbody ra, Collider b, Rigidbody rb)
+		/// <summary>A moving body that comes down on a still or kinematic collider (ground, deck, sea) rests on its top; a braking wheel slows it.</summary>
+		static void Hold(Collider a, Rigidbody ra, Collider b, Rigidbody rb, float dt)
 		{
 			if (a.isTrigger || b.isTrigger || ra == null || ra.isKinematic || (rb != null && !rb.isKinematic) || !a.enabled || !b.enabled) return;
 			Bounds ba = a.bounds, bb = b.bounds;
@@ -182,6 +190,9 @@ namespace UnityEngine
 			ra.transform.position += Vector3.up * depth;
 			float floor = rb != null ? rb.velocity.y : 0;
 			if (ra.velocity.y < floor) ra.velocity = new Vector3(ra.velocity.x, floor, ra.velocity.z);
+			// Held up, it no longer turns into what holds it
+			ra.angularVelocity = Vector3.zero;
+			if (a is WheelCollider w) w.Brake(ra, rb, dt);
 		}
 
 		static void Meet(Collider a, Collider b, Rigidbody ra, Rigidbody rb, string phase)
@@ -234,7 +245,8 @@ namespace UnityEngine
 				tmax = Mathf.Min(tmax, Mathf.Max(t1, t2));
 			}
 			distance = tmin;
-			return tmin <= tmax;
+			// A ray that starts inside the box does not hit it
+			return tmin > 0 && tmin <= tmax;
 		}
 	}
 }
