@@ -1,0 +1,50 @@
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	public class MissionTests
+	{
+		/// <summary>Lands on the zone named: the last seconds of a slow approach, touching down 140 m short of its middle at 21 m/s, throttle off, brakes on.</summary>
+		internal static void LandOn(Session s, string zone)
+		{
+			Vector3 l = GameObject.Find(zone).transform.position;
+			s.Run("slide Throttle 0", "slide Airbrake 1");
+			s.FlyAt(l + new Vector3(0, 3.75f, -140), l + new Vector3(0, 3.75f, 0), 21);
+		}
+
+		[Fact]
+		public void Mission01FlownThroughItsStepsIsWonAndNextOpensMission02()
+		{
+			Session s = new Session();
+			LevelTests.StartMission01(s);
+			// On DEL7's tail, throttle held back, to the end of its route
+			Vector3 del7 = GameObject.Find("DEL7").transform.position;
+			s.FlyAt(del7 - new Vector3(0, 0, 400), del7, 110);
+			s.Run("press Throttle", "slide Throttle 0.5");
+			Assert.Contains("view: Info", s.Run("wait 40"));
+			s.Run("tap Info.Next", "tap Info.Next", "tap Info.Next", "wait 1");
+			Assert.Contains("step 3 LevelStep_DestroyGroup", s.Run("show"));
+			// A dive at the group at WPT1, the gun firing; gear down on the way back
+			s.FlyAt(new Vector3(0, 300, 3400), new Vector3(0, 0, 4000), 110);
+			s.Run("press FireGun", "wait 1.5", "release FireGun", "tap Gear.OnClick");
+			s.FlyAt(new Vector3(0, 300, 2500), new Vector3(0, 300, 2000), 110);
+			Assert.Contains("step 4 LevelStep_LandingNear, time 43.0, score 100", s.Run("wait 5", "show"));
+			// Down on the zone LND1, stopped there, the seals let out
+			LandOn(s, "LND1");
+			Assert.Contains("log: LND1", s.Run("wait 16", "show"));
+			string win = s.Run("wait 20", "show");
+			Assert.Contains("view: Win", win);
+			Assert.Contains("Result/Value: \"100 Pt | Mission complete\"", win);
+			Assert.Contains("Result/Stars: \"0/360\"", win);
+			Assert.Contains("Medals/BronzeValue: \"250 Pt\"", win);
+			Assert.Contains("Win/Next: [Next]", win);
+
+			string next = s.Run("tap Next.OnClick", "wait 10", "show");
+			Assert.Contains("level: Level1_Mission02", next);
+			string campaign = s.Restart().Run("wait 5", "tap MenuMaster.LoadView Campaign", "show");
+			Assert.Contains("Grid/0101/Score: \"100 Pt\"", campaign);
+			Assert.Contains("Grid/0102/Play: [Play]\n", campaign.Replace("\r", ""));
+		}
+	}
+}
