@@ -19,10 +19,15 @@ namespace Tests
 			Session s = new Session();
 			LevelTests.StartMission01(s);
 			// On DEL7's tail, throttle held back, to the end of its route
-			Vector3 del7 = GameObject.Find("DEL7").transform.position;
-			s.FlyAt(del7 - new Vector3(0, 0, 400), del7, 110);
 			s.Run("press Throttle", "slide Throttle 0.5");
-			Assert.Contains("view: Info", s.Run("wait 40"));
+			string follow = "";
+			for (int i = 0; i < 4; i++)
+			{
+				Vector3 del7 = GameObject.Find("DEL7").transform.position;
+				s.FlyAt(del7 - new Vector3(0, 0, 300), del7, 110);
+				follow += s.Run("wait 10");
+			}
+			Assert.Contains("view: Info", follow);
 			s.Run("tap Info.Next", "tap Info.Next", "tap Info.Next", "wait 1");
 			Assert.Contains("step 3 LevelStep_DestroyGroup", s.Run("show"));
 			// A dive at the group at WPT1, the gun firing; gear down on the way back
