@@ -1,0 +1,29 @@
+using Xunit;
+
+namespace Tests
+{
+	public class ChallengeTests
+	{
+		/// <summary>The fast carrier landing: gear down, a flight of the seconds given, then down on the deck where the hook catches a wire.</summary>
+		static string Land(Session s, float seconds)
+		{
+			s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "tap Challenges.OnClick", "tap 0107/Play.OnClick", "wait 8", "tap Gear.OnClick", "wait " + seconds);
+			s.OnDeck(60);
+			return s.Run("wait 20", "show");
+		}
+
+		[Fact]
+		public void FastCarrierLandingShowsItsTimeAndMedalsThenABetterRunIsANewRecord()
+		{
+			Session s = new Session();
+			string first = Land(s, 100);
+			Assert.Contains("level: Level_FastCarrierLanding WIN", first);
+			Assert.Contains("Result/Value: \"01:44.3", first);
+			Assert.Contains("Silver medal\"", first);
+			Assert.Contains("Medals/GoldValue: \"01:30.000\"", first);
+			string second = Land(s.Restart(), 20);
+			Assert.Contains("Result/Value: \"00:24.3", second);
+			Assert.Contains("Gold medal - new record!\"", second);
+		}
+	}
+}
