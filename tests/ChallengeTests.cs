@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -5,9 +6,14 @@ namespace Tests
 	public class ChallengeTests
 	{
 		/// <summary>The fast carrier landing: gear down, a flight of the seconds given, then down on the deck where the hook catches a wire.</summary>
-		static string Land(Session s, float seconds)
+		static string Land(Session s, int seconds)
 		{
-			s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "tap Challenges.OnClick", "tap 0107/Play.OnClick", "wait 8", "tap Gear.OnClick", "wait " + seconds);
+			s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "tap Challenges.OnClick", "tap 0107/Play.OnClick", "wait 8", "tap Gear.OnClick");
+			for (int i = 0; i < seconds / 10; i++)
+			{
+				s.FlyAt(new Vector3(0, 300, -2000), new Vector3(0, 300, 0), 100);
+				s.Run("wait 10");
+			}
 			s.OnDeck(60);
 			return s.Run("wait 20", "show");
 		}

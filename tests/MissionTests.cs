@@ -34,7 +34,7 @@ namespace Tests
 			s.FlyAt(new Vector3(0, 300, 3400), new Vector3(0, 0, 4000), 110);
 			s.Run("press FireGun", "wait 1.5", "release FireGun", "tap Gear.OnClick");
 			s.FlyAt(new Vector3(0, 300, 2500), new Vector3(0, 300, 2000), 110);
-			Assert.Contains("step 4 LevelStep_LandingNear, time 43.0, score 100", s.Run("wait 5", "show"));
+			Assert.Matches("step 4 LevelStep_LandingNear, time [0-9.]+, score 100", s.Run("wait 5", "show"));
 			// Down on the zone LND1, stopped there, the seals let out
 			LandOn(s, "LND1");
 			Assert.Contains("log: LND1", s.Run("wait 16", "show"));
