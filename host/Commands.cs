@@ -140,6 +140,7 @@ namespace Host
 				case UIInput i: return "input \"" + i.value + "\"";
 				case UIButton b: return "[" + b.GetComponentInChildren<UILabel>()?.text + "]" + (b.isEnabled ? "" : " disabled");
 				case UISprite s: return "sprite " + s.spriteName + (s.alpha < 1 ? " faded" : "") + (s.fillAmount < 1 ? " fill " + s.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) : "");
+				case GUIRadarTarget r: return r.renderer.enabled ? string.Format(CultureInfo.InvariantCulture, "blip {0:0.###} at {1:0}", r.transform.localPosition.y, r.transform.localEulerAngles.z) : null;
 				default: return null;
 			}
 		}

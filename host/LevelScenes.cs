@@ -125,6 +125,12 @@ namespace Host
 				mission.Medium = medium;
 				mission.Hard = hard;
 			}
+			// Target practice carries missiles and flares, as its scene would give them.
+			if (l is Level_TrainingDestroy training)
+			{
+				training.Missiles = 4;
+				training.Flares = 10;
+			}
 
 			MenuMaster views = Master("InGame");
 			views.transform.parent = gui.transform;
@@ -221,6 +227,9 @@ namespace Host
 			panel.HUDNumbers = Obj("HUDNumbers", g.transform);
 			panel.ILS = Obj("ILS", g.transform);
 			panel.Radar = Obj("Radar", g.transform);
+			// The radar: the waypoint's name and its blip
+			g.GetComponent<StateManager>().TargetLabel = Label("Target", panel.Radar.transform);
+			Obj("Blip", panel.Radar.transform, typeof(MeshRenderer), typeof(GUIRadarTarget));
 			panel.LaunchButton = Obj("LaunchButton", g.transform);
 			LaunchButton(panel.LaunchButton);
 			panel.LaunchButton.SetActive(false);

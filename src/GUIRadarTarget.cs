@@ -13,7 +13,7 @@ public class GUIRadarTarget : MonoBehaviour {
 			Vector3 aircraftPosition = StateManager.ActiveStateManager.AircraftPosition;
 			float aircraftAngle  = StateManager.ActiveStateManager.AircraftEulerAngles.y;
 			
-			// Hidden every step, and shown again only when a named target is within Limit.
+			// Hidden every step, and shown again only when a named target's blip (distance over Factor) falls within Limit.
 			renderer.enabled = false;
 			
 			if (!string.IsNullOrEmpty(StateManager.ActiveStateManager.TargetName)) {
@@ -21,7 +21,7 @@ public class GUIRadarTarget : MonoBehaviour {
 				float targetAngle  = StateManager.ActiveStateManager.TargetEulerAngles.y;
 				float distance     = Vector3.Distance(aircraftPosition, targetPosition);
 				
-				if (distance < Limit) {
+				if (distance / Factor < Limit) {
 					float deltaX = (aircraftPosition.x - targetPosition.x);
 					float deltaZ = (aircraftPosition.z - targetPosition.z);
 					
