@@ -18,6 +18,8 @@ public class LevelStep_Destroy : LevelStep {
 	public override void Update(){
 		base.Update();
 		//Destroyables might be missing, no script or not destroyed
+		// A step not yet current has had no Init: its target's DestroyableElement is read here.
+		if (de==null && TargetGO!=null) de=TargetGO.GetComponent<DestroyableElement>();
 		if (de!=null && de.Destroyed==true){
 			Accomplished=true;
 			// Only the current step advances the level. A target destroyed out of order is marked
@@ -27,7 +29,7 @@ public class LevelStep_Destroy : LevelStep {
 			{
 				Level.ActiveLevel.NextStep();
 			}
-			else if (Level.ActiveLevel.RadarCurrentWaypoint.Name==TargetName)
+			else if (Level.ActiveLevel.RadarCurrentWaypoint!=null && Level.ActiveLevel.RadarCurrentWaypoint.Name==TargetName)
 			{
 				//Active waypoint is the destroyed one - update it if current step is not it (due to it has no waypoint or something)
 				if (Level.ActiveLevel.CurrentStep!=null){

@@ -18,6 +18,7 @@ namespace Tests
 		public Session(string prefs = null)
 		{
 			Prefs = prefs ?? Path.Combine(Path.GetTempPath(), "flightgame-test-" + Guid.NewGuid().ToString("N"), "prefs.txt");
+			Master.CameraView = 0;											// a new start's view, which an earlier test may have changed
 			commands = Commands.Begin(output, Prefs);
 		}
 
