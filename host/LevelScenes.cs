@@ -192,18 +192,25 @@ namespace Host
 			end.GetComponent<SphereCollider>().radius = 100;
 			end.TriggerColliderName = name;
 			end.Message = "FollowCompleted";
+			TrajectoryControllerAircraft c = Flying(name, trajectory, 110);
+			c.SpeedFactor = 1;
+			return c.gameObject;
+		}
+
+		/// <summary>An aircraft that flies the trajectory given at the speed given, on the radar as a friend.</summary>
+		static TrajectoryControllerAircraft Flying(string name, Transform trajectory, float speed)
+		{
 			GameObject g = Obj(name, null, typeof(Rigidbody), typeof(SphereCollider), typeof(Aircraft2), typeof(TrajectoryControllerAircraft));
 			Obj("Model", g.transform, typeof(MeshRenderer));
 			g.GetComponent<SphereCollider>().radius = 10;
 			TrajectoryControllerAircraft c = g.GetComponent<TrajectoryControllerAircraft>();
 			c.Trajectory = trajectory;
-			c.TargetSpeed = 110;
-			c.SpeedFactor = 1;
+			c.TargetSpeed = speed;
 			Aircraft2 a = g.GetComponent<Aircraft2>();
 			a.GearsGo = new GameObject[0];
 			a.Smoke = Obj("Smoke", g.transform, typeof(ParticleSystem));
 			Tag(g, false);
-			return g;
+			return c;
 		}
 
 		/// <summary>The in-game interface: messages, the controls, the panel's parts, music.</summary>

@@ -74,19 +74,10 @@ namespace Host
 				t.NextTarget = trajectory.GetChild((i + 1) % route.Length);
 				t.RotationSpeed = 5;
 			}
-			GameObject g = Obj(name, null, typeof(Rigidbody), typeof(SphereCollider), typeof(Aircraft2), typeof(TrajectoryControllerAircraft));
-			Obj("Model", g.transform, typeof(MeshRenderer));
-			g.GetComponent<SphereCollider>().radius = 10;
-			TrajectoryControllerAircraft c = g.GetComponent<TrajectoryControllerAircraft>();
-			c.Trajectory = trajectory;
-			c.TargetSpeed = 100;
+			TrajectoryControllerAircraft c = Flying(name, trajectory, 100);
 			c.RotationSpeed = 5;
-			Aircraft2 a = g.GetComponent<Aircraft2>();
-			a.GearsGo = new GameObject[0];
-			a.Smoke = Obj("Smoke", g.transform, typeof(ParticleSystem));
-			a.ExplosionName = "Explosion";
-			Tag(g, false);
-			return g;
+			c.GetComponent<Aircraft2>().ExplosionName = "Explosion";
+			return c.gameObject;
 		}
 
 		/// <summary>The start's line on the world: the weather set and its effects, the carrier and the traffic on their routes, the aircraft's dust and wheel smoke.</summary>
