@@ -125,6 +125,12 @@ namespace Host
 				mission.Medium = medium;
 				mission.Hard = hard;
 			}
+			// Target practice carries missiles and flares, as its scene would give them.
+			if (l is Level_TrainingDestroy training)
+			{
+				training.Missiles = 4;
+				training.Flares = 10;
+			}
 
 			MenuMaster views = Master("InGame");
 			views.transform.parent = gui.transform;
@@ -186,18 +192,25 @@ namespace Host
 			end.GetComponent<SphereCollider>().radius = 100;
 			end.TriggerColliderName = name;
 			end.Message = "FollowCompleted";
+			TrajectoryControllerAircraft c = Flying(name, trajectory, 110);
+			c.SpeedFactor = 1;
+			return c.gameObject;
+		}
+
+		/// <summary>An aircraft that flies the trajectory given at the speed given, on the radar as a friend.</summary>
+		static TrajectoryControllerAircraft Flying(string name, Transform trajectory, float speed)
+		{
 			GameObject g = Obj(name, null, typeof(Rigidbody), typeof(SphereCollider), typeof(Aircraft2), typeof(TrajectoryControllerAircraft));
 			Obj("Model", g.transform, typeof(MeshRenderer));
 			g.GetComponent<SphereCollider>().radius = 10;
 			TrajectoryControllerAircraft c = g.GetComponent<TrajectoryControllerAircraft>();
 			c.Trajectory = trajectory;
-			c.TargetSpeed = 110;
-			c.SpeedFactor = 1;
+			c.TargetSpeed = speed;
 			Aircraft2 a = g.GetComponent<Aircraft2>();
 			a.GearsGo = new GameObject[0];
 			a.Smoke = Obj("Smoke", g.transform, typeof(ParticleSystem));
 			Tag(g, false);
-			return g;
+			return c;
 		}
 
 		/// <summary>The in-game interface: messages, the controls, the panel's parts, music.</summary>
@@ -221,6 +234,9 @@ namespace Host
 			panel.HUDNumbers = Obj("HUDNumbers", g.transform);
 			panel.ILS = Obj("ILS", g.transform);
 			panel.Radar = Obj("Radar", g.transform);
+			// The radar: the waypoint's name and its blip
+			g.GetComponent<StateManager>().TargetLabel = Label("Target", panel.Radar.transform);
+			Obj("Blip", panel.Radar.transform, typeof(MeshRenderer), typeof(GUIRadarTarget));
 			panel.LaunchButton = Obj("LaunchButton", g.transform);
 			LaunchButton(panel.LaunchButton);
 			panel.LaunchButton.SetActive(false);
