@@ -63,6 +63,13 @@ public class InputManager : MonoBehaviour {
 			PitchYaw = new Vector3(Mathf.Clamp(Pitch * sens, -90, 90), 0, Mathf.Clamp(YawNoSens * sens, -90, 90));
 		}
 
+		// Lo sguardo (trascinamento, o dal telecomando) gira la camera del cockpit
+		if (Level.ActiveLevel != null && Level.ActiveLevel.CockpitCamera != null) {
+			CameraCockpitTouch look = Level.ActiveLevel.CockpitCamera.GetComponent<CameraCockpitTouch>();
+			if (look != null)
+				look.SetPanAngle(PanAngle);
+		}
+
 		// Ali: si aprono e chiudono in WingsTime secondi
 		if (ActiveAircraft != null && (StatoWings == eGearState.TOUP || StatoWings == eGearState.TODOWN)) {
 			float target = StatoWings == eGearState.TOUP ? WingsFoldedAngle : 0;

@@ -25,6 +25,12 @@ namespace Tests
 			Assert.Contains("camera: view 1", s.Run("key Tab", "show"));
 			s.Run("wait 1");
 			Assert.Equal(8, Level.ActiveLevel.CockpitCamera.transform.localEulerAngles.x, 0);		// the cockpit's look, a little down
+			// A drag to the left turns the look to the left
+			Input.mousePosition = new Vector3(512, 384, 0);
+			s.Run("key Mouse0 down");
+			Input.mousePosition = new Vector3(312, 384, 0);
+			s.Run("wait 1", "key Mouse0 up", "wait 1");
+			Assert.InRange(Level.ActiveLevel.CockpitCamera.transform.localEulerAngles.y, 290, 340);
 
 			// The fire view: held, the gun camera's view 3 and the gun; released, back to the cockpit
 			Assert.Contains("camera: view 3", s.Run("press FireView", "wait 0.5", "show"));
