@@ -289,7 +289,6 @@ namespace Host
 			w.WindStrenght = 0.03f;
 			w.Lights = name == "NIGHT";
 			w.BoatTrailMaterial = new Material { name = "BoatTrail" + name };
-			w.WindStrenght = 0.03f;
 			switch (name)
 			{
 				case "DAY":
