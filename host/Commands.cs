@@ -47,7 +47,13 @@ namespace Host
 					return;
 				case "tap":
 					string target = words[1].Substring(0, words[1].LastIndexOf('.'));
-					Find(target)?.SendMessage(words[1].Substring(target.Length + 1), words.Length > 2 ? string.Join(" ", words.Skip(2)) : null);
+					GameObject tapped = Find(target);
+					if (tapped != null && !Reachable(tapped))
+					{
+						output.WriteLine("disabled: " + target);
+						return;
+					}
+					tapped?.SendMessage(words[1].Substring(target.Length + 1), words.Length > 2 ? string.Join(" ", words.Skip(2)) : null);
 					break;
 				case "press":
 				case "release":
@@ -83,6 +89,13 @@ namespace Host
 			GameObject g = GameObject.Find(name);
 			if (g == null) output.WriteLine("no active object " + name);
 			return g;
+		}
+
+		/// <summary>A tap reaches an object only through its button: not when that button, or a box's (a locked box), is disabled.</summary>
+		static bool Reachable(GameObject g)
+		{
+			UIButton b = g.GetComponent<BaseBox>() != null ? g.GetComponentInChildren<UIButton>() : g.GetComponent<UIButton>();
+			return b == null || b.isEnabled;
 		}
 
 		T Component<T>(string name) where T : Component

@@ -244,16 +244,15 @@ public class NetworkManager : MonoBehaviour
 	void LoadLevel(string boxID, string aircraft, string scene)
 	{
 		PlayBox box = PlayBox.PlayBoxes.FirstOrDefault(a => a.ID == boxID);
-		if (box == null) {
+		if (box == null || box.locked) {
 			return;
 		}
 		Debug.Log("remote: level " + boxID);
 		Master.SelectedPlayBox = box;
-		box.sceneName = scene;
 		Master.Aircraft = aircraft;
 		Master.Replay = false;
 		Time.timeScale = 1f;
-		MenuMaster.PlaySceneLevel(scene);
+		MenuMaster.PlaySceneLevel(box.sceneName);
 	}
 
 	[RPC]

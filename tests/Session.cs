@@ -18,7 +18,10 @@ namespace Tests
 		public Session(string prefs = null)
 		{
 			Prefs = prefs ?? Path.Combine(Path.GetTempPath(), "flightgame-test-" + Guid.NewGuid().ToString("N"), "prefs.txt");
-			Master.CameraView = 0;											// a new start's view, which an earlier test may have changed
+			// A new start's view, with no remote joined, which an earlier test may have changed
+			Master.CameraView = 0;
+			Master.RemoteControlled = false;
+			Network.Disconnect();
 			commands = Commands.Begin(output, Prefs);
 		}
 

@@ -1,5 +1,8 @@
+using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -49,5 +52,30 @@ namespace Tests
 			Assert.DoesNotContain("Railway and Refinery", store);
 			Assert.Equal(5, Count(store, "StoreItem(Clone)/Buy: [Buy]"));
 		}
-	}
+	
+		[Fact]
+		public void ALockedBoxStartsByNoTapNorRemoteMessage()
+		{
+			Session s = new Session();
+			string taps = s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "tap NextScenario.OnClick", "tap 0201.Play", "tap 0201/Play.OnClick", "wait 10");
+			Assert.Contains("disabled: 0201\n", taps.Replace("\r", ""));
+			Assert.DoesNotContain("scene: scene", taps);
+
+			// The game screen waits; a message on loopback asks for the locked box, then for the open one
+			Directory.CreateDirectory(Path.GetDirectoryName(s.Prefs));
+			File.WriteAllText(s.Prefs, "NetworkPort\tint\t" + (30000 + System.Environment.ProcessId % 20000 + 1) + "\n");
+			s = s.Restart();
+			s.Run("wait 5", "tap MenuMaster.LoadView Server", "wait 1");
+			using (TcpClient remote = new TcpClient("localhost", PlayerPrefs.GetInt("NetworkPort")))
+			using (StreamWriter w = new StreamWriter(remote.GetStream()) { AutoFlush = true })
+			{
+				w.Write("LoadLevel\t0304\tSH60B\tscene3\n");
+				System.Threading.Thread.Sleep(500);
+				Assert.DoesNotContain("scene: scene", s.Run("wait 2"));
+				w.Write("LoadLevel\t0101\tSH60B\tscene3\n");
+				System.Threading.Thread.Sleep(500);
+				Assert.Contains("scene: scene1", s.Run("wait 2"));
+			}
+		}
+}
 }

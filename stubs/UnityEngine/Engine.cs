@@ -43,7 +43,11 @@ namespace UnityEngine
 		/// <summary>Empties the player: no objects, time at zero, nothing loaded; the registry stays.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject g in objects.ToArray()) g.destroyed = true;
+			foreach (GameObject g in objects.ToArray())
+			{
+				g.destroyed = true;
+				foreach (Component c in g.components) c.destroyed = true;
+			}
 			objects.Clear();
 			loaded.Clear();
 			toDestroy.Clear();
