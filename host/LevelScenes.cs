@@ -245,7 +245,7 @@ namespace Host
 
 		static GameObject CarrierPrefab()
 		{
-			GameObject g = new GameObject("CVN", typeof(Rigidbody), typeof(TrajectoryControllerSimple), typeof(Carrier));
+			GameObject g = new GameObject("CVN", typeof(Rigidbody), typeof(TrajectoryControllerSimple), typeof(Carrier), typeof(ReplayObject));
 			g.GetComponent<Rigidbody>().useGravity = false;
 			g.GetComponent<Rigidbody>().mass = 100000;
 			// The flight deck, as the aircraft knows it, and the zone just above it

@@ -107,10 +107,8 @@ public class AircraftBase : ReplayObject {
 		wheelRight = goWheelRight.GetComponent<WheelCollider>();
 	}
 
-	protected virtual void Start() {
-		// L'aereo si registra tra gli oggetti del replay
-		if (Level.ActiveLevel != null && !Level.ActiveLevel.ReplayObjectList.Contains(gameObject))
-			Level.ActiveLevel.ReplayObjectList.Add(gameObject);
+	protected override void Start() {
+		base.Start();
 		if (LandingGearState == eGearState.DOWN)
 			GearDown();
 		else if (LandingGearState == eGearState.UP)

@@ -19,13 +19,6 @@ public class DestroyableElement : ReplayObject
 	[HideInInspector] public bool Destroyed;
 	[HideInInspector] public string PendingReplayEvents = string.Empty;
 
-	protected virtual void Start()
-	{
-		if (Level.ActiveLevel != null && !Level.ActiveLevel.ReplayObjectList.Contains(gameObject)) {
-			Level.ActiveLevel.ReplayObjectList.Add(gameObject);
-		}
-	}
-
 	// Rimosso dalla scena, esce anche dal replay
 	void OnDestroy()
 	{

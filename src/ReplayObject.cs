@@ -2,6 +2,12 @@ using UnityEngine;
 
 // Oggetto che viene registrato e riprodotto nel replay
 public class ReplayObject : MonoBehaviour {
+	// The object joins the level's replay objects
+	protected virtual void Start() {
+		if (Level.ActiveLevel != null && !Level.ActiveLevel.ReplayObjectList.Contains(gameObject))
+			Level.ActiveLevel.ReplayObjectList.Add(gameObject);
+	}
+
 	public virtual void InitReplay(ObjectFrame Frame) {
 		if (Frame != null)
 			SetReplayFrame(Frame);

@@ -28,6 +28,10 @@ public class TrajectoryControllerSimple : MonoBehaviour
 
 	protected virtual void FixedUpdate()
 	{
+		// In a replay only the recorded frames move it
+		if (Master.Replay && rigidbody != null) {
+			rigidbody.velocity = Vector3.zero;
+		}
 		if (NextTarget == null || Master.Replay) {
 			return;
 		}
