@@ -44,6 +44,7 @@ namespace Host
 			Button("Pause", inGame.transform, "Pause", inGame, "Pause");
 			GameObject throttle = Obj("Throttle", inGame.transform, typeof(UISlider), typeof(SingleControlManager_Slider), typeof(GUI_ThrottleSlider_NGUI));
 			throttle.GetComponent<UISlider>().onChange.Add(new EventDelegate(throttle.GetComponent<GUI_ThrottleSlider_NGUI>(), "OnSliderChange"));
+			Button("LaunchButton", inGame.transform, "Launch", gui.GetComponent<InputManager>(), "Launch");
 
 			MenuViewPauseRemote pause = View<MenuViewPauseRemote>("PauseRemote", views.transform);
 			pause.Background = Add<UITexture>("Background", pause.transform);

@@ -39,7 +39,7 @@ public class GUI_ThrottleSlider_NGUI : MonoBehaviour
 
     void Update()
     {
-        if (Master.Paused)
+        if (Master.Paused || Master.RemoteControlled)
             return;
 
         if (InputManager.ActiveInputManager.Potenza != Potenza)

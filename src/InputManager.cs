@@ -127,6 +127,8 @@ public class InputManager : MonoBehaviour {
 
 	// Lancio dalla catapulta (pulsante di lancio)
 	public void Launch() {
+		if (Remote("Launch"))
+			return;
 		if (ActiveAircraft.Stato == eAereoState.LANCIOPRONTO && !Master.Paused) {
 			ActiveAircraft.Lancio();
 			ControlPanelManager.instance.LaunchButton.SetActive(false);

@@ -295,6 +295,9 @@ public class NetworkManager : MonoBehaviour
 		case "SetViewBase":
 			im.SetViewBase();
 			break;
+		case "Launch":
+			im.Launch();
+			break;
 		}
 	}
 
