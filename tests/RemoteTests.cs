@@ -78,25 +78,26 @@ namespace Tests
 			return seen;
 		}
 
-		[Fact]
-		public void TheRemoteFindsTheGameAndDrivesIt()
+		/// <summary>The game screen waits in its Server view, the remote finds it from its Remote view.</summary>
+		void Connect()
 		{
 			server.Send("wait 5", "tap MenuMaster.LoadView Settings", "tap Tabs/Server.OnClick");
 			Until(server, "view: Server");
 			client.Send("wait 5", "tap MenuMaster.LoadView Settings", "tap Tabs/Remote.OnClick");
 			Until(client, true, "Connected to ", "view: Home");
 			Until(server, true, "Controller connected: ");
+		}
 
+		[Fact]
+		public void TheRemoteFindsTheGameAndDrivesIt()
+		{
+			Connect();
 			client.Send("tap MenuMaster.LoadView Campaign", "tap 0101/Play.OnClick", "wait 8");
 			Until(server, "remote: level 0101", "scene: scene1", "view: Info");
 			Until(client, "view: StartRemote");
 			client.Send("tap StartRemote.StartLevel");
 			Until(server, "remote: SetResumed", "view: InGame");
 			Until(client, "view: InGame");
-
-			// The level starts at power 0.60; the remote's throttle, pushed up, settles at 0.70.
-			client.Send("slide Throttle 1");
-			Until(server, true, "power 0.7");
 
 			client.Send("key Return");
 			Until(server, "remote: SetPaused", "view: Pause");
@@ -111,6 +112,24 @@ namespace Tests
 			client.Send("tap ReplayRemote.PlayPause", "tap ReplayRemote.View", "tap ReplayRemote.Restart", "tap ReplayRemote.Back");
 			Until(server, "replay play/pause", "replay view", "replay restart", "replay back");
 
+			Assert.DoesNotContain("exception:", server.All + client.All);
+		}
+
+		/// <summary>On the catapult of free flight 0127 the screen's power takes and holds what the remote's held throttle gives, which the screen's own slider would pull back; the remote's launch button launches.</summary>
+		[Fact]
+		public void TheRemotesThrottleHoldsAndItsLaunchLeavesTheCatapult()
+		{
+			Connect();
+			client.Send("tap MenuMaster.LoadView Campaign", "tap FreeFlights.OnClick", "tap 0127/Play.OnClick", "wait 8");
+			Until(server, true, "remote: level 0127", "aircraft: LANCIOPRONTO, speed 0, altitude 2, power 0.60");
+			Until(client, "view: InGame");
+			client.Send("press Throttle", "slide Throttle 0.3");
+			Until(server, true, "power 0.30");
+			client.Send("slide Throttle 0.95");
+			Until(server, true, "power 0.95");
+			client.Send("wait 2", "tap LaunchButton.OnClick");
+			string held = Until(server, true, "remote: Launch", "aircraft: INVOLO");
+			Assert.DoesNotMatch(@"power 0\.([0-8]|9[0-4])", held);
 			Assert.DoesNotContain("exception:", server.All + client.All);
 		}
 
