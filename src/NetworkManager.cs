@@ -294,6 +294,9 @@ public class NetworkManager : MonoBehaviour
 		case "SetViewBase":
 			im.SetViewBase();
 			break;
+		case "Launch":
+			im.Launch();
+			break;
 		}
 	}
 
