@@ -147,6 +147,7 @@ namespace Host
 				"Landing: gear down, slow and gentle; on the carrier the hook catches a wire.",
 				"Pause: Return. Camera views: Tab or the view button. Time five times faster: T." };
 			for (int i = 1; i <= 6; i++) Label("Page" + i, info.transform, pages[i - 1]);
+			foreach (string b in new[] { "Previous", "Next", "Back" }) Button(b, info.transform, b, info, b);
 			World();
 		}
 

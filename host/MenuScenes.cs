@@ -21,11 +21,11 @@ namespace Host
 			m.gameObject.AddComponent<StoreManager>();
 
 			MenuView home = View<MenuView>("Home", m.transform);
-			Button("Campaign", home.transform, "Campaign");
-			Button("Settings", home.transform, "Settings");
-			Button("More", home.transform, "More");
-			Button("Moregames", home.transform, "More games");
-			Button("Exit", home.transform, "Exit");
+			Button("Campaign", home.transform, "Campaign", m, "LoadView", "Campaign");
+			Button("Settings", home.transform, "Settings", m, "LoadView", "Settings");
+			Button("More", home.transform, "More", m, "LoadView", "More");
+			Button("Moregames", home.transform, "More games", m, "LoadView", "Moregames");
+			Button("Exit", home.transform, "Exit", m, "LoadView", "Exit");
 
 			SettingsView(m.transform);
 			RemoteViews(m);
@@ -35,17 +35,17 @@ namespace Host
 
 			MenuViewReset reset = View<MenuViewReset>("Reset", m.transform);
 			Label("Question", reset.transform, "Reset all progress and settings?");
-			Button("Reset", reset.transform, "Reset");
-			Button("Back", reset.transform, "Back");
+			Button("Reset", reset.transform, "Reset", reset, "Reset");
+			Button("Back", reset.transform, "Back", reset, "Back");
 
 			MenuViewKeys keys = View<MenuViewKeys>("Keys", m.transform);
 			Label("Help", keys.transform, "Arrows or WASD: pitch and roll | PageUp, PageDown: throttle | Space: gun | M: missile | F: flare | R: radar target | Q: throttle mode | Tab: view | Return: pause | T: speed up time");
-			Button("Home", keys.transform, "Back");
+			Button("Home", keys.transform, "Back", keys, "Home");
 
 			MenuViewExit exit = View<MenuViewExit>("Exit", m.transform);
 			Label("Question", exit.transform, "Leave the game?");
-			Button("Exit", exit.transform, "Exit");
-			Button("Back", exit.transform, "Back");
+			Button("Exit", exit.transform, "Exit", exit, "Exit");
+			Button("Back", exit.transform, "Back", exit, "Back");
 		}
 
 		static void SettingsView(Transform master)
@@ -55,15 +55,15 @@ namespace Host
 			s.CrossFade.Panel = s.GetComponent<UIPanel>();
 			s.Title = Label("Title", s.transform);
 			Transform tabs = Obj("Tabs", s.transform).transform;
-			foreach (string tab in new[] { "Profile", "System", "Controls", "Audio", "Info" }) Button(tab, tabs, tab);
-			Button("Home", s.transform, "Home");
+			foreach (string tab in new[] { "Profile", "System", "Controls", "Audio", "Info" }) Button(tab, tabs, tab, s, tab);
+			Button("Home", s.transform, "Home", s, "Home");
 			s.Panels = new List<GameObject>();
 
 			Transform profile = Panel(s, "Profile");
 			s.InpPilot = Add<UIInput>("Pilot", profile);
 			s.LabelResult = Label("Result", profile);
-			s.BtnAchievements = Button("Achievements", profile, "Achievements");
-			s.BtnLeaderboards = Button("Leaderboards", profile, "Leaderboards");
+			s.BtnAchievements = Button("Achievements", profile, "Achievements", s, "Achievements");
+			s.BtnLeaderboards = Button("Leaderboards", profile, "Leaderboards", s, "Leaderboards");
 			s.SldReset = Slider("ResetProgress", profile, s, "Reset");
 
 			Transform system = Panel(s, "System");
@@ -83,9 +83,9 @@ namespace Host
 			s.SldMusicVolume = Slider("MusicVolume", audio);
 
 			Transform info = Panel(s, "Info");
-			Button("Rate", info, "Rate");
-			Button("Web", info, "Web");
-			Button("Video", info, "Video");
+			Button("Rate", info, "Rate", s, "Rate");
+			Button("Web", info, "Web", s, "Web");
+			Button("Video", info, "Video", s, "Video");
 		}
 
 		/// <summary>Campaign: the tabs switch the slides of missions, challenges and free flights of the scenario shown.</summary>
@@ -101,7 +101,8 @@ namespace Host
 			Button("Challenges", tabs, "Challenges", challenges, "Select");
 			Button("FreeFlights", tabs, "Free flights", free, "Select");
 			Button("NextScenario", c.transform, "Next scenario", missions, "NextScenario");
-			missions.BtnStore = Button("BuyScenario", c.transform, "Buy this scenario", missions, "Store").gameObject;
+			missions.BtnStore = challenges.BtnStore = free.BtnStore = Button("BuyScenario", c.transform, "Buy this scenario", missions, "Store").gameObject;
+			Button("Home", c.transform, "Home", master.GetComponent<MenuMaster>(), "LoadView", "Home");
 		}
 
 		static SlideScenario Slide<T>(string name, MenuView view, PlayBox.PlayBoxType kind, int tab, UILabel scenario) where T : SlideScenario
@@ -122,9 +123,9 @@ namespace Host
 			more.CrossFade.Panel = more.GetComponent<UIPanel>();
 			more.LblAds = Label("Ads", more.transform, "Ads");
 			Transform tabs = Obj("Tabs", more.transform).transform;
-			more.BtnStore = KeysButton("Store", tabs, "Store");
-			more.BtnMore = KeysButton("Games", tabs, "More games");
-			more.BtnBack = KeysButton("Back", more.transform, "Back");
+			more.BtnStore = KeysButton("Store", tabs, "Store", more, "Store");
+			more.BtnMore = KeysButton("Games", tabs, "More games", more, "More");
+			more.BtnBack = KeysButton("Back", more.transform, "Back", more, "Back");
 			GameObject store = Obj("Store", more.transform), games = Obj("Moregames", more.transform);
 			more.Panels = new List<GameObject> { store, games };
 			more.ScrollView = Add<UIScrollView>("ScrollView", store.transform);
@@ -135,12 +136,12 @@ namespace Host
 			MenuViewMoregames list = View<MenuViewMoregames>("Moregames", master);
 			list.ScrollView = Add<UIScrollView>("ScrollView", list.transform);
 			list.grid = Obj("Grid", list.ScrollView.transform, typeof(UIGrid));
-			list.BtnBack = KeysButton("Home", list.transform, "Back");
+			list.BtnBack = KeysButton("Home", list.transform, "Back", list, "Home");
 		}
 
-		static GameObject KeysButton(string name, Transform parent, string caption)
+		static GameObject KeysButton(string name, Transform parent, string caption, MonoBehaviour target, string method)
 		{
-			UIButton b = Button(name, parent, caption);
+			UIButton b = Button(name, parent, caption, target, method);
 			b.gameObject.AddComponent<UIButtonKeysE>();
 			return b.gameObject;
 		}
@@ -195,10 +196,10 @@ namespace Host
 			});
 		}
 
-		static UIButton Button(string name, Transform parent, string caption, MonoBehaviour target, string method)
+		static UIButton Button(string name, Transform parent, string caption, MonoBehaviour target, string method, object argument = null)
 		{
 			UIButton b = Button(name, parent, caption);
-			b.onClick.Add(new EventDelegate(target, method));
+			b.onClick.Add(new EventDelegate(target, method, argument));
 			return b;
 		}
 

@@ -30,7 +30,7 @@ namespace Host
 			pause.LblText = Label("Text", pause.transform);
 			pause.Grid = Add<UIGrid>("Grid", pause.transform).transform;
 			pause.Background = Add<UITexture>("Background", pause.transform);
-			foreach (string b in new[] { "Resume", "Info", "Map", "Restart", "Exit", "Calibrate" }) Button(b, pause.transform, b);
+			foreach (string b in new[] { "Resume", "Info", "Map", "Restart", "Exit", "Calibrate" }) Button(b, pause.transform, b, pause, b);
 
 			MenuViewMap map = View<MenuViewMap>("Map", master);
 			GameObject mapCamera = Obj("MapCamera", null, typeof(Camera), typeof(CameraAspect));
@@ -39,15 +39,15 @@ namespace Host
 			mapCamera.SetActive(false);
 			map.MapCamera = mapCamera.transform;
 			map.SpriteAircraft = Sprite("Aircraft", map.transform, "map_aircraft");
-			Button("Back", map.transform, "Back");
-			Button("Resume", map.transform, "Resume");
+			Button("Back", map.transform, "Back", map, "Back");
+			Button("Resume", map.transform, "Resume", map, "Resume");
 
 			MenuViewReplay replay = View<MenuViewReplay>("Replay", master);
 			replay.CameraTitle = Label("Camera", replay.transform, "FOLLOW");
 			replay.ThumbReplay = Sprite("Thumb", replay.transform, "replay_thumb").transform;
-			replay.BtnRecStart = Button("RecStart", replay.transform, "Record").gameObject;
-			replay.BtnRecStop = Button("RecStop", replay.transform, "Stop").gameObject;
-			foreach (string b in new[] { "PlayPause", "Restart", "View", "Back" }) Button(b, replay.transform, b);
+			replay.BtnRecStart = Button("RecStart", replay.transform, "Record", replay, "RecStart").gameObject;
+			replay.BtnRecStop = Button("RecStop", replay.transform, "Stop", replay, "RecStop").gameObject;
+			foreach (string b in new[] { "PlayPause", "Restart", "View", "Back" }) Button(b, replay.transform, b, replay, b);
 
 			// The replay's fixed cameras, off until the replay picks one; the light it switches after each pick; the sea it moves.
 			Obj("Sun", null, typeof(Light));
