@@ -28,6 +28,7 @@ public class SlideScenario : MonoBehaviour
 	// Tap sulla scheda: mostra questa slide, con i box aggiornati, e nasconde le altre
 	public void Select()
 	{
+		PlayerPrefs.SetInt(Master.Scenario + "_tabSelected", Tab);
 		foreach (SlideScenario slide in Slides()) {
 			slide.Grid.gameObject.SetActive(slide == this);
 		}

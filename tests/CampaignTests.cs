@@ -28,11 +28,11 @@ namespace Tests
 		}
 
 		[Fact]
-		public void CampaignOpensOnTheSavedTabOfChallenges()
+		public void CampaignReopensOnTheTabLastTapped()
 		{
 			Session s = new Session();
-			PlayerPrefs.SetInt("Carrier_tabSelected", 1);					// as Level.LoadNextLevel leaves it after mission 06
-			string shown = s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "show");
+			s.Run("wait 5", "tap Home/Campaign.OnClick", "tap Tabs/Challenges.OnClick");
+			string shown = s.Restart().Run("wait 5", "tap Home/Campaign.OnClick", "show");
 			Assert.DoesNotContain("Grid/0101", shown);
 			Assert.Contains("ChallengeSlide/Grid/0107/Title: \"Fast carrier landing\"", shown);
 			Assert.Contains("Grid/0107/Online: \"Online\"", shown);
