@@ -13,6 +13,7 @@ public class MoreBox : MonoBehaviour
 
 	public void LoadItem(string icon, string title, string text, string _link)
 	{
+		name = icon;
 		SprIcon.spriteName = icon;
 		LblTitle.text = title;
 		LblText.text = text;

@@ -13,6 +13,7 @@ public class StoreBox : MonoBehaviour
 	public void LoadItem(string id)
 	{
 		productID = id;
+		name = id;
 		LblTitle.text = Localization.Get(string.Format("store{0}Title", id));
 		LblDescription.text = Localization.Get(string.Format("store{0}Descr", id));
 	}

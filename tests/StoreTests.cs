@@ -13,23 +13,23 @@ namespace Tests
 		{
 			Session s = new Session();
 			string store = s.Run("wait 5", "tap MenuMaster.LoadView More", "wait 1", "show");
-			Assert.Equal(7, Count(store, "StoreItem(Clone)/Buy: [Buy]"));
-			Assert.Contains("StoreItem(Clone)/Title: \"Arctic scenario\"", store);
-			Assert.Contains("StoreItem(Clone)/Title: \"All scenarios\"", store);
+			Assert.Equal(7, Count(store, "/Buy: [Buy]"));
+			Assert.Contains("Grid/Arctic/Title: \"Arctic scenario\"", store);
+			Assert.Contains("Grid/RailwayRefinerySubmarinesArctic/Title: \"All scenarios\"", store);
 
-			string bought = s.Run("tap Buy.OnClick", "wait 1");
+			string bought = s.Run("tap Refinery/Buy.OnClick", "wait 1");
 			Assert.DoesNotContain("scene:", bought);
 			Assert.Equal(new[] { "Carrier" }, Master.ScenariosAvailable.Select(a => a.ID));
 
 			string games = s.Run("tap More.More", "wait 1", "show");
-			Assert.Equal(5, Count(games, "MoreItem(Clone)/Open: [Open]"));
+			Assert.Equal(5, Count(games, "/Open: [Open]"));
 			Assert.Contains("url: https://", s.Run("tap Open.OnClick"));
 			Assert.Contains("view: Home", s.Run("tap More.Back"));
 
 			// From a scenario for sale, its pack first; Back returns to the campaign, still locked
 			string offered = s.Run("tap MenuMaster.LoadView Campaign", "tap NextScenario.OnClick", "tap BuyScenario.OnClick", "wait 1", "show");
-			Assert.Equal(3, Count(offered, "StoreItem(Clone)/Buy: [Buy]"));
-			Assert.Contains("StoreItem(Clone)/Title: \"Railway scenario\"", offered);
+			Assert.Equal(3, Count(offered, "/Buy: [Buy]"));
+			Assert.Contains("Grid/Railway/Title: \"Railway scenario\"", offered);
 			string back = s.Run("tap Buy.OnClick", "tap More.Back", "show");
 			Assert.Contains("view: Campaign", back);
 			Assert.Contains("Grid/0201/Play: [Play] disabled", back);
@@ -47,7 +47,7 @@ namespace Tests
 			string store = s.Run("tap MenuMaster.LoadView More", "wait 1", "show");
 			Assert.DoesNotContain("Railway scenario", store);
 			Assert.DoesNotContain("Railway and Refinery", store);
-			Assert.Equal(5, Count(store, "StoreItem(Clone)/Buy: [Buy]"));
+			Assert.Equal(5, Count(store, "/Buy: [Buy]"));
 		}
 	}
 }
