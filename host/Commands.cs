@@ -28,8 +28,20 @@ namespace Host
 			return c;
 		}
 
-		/// <summary>Runs one command line; unknown commands are reported and ignored.</summary>
+		/// <summary>Runs one command line; unknown commands, and mistyped ones (a word missing or wrong), are reported and ignored.</summary>
 		public void Run(string line)
+		{
+			try
+			{
+				Command(line);
+			}
+			catch (Exception e) when (e is IndexOutOfRangeException || e is ArgumentException || e is FormatException || e is InvalidCastException)
+			{
+				output.WriteLine("bad command: " + line);
+			}
+		}
+
+		void Command(string line)
 		{
 			string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0 || words[0].StartsWith("#")) return;
@@ -68,6 +80,9 @@ namespace Host
 					break;
 				case "tilt":
 					Input.acceleration = new Vector3(Number(words[1]), Number(words[2]), Number(words[3]));
+					break;
+				case "pointer":
+					Input.mousePosition = new Vector3(Number(words[1]), Number(words[2]), 0);
 					break;
 				default:
 					output.WriteLine("unknown command: " + line);
@@ -119,7 +134,8 @@ namespace Host
 				Aircraft a = level.ActiveAircraft;
 				output.WriteLine(string.Format(CultureInfo.InvariantCulture, "level: {0} {1}, step {2} {3}, time {4:0.0}, score {5}", level.GetType().Name, Master.GameState, level.CurrentStepIndex, level.CurrentStep == null ? "none" : level.CurrentStep.GetType().Name, level.LevelTime, level.Score));
 				output.WriteLine(string.Format(CultureInfo.InvariantCulture, "aircraft: {0}, speed {1:0}, altitude {2:0}, power {3:0.00}, gear {4}, flaps {5:0}, airbrake {9:0.00}, wings {10:0}, fuel {6:0}, health {7:0}{11}{8}", a.Stato, a.Velocita, a.Altitude, InputManager.ActiveInputManager.Potenza, a.LandingGearState, a.Flaps, a.FuelLeft, a.Health, a.Stallo ? ", stall" : "", a.AirBrake, a.WingsAngle, a.Vertical ? ", vertical" : ""));
-				output.WriteLine("camera: view " + level.CameraView);
+				Vector3 look = level.CockpitCamera.transform.localEulerAngles;
+				output.WriteLine("camera: view " + level.CameraView + (level.CockpitCamera.activeInHierarchy ? string.Format(CultureInfo.InvariantCulture, ", cockpit look yaw {0} pitch {1}", Mathf.RoundToInt(Mathf.DeltaAngle(0, look.y)), Mathf.RoundToInt(Mathf.DeltaAngle(0, look.x))) : ""));
 				if (Master.Replay && level is Level_Replay replay && lastView is MenuViewReplay rv)
 					output.WriteLine(string.Format(CultureInfo.InvariantCulture, "replay: frame {0} of {1}, thumb at {2:0}, aircraft at ({3:0}, {4:0}, {5:0})", replay.replayIndex, replay.ReplayFrameCount, rv.ThumbReplay.localPosition.x, a.transform.position.x, a.transform.position.y, a.transform.position.z));
 				output.WriteLine(Scenes.WorldLine());

@@ -22,15 +22,9 @@ namespace Tests
 			Assert.Contains("camera: view 0", s.Run("press BtnView", "release BtnView", "show"));
 			s.Run("press BtnView", "release BtnView");
 			Assert.Contains("camera: view 0", s.Run("press BtnView", "wait 0.5", "release BtnView", "show"));
-			Assert.Contains("camera: view 1", s.Run("key Tab", "show"));
-			s.Run("wait 1");
-			Assert.Equal(8, Level.ActiveLevel.CockpitCamera.transform.localEulerAngles.x, 0);		// the cockpit's look, a little down
+			Assert.Contains("camera: view 1, cockpit look yaw 0 pitch 8", s.Run("key Tab", "wait 1", "show"));	// a little down
 			// A drag to the left turns the look to the left
-			Input.mousePosition = new Vector3(512, 384, 0);
-			s.Run("key Mouse0 down");
-			Input.mousePosition = new Vector3(312, 384, 0);
-			s.Run("wait 1", "key Mouse0 up", "wait 1");
-			Assert.InRange(Level.ActiveLevel.CockpitCamera.transform.localEulerAngles.y, 290, 340);
+			Assert.Contains("camera: view 1, cockpit look yaw -49 pitch 8", s.Run("pointer 512 384", "key Mouse0 down", "pointer 312 384", "wait 1", "key Mouse0 up", "wait 1", "show"));
 
 			// The fire view: held, the gun camera's view 3 and the gun; released, back to the cockpit
 			Assert.Contains("camera: view 3", s.Run("press FireView", "wait 0.5", "show"));

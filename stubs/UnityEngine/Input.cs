@@ -43,6 +43,7 @@ namespace UnityEngine
 			held.Clear(); down.Clear(); up.Clear(); pending.Clear(); tapped.Clear(); tapNext.Clear();
 			acceleration = new Vector3(0, 0, -1);
 			touches = new Touch[0];
+			mousePosition = Vector3.zero;
 		}
 
 		/// <summary>Presses or releases a key; the change shows in the next frame.</summary>
