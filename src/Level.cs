@@ -655,7 +655,7 @@ public class Level : MonoBehaviour {
 				if (targetTag.gameObject != null) {
 					GameObject go = targetTag.gameObject;
 					float distance = (ActiveAircraft.transform.position - go.transform.position).magnitude;
-					if (distance < targetTag.Distance && targetTag.IsEnemy && targetTag.IsAcquirable) {
+					if (distance < targetTag.Distance && targetTag.IsEnemy && targetTag.IsAcquirable && targetTag.enabled) {
 						Vector3 viewportPosition = ActiveLevel.MainCamera.camera.WorldToViewportPoint(go.transform.position);
 						// A z greater than 0 keeps only points in front of the camera.
 						if (viewportPosition.z > 0 && viewRect.Contains(viewportPosition)) {

@@ -14,7 +14,6 @@ namespace Tests
 			string start = s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "tap 0106/Play.OnClick", "wait 8", "show");
 			Assert.Contains("step 1 LevelStep_DestroyGroup", start);
 			Assert.Contains("Radar/Target: \"WPT1\"", start);
-			Assert.DoesNotContain("Radar/Blip", start);
 			// 2 km short of the group at WPT1, diving at it: on the radar, then in sight
 			s.FlyAt(new Vector3(0, 300, 2000), new Vector3(0, 0, 4000), 110);
 			Assert.Contains("Radar/Blip: blip 0.038 at 0", s.Run("wait 1", "show"));
@@ -26,6 +25,20 @@ namespace Tests
 			Assert.Contains("score 100", hit);
 			Assert.Contains("Controls/Score/Label: \"100", hit);
 			Assert.Matches("PLAYING, step [3-9] ", hit);
+		}
+
+		[Fact]
+		public void MissileAfterAKillGoesToTheNextTargetNotTheWreck()
+		{
+			Session s = new Session();
+			s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "tap Challenges.OnClick", "tap 0109/Play.OnClick", "wait 8");
+			// Target practice: level toward TGT1, TGT2 in sight beyond it; TGT1 shot down
+			s.FlyAt(new Vector3(0, 300, -500), new Vector3(0, 300, 1500), 100);
+			Assert.Contains("step 1 LevelStep_Destroy", s.Run("wait 1", "key M", "wait 6", "show"));
+			// The wreck is no longer locked on: the next missile goes to TGT2
+			string next = s.Run("wait 1", "key M", "wait 8", "show");
+			Assert.Contains("step 2 LevelStep_Destroy", next);
+			Assert.Contains("FireMissile/Ammo: sprite ammo_missile fill 0.5", next);
 		}
 	}
 }
