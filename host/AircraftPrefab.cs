@@ -68,6 +68,10 @@ namespace Host
 			a.AircraftFlares = flares.AddComponent<FlareLauncher>();
 			Obj("LandingLights", t, typeof(Light));
 			Obj("GunCamera", t, typeof(AircraftCamera1)).transform.localPosition = new Vector3(0, -1, 3);
+			// The pilot's seat, and the look that a drag turns
+			GameObject cockpit = Obj("CockpitCamera", t, typeof(CameraCockpitTouch));
+			cockpit.transform.localPosition = new Vector3(0, 0.5f, 2);
+			Obj("innercockpitcamera", cockpit.transform, typeof(Camera));
 			// The rescue rope: points hanging under the winch, each one catching what it touches.
 			Rope rope = Obj("Rope", t, typeof(Rope)).GetComponent<Rope>();
 			rope.transform.localPosition = new Vector3(0, -1, 0);

@@ -119,7 +119,8 @@ namespace Host
 				Aircraft a = level.ActiveAircraft;
 				output.WriteLine(string.Format(CultureInfo.InvariantCulture, "level: {0} {1}, step {2} {3}, time {4:0.0}, score {5}", level.GetType().Name, Master.GameState, level.CurrentStepIndex, level.CurrentStep == null ? "none" : level.CurrentStep.GetType().Name, level.LevelTime, level.Score));
 				output.WriteLine(string.Format(CultureInfo.InvariantCulture, "aircraft: {0}, speed {1:0}, altitude {2:0}, power {3:0.00}, gear {4}, flaps {5:0}, airbrake {9:0.00}, wings {10:0}, fuel {6:0}, health {7:0}{11}{8}", a.Stato, a.Velocita, a.Altitude, InputManager.ActiveInputManager.Potenza, a.LandingGearState, a.Flaps, a.FuelLeft, a.Health, a.Stallo ? ", stall" : "", a.AirBrake, a.WingsAngle, a.Vertical ? ", vertical" : ""));
-				output.WriteLine("camera: view " + level.CameraView);
+				Vector3 c = (level.CameraView == 1 || level.CameraView == 2 ? level.CockpitCamera.GetComponentInChildren<Camera>() : level.MainCamera.camera).transform.position;
+				output.WriteLine(string.Format(CultureInfo.InvariantCulture, "camera: view {0} at {1:0},{2:0},{3:0}", level.CameraView, c.x, c.y, c.z));
 				if (Master.Replay && level is Level_Replay replay && lastView is MenuViewReplay rv)
 					output.WriteLine(string.Format(CultureInfo.InvariantCulture, "replay: frame {0} of {1}, thumb at {2:0}, aircraft at ({3:0}, {4:0}, {5:0})", replay.replayIndex, replay.ReplayFrameCount, rv.ThumbReplay.localPosition.x, a.transform.position.x, a.transform.position.y, a.transform.position.z));
 				output.WriteLine(Scenes.WorldLine());

@@ -64,8 +64,6 @@ namespace Host
 			group.GetComponent<RotateAR2>().enabled = false;
 			GameObject main = Obj("MainCamera", group.transform, typeof(Camera));
 			Obj("AircraftCamera", main.transform, typeof(Camera));
-			GameObject cockpit = Obj("CockpitCamera", null);
-			Obj("innercockpitcamera", cockpit.transform, typeof(Camera));
 
 			Transform route = Obj("TrajectoryCarrier", null).transform;
 			foreach (Vector3 p in new[] { Vector3.zero, new Vector3(0, 0, 3000), new Vector3(3000, 0, 3000), new Vector3(3000, 0, 0) })
@@ -75,12 +73,20 @@ namespace Host
 			Destroyable("WPT1", new Vector3(0, 0, 4000)).RemoveAfter = true;
 			Waypoint("WPT2", new Vector3(4000, 300, 4000));
 			Waypoint("CHP1", new Vector3(2000, 100, 2000));
-			Ground("LND1", new Vector3(-1500, 0, 2500));
-			Ground("LND2", new Vector3(-3000, 0, -2000));
-			Ground("ARP1", new Vector3(-5000, 0, 0));
-			Ground("RES", new Vector3(-2000, 0, 5000));
-			Ground("PLT", new Vector3(2000, 0, 6000));
-			Ground("REL", new Vector3(5000, 0, 1000));
+			// LND1's runway faces the first point of DEL7's route, which DEL7 takes off for from there in mission 02
+			Ground("LND1", new Vector3(-1500, 3.5f, 2500)).eulerAngles = new Vector3(0, 157, 0);
+			Ground("LND2", new Vector3(-3000, 3.5f, -2000));
+			Ground("ARP1", new Vector3(-5000, 3.5f, 0));
+			Ground("RES", new Vector3(-2000, 3.5f, 5000));
+			Ground("PLT", new Vector3(2000, 3.5f, 6000));
+			Ground("REL", new Vector3(5000, 3.5f, 1000));
+			// The SEALs that wait on LND1's ground for the rope
+			foreach (float x in new[] { -1520f, -1480f })
+			{
+				GameObject seal = Obj("Seal", null, typeof(Rigidbody), typeof(SphereCollider), typeof(SealRescue));
+				seal.GetComponent<Rigidbody>().isKinematic = true;
+				seal.transform.position = new Vector3(x, 1.5f, 2540);
+			}
 			foreach (string t in new[] { "CRG1", "CRG2", "CRG3", "SUB1", "SUB2" })
 				Destroyable(t, new Vector3(1000 * (t[t.Length - 1] - '0'), 0, 5000 + (t[0] - 'A') * 10));
 			GameObject del7 = Leader("DEL7", new[] { new Vector3(0, 300, -1000), new Vector3(0, 300, 3000) });
@@ -111,10 +117,7 @@ namespace Host
 			Level l = (Level)level.AddComponent(LevelClass(global::Master.SelectedPlayBox));
 			l.RandomStart = false;
 			l.RandomStartCarrier = false;
-			l.StartY = 300;
-			l.StartZ = -2000;
-			l.StartSpeed = 60;
-			l.StartPotenza = 0.6f;
+			StartPlace(l);
 			// The objects the level's own fields point at, by their names.
 			foreach (var f in l.GetType().GetFields())
 				if (f.FieldType == typeof(GameObject) && GameObject.Find(f.Name) != null) f.SetValue(l, GameObject.Find(f.Name));
@@ -145,9 +148,54 @@ namespace Host
 				"Follow the radar to the target of each step; the messages tell what the step asks.",
 				"Gun: Space or the fire button. Missiles: M. Flares against missiles: F. Radar target: R.",
 				"Landing: gear down, slow and gentle; on the carrier the hook catches a wire.",
-				"Pause: Return. Camera views: Tab or the view button. Time five times faster: T." };
-			for (int i = 1; i <= 6; i++) Label("Page" + i, info.transform, pages[i - 1]);
+				"Pause: Return. Camera views: Tab or the view button. Time five times faster: T.",
+				"Missile warning: an enemy missile is on its way. Drop flares with F or the flares button to lead it away.",
+				"Rescue: land in the zone, or hover low and still over it, until the SEALs are on board." };
+			for (int i = 1; i <= pages.Length; i++) Label("Page" + i, info.transform, pages[i - 1]);
 			World();
+		}
+
+		/// <summary>The level's start, as its scene sets it: where the first step wants the aircraft, unless the step places it itself (a takeoff).</summary>
+		static void StartPlace(Level l)
+		{
+			l.StartY = 300;
+			l.StartZ = -2000;
+			l.StartSpeed = 60;
+			l.StartPotenza = 0.6f;
+			switch (l)
+			{
+				case Level1_Mission02 _:
+					// Standing on LND1, where the takeoff puts it, the engine idle until the throttle opens;
+					// DEL7 parked beside it until the level sends it off
+					l.StartSpeed = 0;
+					l.StartPotenza = 0;
+					Transform lnd1 = GameObject.Find("LND1").transform;
+					TrajectoryControllerAircraft del7 = GameObject.Find("DEL7").GetComponent<TrajectoryControllerAircraft>();
+					del7.TargetSpeed = 0;
+					del7.SetPosition(null, lnd1.TransformPoint(new Vector3(-30, 0, 0)), lnd1.eulerAngles);
+					break;
+				case Level1_Mission05 _:
+					// 1000 behind DEL7, which the level puts at (5410, 1148, 2980) heading -41
+					l.StartX = 6066;
+					l.StartY = 1148;
+					l.StartZ = 2225;
+					l.StartRotationY = -41;
+					l.StartSpeed = 110;
+					break;
+				case Level1_Mission06 _:
+					// Over the targets: 2000 short of WPT1
+					l.StartZ = 2000;
+					break;
+				case Level_FollowLow _:
+					// On DEL7's tail, at its speed
+					l.StartZ = -1300;
+					l.StartSpeed = 110;
+					break;
+				case Level_CarrierLanding _:
+					// Farther from the carrier than the 3000 of the fly-to step
+					l.StartZ = -5000;
+					break;
+			}
 		}
 
 		static TargetTag Tag(GameObject g, bool enemy)
@@ -163,14 +211,17 @@ namespace Host
 			Obj(name, null).transform.position = p;
 		}
 
-		/// <summary>A place to land: its ground is a child named "terrain", as the aircraft knows it, and a landing there is in the place's name.</summary>
-		static void Ground(string name, Vector3 p)
+		/// <summary>A place to land: its ground is a child named "terrain", as the aircraft knows it, and a landing there is in the place's name.
+		/// The place is where an aircraft stands on it (a takeoff starts there): the ground's top is 2.5 under it, out of the sea, long enough ahead to roll on.</summary>
+		static Transform Ground(string name, Vector3 p)
 		{
 			GameObject g = Obj(name, null);
 			g.transform.position = p;
 			GameObject terrain = Obj("terrain", g.transform, typeof(BoxCollider));
-			terrain.GetComponent<BoxCollider>().size = new Vector3(400, 2, 400);
+			terrain.GetComponent<BoxCollider>().size = new Vector3(400, 20, 2000);
+			terrain.transform.localPosition = new Vector3(0, -12.5f, 500);
 			terrain.layer = 15;
+			return g.transform;
 		}
 
 		static DestroyableElement Destroyable(string name, Vector3 p)
@@ -187,28 +238,36 @@ namespace Host
 		{
 			Transform trajectory = Obj("Trajectory" + name, null).transform;
 			foreach (Vector3 p in route) Obj("P" + (trajectory.childCount + 1), trajectory).transform.position = p;
-			TrajectoryTriggerAircraft2 end = Obj("End", trajectory.GetChild(route.Length - 1), typeof(SphereCollider), typeof(TrajectoryTriggerAircraft2)).GetComponent<TrajectoryTriggerAircraft2>();
-			end.GetComponent<SphereCollider>().isTrigger = true;
-			end.GetComponent<SphereCollider>().radius = 100;
-			end.TriggerColliderName = name;
-			end.Message = "FollowCompleted";
-			TrajectoryControllerAircraft c = Flying(name, trajectory, 110);
+			Trigger(trajectory.GetChild(route.Length - 1), name).Message = "FollowCompleted";
+			// From the first point on to the next (when a level sends it back there)
+			Trigger(trajectory.GetChild(0), name).NextTarget = trajectory.GetChild(1);
+			TrajectoryControllerAircraft c = Flying(name, trajectory, 110, typeof(Aircraft2));
 			c.SpeedFactor = 1;
+			Aircraft2 a = c.GetComponent<Aircraft2>();
+			a.GearsGo = new GameObject[0];
+			a.Smoke = Obj("Smoke", c.transform, typeof(ParticleSystem));
 			return c.gameObject;
 		}
 
-		/// <summary>An aircraft that flies the trajectory given at the speed given, on the radar as a friend.</summary>
-		static TrajectoryControllerAircraft Flying(string name, Transform trajectory, float speed)
+		/// <summary>A trigger at a point of a route that the aircraft named takes.</summary>
+		static TrajectoryTriggerAircraft2 Trigger(Transform point, string name)
 		{
-			GameObject g = Obj(name, null, typeof(Rigidbody), typeof(SphereCollider), typeof(Aircraft2), typeof(TrajectoryControllerAircraft));
+			TrajectoryTriggerAircraft2 t = Obj("Trigger", point, typeof(SphereCollider), typeof(TrajectoryTriggerAircraft2)).GetComponent<TrajectoryTriggerAircraft2>();
+			t.GetComponent<SphereCollider>().isTrigger = true;
+			t.GetComponent<SphereCollider>().radius = 100;
+			t.TriggerColliderName = name;
+			return t;
+		}
+
+		/// <summary>An aircraft of the kind given (its destroyable part) that flies the trajectory given at the speed given, on the radar as a friend.</summary>
+		static TrajectoryControllerAircraft Flying(string name, Transform trajectory, float speed, Type kind)
+		{
+			GameObject g = Obj(name, null, typeof(Rigidbody), typeof(SphereCollider), kind, typeof(TrajectoryControllerAircraft));
 			Obj("Model", g.transform, typeof(MeshRenderer));
 			g.GetComponent<SphereCollider>().radius = 10;
 			TrajectoryControllerAircraft c = g.GetComponent<TrajectoryControllerAircraft>();
 			c.Trajectory = trajectory;
 			c.TargetSpeed = speed;
-			Aircraft2 a = g.GetComponent<Aircraft2>();
-			a.GearsGo = new GameObject[0];
-			a.Smoke = Obj("Smoke", g.transform, typeof(ParticleSystem));
 			Tag(g, false);
 			return c;
 		}

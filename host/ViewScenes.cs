@@ -16,14 +16,13 @@ namespace Host
 			});
 		}
 
-		/// <summary>The level's Pause, Map and Replay views, the in-game view's calibrate and fire view buttons, the cockpit's look, and the replay's fixed cameras.</summary>
+		/// <summary>The level's Pause, Map and Replay views, the in-game view's calibrate and fire view buttons, and the replay's fixed cameras.</summary>
 		static void InGameViews(Transform master, GameObject gui, MenuViewInGame inGame)
 		{
 			gui.AddComponent<UIRoot>();
 			UIEventListener.Get(inGame.BtnView.gameObject).onPress = (go, pressed) => inGame.OnViewPress(pressed);
 			Button("Calibrate", inGame.transform, "Calibrate").gameObject.AddComponent<GUI_Calibrate_NGUI>();
 			Obj("FireView", inGame.transform, typeof(SingleControlManager), typeof(GUI_FireView_NGUI));
-			GameObject.Find("CockpitCamera").AddComponent<CameraCockpitTouch>();
 
 			MenuViewPause pause = View<MenuViewPause>("Pause", master);
 			pause.LblDescription = Label("Description", pause.transform);

@@ -67,16 +67,15 @@ namespace Host
 			for (int i = 0; i < route.Length; i++) Obj("P" + (i + 1), trajectory).transform.position = route[i];
 			for (int i = 0; i < route.Length; i++)
 			{
-				TrajectoryTriggerAircraft2 t = Obj("Trigger", trajectory.GetChild(i), typeof(SphereCollider), typeof(TrajectoryTriggerAircraft2)).GetComponent<TrajectoryTriggerAircraft2>();
-				t.GetComponent<SphereCollider>().isTrigger = true;
-				t.GetComponent<SphereCollider>().radius = 100;
-				t.TriggerColliderName = name;
+				TrajectoryTriggerAircraft2 t = Trigger(trajectory.GetChild(i), name);
 				t.NextTarget = trajectory.GetChild((i + 1) % route.Length);
 				t.RotationSpeed = 5;
 			}
-			TrajectoryControllerAircraft c = Flying(name, trajectory, 100);
+			// Traffic, not the lead: shot down, it explodes and is gone, and the level goes on
+			TrajectoryControllerAircraft c = Flying(name, trajectory, 100, typeof(DestroyableElement));
 			c.RotationSpeed = 5;
-			c.GetComponent<Aircraft2>().ExplosionName = "Explosion";
+			c.GetComponent<DestroyableElement>().ExplosionName = "Explosion";
+			c.GetComponent<DestroyableElement>().RemoveAfter = true;
 			return c.gameObject;
 		}
 

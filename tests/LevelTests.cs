@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -22,6 +23,22 @@ namespace Tests
 			Assert.Contains("level: Level1_Mission01 PLAYING, step 0 LevelStep_Follow", shown);
 			Assert.Contains("GUIMessage/Text: \"" + Localization.Get("msg_level1mission01_01") + "\"", shown);
 			Assert.Matches("aircraft: INVOLO, speed [6-9][0-9],", shown);
+		}
+
+		/// <summary>Each of the 27 boxes of the Carrier scenario, played with no other input: five seconds on, still under way on its first step (the music steps before it done at once).</summary>
+		[Fact]
+		public void EveryCarrierBoxIsUnderWayOnItsFirstStep()
+		{
+			Session s = new Session();
+			for (int n = 2; n <= 6; n++) PlayerPrefs.SetInt("unlocked_010" + n, 1);		// the missions before won, as the game saves it
+			for (int n = 1; n <= 27; n++)
+			{
+				s = s.Restart();
+				string tab = n <= 6 ? "Missions" : n <= 24 ? "Challenges" : "FreeFlights";
+				s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "tap " + tab + ".OnClick", "tap 01" + n.ToString("00") + "/Play.OnClick", "wait 8", "wait 5");
+				Level l = Level.ActiveLevel;
+				Assert.True(Master.GameState == eGameState.PLAYING && l.Steps.Take(l.CurrentStepIndex).All(step => step is LevelStep_PlayMusic), s.Run("show"));
+			}
 		}
 
 		[Fact]

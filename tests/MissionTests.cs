@@ -10,7 +10,7 @@ namespace Tests
 		{
 			Vector3 l = GameObject.Find(zone).transform.position;
 			s.Run("slide Throttle 0", "slide Airbrake 1");
-			s.FlyAt(l + new Vector3(0, 3.75f, -140), l + new Vector3(0, 3.75f, 0), 21);
+			s.FlyAt(l + new Vector3(0, 1.25f, -140), l + new Vector3(0, 1.25f, 0), 21);
 		}
 
 		[Fact]

@@ -24,7 +24,7 @@ namespace Tests
 			// Gear down, 95 m/s over the zone LND1: faster than a landing
 			s.Run("tap Gear.OnClick", "wait 6");
 			Vector3 l = GameObject.Find("LND1").transform.position;
-			s.FlyAt(l + new Vector3(0, 3.75f, -140), l + new Vector3(0, 3.75f, 0), 95);
+			s.FlyAt(l + new Vector3(0, 1.25f, -140), l + new Vector3(0, 1.25f, 0), 95);
 			string fast = s.Run("wait 3", "show");
 			Assert.Contains("log: Collisione terrain", fast);
 			Assert.Contains("GAMEOVER", fast);
