@@ -22,9 +22,9 @@ namespace Tests
 			Assert.Contains("camera: view 0", s.Run("press BtnView", "release BtnView", "show"));
 			s.Run("press BtnView", "release BtnView");
 			Assert.Contains("camera: view 0", s.Run("press BtnView", "wait 0.5", "release BtnView", "show"));
-			Assert.Contains("camera: view 1, cockpit look yaw 0 pitch 8", s.Run("key Tab", "wait 1", "show"));	// a little down
+			Assert.Matches("camera: view 1 at [-0-9,]+, cockpit look yaw 0 pitch 8", s.Run("key Tab", "wait 1", "show"));	// a little down
 			// A drag to the left turns the look to the left
-			Assert.Contains("camera: view 1, cockpit look yaw -49 pitch 8", s.Run("pointer 512 384", "key Mouse0 down", "pointer 312 384", "wait 1", "key Mouse0 up", "wait 1", "show"));
+			Assert.Matches("camera: view 1 at [-0-9,]+, cockpit look yaw -49 pitch 8", s.Run("pointer 512 384", "key Mouse0 down", "pointer 312 384", "wait 1", "key Mouse0 up", "wait 1", "show"));
 
 			// The fire view: held, the gun camera's view 3 and the gun; released, back to the cockpit
 			Assert.Contains("camera: view 3", s.Run("press FireView", "wait 0.5", "show"));
