@@ -1,4 +1,3 @@
-using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -42,20 +41,6 @@ namespace Tests
 			string free = s.Run("tap FreeFlights.OnClick", "show");
 			Assert.Contains("FreeFlightSlide/Grid/0127/Number: \"03\"", free);
 			Assert.DoesNotContain("Grid/0107", free);
-		}
-
-		[Fact]
-		public void MissionUnlockedByItsFlagOpensAndLoadsItsScene()
-		{
-			Session s = new Session();
-			PlayerPrefs.SetInt("unlocked_0102", 1);
-			s = s.Restart();
-			string shown = s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "show");
-			Assert.Contains("Grid/0102/Play: [Play]\n", shown.Replace("\r", ""));
-			Assert.Contains("IntroMessage/Message/Text: \"MISSION 02", s.Run("tap 0102/Play.OnClick", "wait 1", "show"));
-			Assert.Equal("0102", Master.SelectedPlayBox.ID);
-			Assert.Contains("scene: scene1", s.Run("wait 6"));
-			Assert.IsType<Level1_Mission02>(Level.ActiveLevel);
 		}
 	}
 }

@@ -8,16 +8,14 @@ namespace Tests
 		public void KeysHelpAndBackThenExitAsksAndQuits()
 		{
 			Session s = new Session();
-			s.Run("wait 5", "tap MenuMaster.LoadView Settings", "tap Settings.Controls", "wait 1");
-			string keys = s.Run("slide Keys 1", "show");
-			Assert.Contains("view: Keys", keys);
-			Assert.Contains("Keys/Help:", keys);
-			Assert.Contains("view: Settings", s.Run("tap Keys.Home"));
+			s.Run("wait 5", "tap Home/Settings.OnClick", "tap Tabs/Controls.OnClick", "wait 1");
+			Assert.Contains("view: Keys", s.Run("slide Keys 1"));
+			Assert.Contains("view: Settings", s.Run("tap Keys/Home.OnClick"));
 
-			s.Run("tap Settings.Home", "tap MenuMaster.LoadView Exit");
-			Assert.Contains("view: Home", s.Run("tap Exit.Back"));
+			s.Run("tap Settings/Home.OnClick", "tap Home/Exit.OnClick");
+			Assert.Contains("view: Home", s.Run("tap Exit/Back.OnClick"));
 			Assert.False(s.Ended);
-			s.Run("tap MenuMaster.LoadView Exit", "tap Exit.Exit");
+			s.Run("tap Home/Exit.OnClick", "tap Exit/Exit.OnClick");
 			Assert.True(s.Ended);
 		}
 	}

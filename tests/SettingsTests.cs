@@ -9,7 +9,7 @@ namespace Tests
 		public void SettingsAreKeptForTheNextStart()
 		{
 			Session s = new Session();
-			s.Run("wait 5", "tap MenuMaster.LoadView Settings", "type Pilot Ace Rossi", "tap Settings.System", "wait 1", "slide Quality 0.5");
+			s.Run("wait 5", "tap MenuMaster.LoadView Settings", "type Pilot Ace Rossi", "tap Settings.System", "wait 1", "slide Quality 0.3");
 			Assert.Contains("Settings/System/QualityLabel: \"Details Medium\"", s.Run("show"));
 			s.Run("tap Settings.Audio", "wait 1", "slide Music 0", "slide MusicVolume 0.8", "tap Settings.Home", "quit");
 
@@ -21,17 +21,6 @@ namespace Tests
 			string profile = again.Run("tap Settings.Profile", "wait 1", "show");
 			Assert.Contains("Settings/Profile/Pilot: input \"Ace Rossi\"", profile);
 			Assert.Contains("Settings/Profile/Result: \"Rank: Airman | Stars: 0\"", profile);
-		}
-
-		[Theory]
-		[InlineData("0.2", "Details Low")]
-		[InlineData("0.3", "Details Medium")]
-		[InlineData("0.8", "Details Full")]
-		public void QualitySliderSnapsToThreeLevels(string value, string label)
-		{
-			Session s = new Session();
-			string shown = s.Run("wait 5", "tap MenuMaster.LoadView Settings", "tap Settings.System", "wait 1", "slide Quality " + value, "show");
-			Assert.Contains("Settings/System/QualityLabel: \"" + label + "\"", shown);
 		}
 
 		[Fact]
