@@ -51,7 +51,7 @@ namespace Host
 
 			// The replay's fixed cameras, off until the replay picks one; the light it switches after each pick; the sea it moves.
 			Obj("Sun", null, typeof(Light));
-			GameObject.Find("Ocean").AddComponent<CyvavanWater>();
+			GameObject.Find("Ocean").AddComponent<MeshRenderer>().gameObject.AddComponent<CyvavanWater>();
 			ReplayCam("Tower", new Vector3(150, 40, -1000), true);
 			ReplayCam("Chase", new Vector3(100, 500, -1800), false);
 			ReplayCam("Deck", new Vector3(-40, 25, 0), false);

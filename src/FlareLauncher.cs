@@ -1,19 +1,17 @@
 using UnityEngine;
 
-// Flare dell'aereo: ogni lancio accende le esche per qualche secondo
+// The aircraft's flares: each launch lights the decoys for a few seconds
 public class FlareLauncher : MonoBehaviour {
 	public int InitialAmmo = 10;
 	public float BurnTime = 3;		// Durata delle esche
 	public float BurnTimeLeft;		// Esche ancora accese per...
 	int ammo = 10;
 
-	// Assegnare le munizioni le rende anche la dotazione iniziale
+	// Setting the ammo also makes it the initial supply
 	public int Ammo {
 		get { return ammo; }
 		set { ammo = InitialAmmo = value; }
 	}
-
-	public bool Burning { get { return BurnTimeLeft > 0; } }
 
 	public void Fire() {
 		if (ammo <= 0)

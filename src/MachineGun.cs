@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Mitragliatrice dell'aereo: spara a raffica lungo il suo asse finche' e' premuta
+// The aircraft's machine gun: fires bursts along its axis while held
 public class MachineGun : MonoBehaviour {
 	public bool IsFiring;				// Sta sparando?
 	public bool Mode;					// Modalita' mirino (vista di tiro)
@@ -8,7 +8,6 @@ public class MachineGun : MonoBehaviour {
 	public float FireInterval = 0.1f;	// Intervallo tra i colpi
 	public float Range = 1500;			// Gittata
 	public float Damage = 10;			// Danno di un colpo
-	public int Shots;					// Colpi sparati
 
 	public void FireStart() {
 		if (IsFiring)
@@ -30,8 +29,7 @@ public class MachineGun : MonoBehaviour {
 		if (!IsFiring || Master.Paused || Time.time - lastFireTime < FireInterval)
 			return;
 		lastFireTime = Time.time;
-		Shots++;
-		// Il colpo che trova un collider lo colpisce: l'oggetto riceve Hit col danno
+		// A shot that finds a collider hits it: the object gets Hit with the damage
 		RaycastHit hit;
 		if (Physics.Raycast(new Ray(transform.position, transform.forward), out hit, Range))
 			hit.collider.gameObject.SendMessage("Hit", Damage, SendMessageOptions.DontRequireReceiver);

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Pagine di aiuto (figli "Page1", "Page2"...): mostra da currentPage fino a lastPage, poi torna
-/// al gioco (resumeImmediate) o alla pausa.
+/// Help pages (children "Page1", "Page2"...): shows from currentPage to lastPage, then returns
+/// to the game (resumeImmediate) or to the pause.
 /// </summary>
 public class MenuViewInfo : MenuView
 {
@@ -23,14 +23,6 @@ public class MenuViewInfo : MenuView
 			ShowPage();
 		} else {
 			Back();
-		}
-	}
-
-	public void Previous()
-	{
-		if (currentPage > 1) {
-			currentPage--;
-			ShowPage();
 		}
 	}
 

@@ -1,12 +1,11 @@
 using UnityEngine;
 
-// Controllo di gioco: sa se e' premuto, puo' essere evidenziato nei tutorial e, per gli
-// interruttori, tiene lo stato acceso/spento e lo notifica con OnSwitch
+// A game control: knows whether it is pressed, can be highlighted in the tutorials and, for
+// switches, keeps the on/off state and reports it with OnSwitch
 public class SingleControlManager : MonoBehaviour {
 	public bool isCurrentlyPressed;			// Tenuto premuto adesso?
 	public bool ForceShow;					// Tenuto in evidenza mentre l'azione e' in corso
 	public bool Evidenced;					// Evidenziato dal tutorial?
-	public string EvidenceVerb = string.Empty;	// Azione suggerita dal tutorial (tocca, scorri...)
 	public UILabel EvidenceLabel;			// Etichetta del suggerimento
 	public string SpriteOn = "switch_on";
 	public string SpriteOff = "switch_off";
@@ -14,12 +13,12 @@ public class SingleControlManager : MonoBehaviour {
 	protected UISprite sprite;
 	bool isChecked;
 
-	// I controlli non rispondono in pausa e fuori dal gioco
+	// The controls do not answer in pause and outside the game
 	public bool ControlsDisabled {
 		get { return Master.Paused || Master.GameState != eGameState.PLAYING; }
 	}
 
-	// Stato dell'interruttore, mostrato dallo sprite
+	// The switch's state, shown by the sprite
 	public bool Checked {
 		get { return isChecked; }
 		set {
@@ -49,7 +48,6 @@ public class SingleControlManager : MonoBehaviour {
 
 	public void Evidence(string verb) {
 		Evidenced = true;
-		EvidenceVerb = verb;
 		if (EvidenceLabel != null) {
 			EvidenceLabel.text = verb;
 			EvidenceLabel.gameObject.SetActive(true);
@@ -64,7 +62,7 @@ public class SingleControlManager : MonoBehaviour {
 		Refresh();
 	}
 
-	// Gli interruttori cambiano stato al tocco e lo notificano ai componenti dell'oggetto
+	// Switches change state at a touch and report it to the object's components
 	protected void Switch() {
 		if (ControlsDisabled)
 			return;

@@ -39,6 +39,7 @@ namespace UnityEngine
 	{
 		public Color color = Color.white;
 		public Texture mainTexture;
+		public Vector2 mainTextureOffset;
 	}
 
 	public class AudioClip : Object
