@@ -11,7 +11,7 @@ namespace Host
 			MenuMaster m = Master("Intro");
 			MenuViewIntro intro = View<MenuViewIntro>("Intro", m.transform);
 			Sound(intro.gameObject, "Audio/intro");
-			Label("Title", intro.transform, "CYVAVAN");
+			Label("Title", intro.transform, "Flight");
 		}
 
 		/// <summary>The menu: Home and the views it opens.</summary>

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// Base dell'aereo: stato di volo, motore e carburante, flap, carrello, aerofreno, ali, modalita'
-// verticale, motori, salute, collisioni e catapulta. Il modello di volo e' in Aircraft.
+// The aircraft's base: flight state, power and fuel, flaps, gear, airbrake, wings, vertical
+// mode, engines, health, collisions and catapult. The flight model is in Aircraft.
 public class AircraftBase : ReplayObject {
-	// Stato
+	// State
 	[HideInInspector] public eAereoState Stato = eAereoState.INVOLO;
 	[HideInInspector] public eGearState LandingGearState = eGearState.UP;
 	[HideInInspector] public float Velocita;						// Velocita' lungo il muso
@@ -41,7 +41,7 @@ public class AircraftBase : ReplayObject {
 	[HideInInspector] public float Health;
 	[HideInInspector] public float FuelLeft;
 
-	// Caratteristiche dell'aereo
+	// The aircraft's characteristics
 	public float FuelCapacity = 100;					// Carburante a pieno
 	public float FuelBurnFactor = 0.2f;					// Consumo al secondo a piena potenza
 	public float MaxPower = 45000;						// Spinta massima
@@ -68,7 +68,7 @@ public class AircraftBase : ReplayObject {
 	public float CameraHeight = 8;
 	int initialHealth = 100;
 
-	// Parti dell'aereo
+	// The aircraft's parts
 	public GameObject goModel, goModelDestroyed, goExplosion, goSplash, goSmokeLaunch, goBurnDx, goBurnSx;
 	public GameObject goGroundCollision, goGroundCollisionOn;
 	public GameObject goWheelFront, goWheelLeft, goWheelRight, goWheelMeshFront;
@@ -83,18 +83,18 @@ public class AircraftBase : ReplayObject {
 	[HideInInspector] public GameObject goCarrierShip;		// Scafo della portaerei (il ponte e' suo figlio)
 	[HideInInspector] public WheelCollider wheelFront, wheelLeft, wheelRight;
 
-	// Salute iniziale: assegnarla fa ripartire anche la salute
+	// Initial health: setting it also resets the health
 	public int InitialHealth {
 		get { return initialHealth; }
 		set { initialHealth = value; Health = value; }
 	}
 
-	// Distrutto, non si comanda piu'
+	// Destroyed: it no longer answers the controls
 	public bool ControlsDisabled {
 		get { return Stato == eAereoState.ESPLOSO || Stato == eAereoState.COLLISIONETERRA; }
 	}
 
-	// Portanza aggiunta dai flap
+	// Lift added by the flaps
 	public float CoefficientePortanzaFlap {
 		get { return Flaps * FlapsLift; }
 	}
@@ -120,7 +120,7 @@ public class AircraftBase : ReplayObject {
 	}
 
 	void LateUpdate() {
-		// I flap seguono il comando, tranne nel replay che li prende dai fotogrammi
+		// The flaps follow the control, except in the replay, which takes them from the frames
 		if (!Master.Replay && InputManager.ActiveInputManager != null)
 			SetFlaps(InputManager.ActiveInputManager.Flaps);
 	}
@@ -131,7 +131,7 @@ public class AircraftBase : ReplayObject {
 		goCarrierShip = ship != null ? ship.gameObject : carrier;
 	}
 
-	// La potenza richiesta arriva solo dai motori accesi e finche' c'e' carburante
+	// The power asked for comes only from running engines, and only while there is fuel
 	public void SetPotenza(float potenza) {
 		float engines = 1;
 		if (goEngineManager.Length > 0) {
@@ -157,14 +157,14 @@ public class AircraftBase : ReplayObject {
 		WingsAngle = angle;
 	}
 
-	// Il timone fa imbardare l'aereo in volo
+	// The rudder yaws the aircraft in flight
 	public void SetTail() {
 		if (Master.Replay || Stato != eAereoState.INVOLO || InputManager.ActiveInputManager == null)
 			return;
 		transform.Rotate(new Vector3(0, InputManager.ActiveInputManager.Rudder * RudderSpeed * Time.deltaTime, 0), Space.World);
 	}
 
-	// Il carrello scende/sale in GearTime secondi; Aircraft chiama GearDown/GearUp allo scadere
+	// The gear goes down or up in GearTime seconds; Aircraft calls GearDown/GearUp when the time is up
 	public void SetLandingGearDown() {
 		if (LandingGearState == eGearState.DOWN || LandingGearState == eGearState.TODOWN)
 			return;
@@ -208,7 +208,7 @@ public class AircraftBase : ReplayObject {
 		MeshHelper.ShowMesh(goWheelRight);
 	}
 
-	// Colpito: perde salute, a zero esplode
+	// Hit: it loses health, and explodes at zero
 	void Hit(float damage) {
 		if (ControlsDisabled)
 			return;
@@ -217,7 +217,7 @@ public class AircraftBase : ReplayObject {
 			Collisione("Hit");
 	}
 
-	// Le zone di avvicinamento (over_ponte, over_runway...) decidono la superficie dell'atterraggio
+	// The approach zones (over_ponte, over_runway...) decide the landing surface
 	void OnTriggerEnter(Collider other) {
 		if (other.name.StartsWith("over_"))
 			AircraftOver = other;
@@ -228,7 +228,7 @@ public class AircraftBase : ReplayObject {
 			AircraftOver = null;
 	}
 
-	// Schianto: l'aereo esplode
+	// Crash: the aircraft explodes
 	public void Collisione(string colliderName) {
 		if (Stato == eAereoState.ESPLOSO)
 			return;
@@ -255,7 +255,7 @@ public class AircraftBase : ReplayObject {
 		Wreck();
 	}
 
-	// Urto a terra a bassa velocita': l'aereo e' danneggiato e fermo
+	// Ground impact at low speed: the aircraft is damaged and stops
 	public void CollisioneTerra(string colliderName) {
 		if (Stato == eAereoState.ESPLOSO || Stato == eAereoState.COLLISIONETERRA)
 			return;
@@ -271,7 +271,7 @@ public class AircraftBase : ReplayObject {
 		Wreck();
 	}
 
-	// Il relitto cade libero
+	// The wreck falls freely
 	void Wreck() {
 		if (MachineGun != null && MachineGun.IsFiring)
 			MachineGun.FireEnd();
@@ -289,7 +289,7 @@ public class AircraftBase : ReplayObject {
 		goAudioSkid.audio.Stop();
 	}
 
-	// Fine del gioco: l'aereo tace e smette di sparare
+	// End of the game: the aircraft falls silent and stops firing
 	public void End() {
 		if (MachineGun != null && MachineGun.IsFiring)
 			MachineGun.FireEnd();

@@ -1,5 +1,5 @@
 /// <summary>
-/// Un aereo del gioco: il modello (risorsa in Aircrafts/) e il tipo di portaerei da cui parte.
+/// An aircraft of the game: its model (a resource in Aircrafts/) and the kind of carrier it starts from.
 /// </summary>
 public class AircraftItem
 {

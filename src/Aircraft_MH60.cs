@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Elicottero: un aereo con la fune di recupero
+// Helicopter: an aircraft with the rescue rope
 public class Aircraft_MH60 : Aircraft {
 	public Rope Rope;
 }

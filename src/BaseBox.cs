@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Base dei box elencati nelle slide del menu: ogni box è un figlio della griglia della slide.
+/// Base of the boxes listed in the menu's slides: each box is a child of the slide's grid.
 /// </summary>
 public class BaseBox : MonoBehaviour
 {

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Segue il bersaglio da dietro, a distanza e altezza date, con un inseguimento morbido.
-/// SmoothIn rende l'avvicinamento iniziale più lento.
+/// Follows the target from behind, at a given distance and height, with a smooth chase.
+/// SmoothIn makes the first approach slower.
 /// </summary>
 public class CameraSmooth : MonoBehaviour
 {

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Vista esterna: ruota il gruppo delle camere attorno all'aereo secondo il trascinamento
-/// (InputManager.PanAngle, in gradi) e lo zoom.
+/// External view: turns the camera group around the aircraft by the drag
+/// (InputManager.PanAngle, in degrees) and the zoom.
 /// </summary>
 public class CameraTouch : MonoBehaviour
 {

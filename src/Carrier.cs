@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Portaerei: le due catapulte, l'altezza del ponte di volo e i cavi d'arresto
+// Carrier: the two catapults, the flight deck's height and the arresting wires
 public class Carrier : MonoBehaviour {
 	public GameObject[] Wires = new GameObject[0];	// Cavi d'arresto "cavo1".."cavoN", da poppa verso prua
 	public Vector3 Hook = new Vector3(0, -2, -8);	// Gancio dell'aereo, in coordinate dell'aereo
@@ -31,7 +31,7 @@ public class Carrier : MonoBehaviour {
 		}
 	}
 
-	// L'aereo col gancio abbassato, posato sul ponte, aggancia il primo cavo che il gancio oltrepassa
+	// An aircraft on the deck with its hook down catches the first wire that the hook passes
 	void FixedUpdate() {
 		Aircraft a = Level.ActiveLevel != null ? Level.ActiveLevel.ActiveAircraft : null;
 		if (a == null || a.goCarrier != gameObject) {

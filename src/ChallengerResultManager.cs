@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Medaglie del risultato: per ognuna la soglia del box; accese quelle che il risultato raggiunge
-/// (quello di questa partita o il record salvato).
+/// The result's medals: each has the box's threshold; lit are those the result reaches
+/// (this game's result or the saved record).
 /// </summary>
 public class ChallengerResultManager : MonoBehaviour
 {
@@ -21,7 +21,7 @@ public class ChallengerResultManager : MonoBehaviour
 		Show(Gold, GoldValue, box.gold, box.hasGold(value), box);
 	}
 
-	// Una medaglia vinta e' piena, le altre sbiadite
+	// A medal won is full, the others faded
 	void Show(UISprite medal, UILabel label, float threshold, bool won, PlayBox box)
 	{
 		medal.alpha = won ? 1f : 0.3f;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Condizioni meteo di un livello: ora del giorno, vento e stato del cielo.
+/// A level's weather conditions: time of day, wind and state of the sky.
 /// </summary>
 public class ChallengerWeatherCondition
 {
@@ -39,11 +39,11 @@ public class ChallengerWeatherCondition
 		Fog = _fog;
 		Rain = State == WeatherState.RAIN;
 		Snow = State == WeatherState.SNOW;
-		// Cielo coperto con nuvole, pioggia o neve; sereno altrimenti
+		// Overcast with clouds, rain or snow; clear otherwise
 		Clouds = State == WeatherState.NORMAL ? 0.3f : (Rain ? 0.75f : 0.7f);
 	}
 
-	// Nome del weather set (risorsa in WeatherSets/): di giorno e all'alba un cielo coperto diventa OVERCAST
+	// The weather set's name (a resource in WeatherSets/): by day and at dawn an overcast sky becomes OVERCAST
 	public string getWeatherSetString()
 	{
 		if (Hours == WeatherHours.NIGHT) {
@@ -55,7 +55,7 @@ public class ChallengerWeatherCondition
 		return Hours == WeatherHours.DAWN ? "DAWN" : "DAY";
 	}
 
-	// Condizioni scelte nelle impostazioni del meteo (voli liberi)
+	// The conditions chosen in the weather settings (free flights)
 	public static ChallengerWeatherCondition GetFromSettings()
 	{
 		WeatherHours hours = WeatherHours.DAY;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Ombra a macchia sotto un oggetto: resta sul terreno sotto il bersaglio e si rimpicciolisce con la quota.
+/// A blob shadow under an object: it stays on the ground under the target and shrinks with altitude.
 /// </summary>
 public class CharacterShadow : MonoBehaviour
 {

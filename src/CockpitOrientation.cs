@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Parte del cockpit che segue l'assetto dell'aereo (orizzonte artificiale): all'attivazione si
-/// riallinea subito.
+/// A part of the cockpit that follows the aircraft's attitude (artificial horizon): when enabled it
+/// lines up at once.
 /// </summary>
 public class CockpitOrientation : MonoBehaviour
 {

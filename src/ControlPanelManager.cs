@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Parti del pannello di controllo che il livello mostra o nasconde secondo la vista.
+/// Parts of the control panel that the level shows or hides by the view.
 /// </summary>
 public class ControlPanelManager : MonoBehaviour
 {

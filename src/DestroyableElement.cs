@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Oggetto che si può distruggere: i colpi ne consumano Health; a zero passa allo stato
-/// distrutto (parti intatte spente, rottami accesi, esplosione), dà Score punti e lo registra
-/// per il replay.
+/// An object that can be destroyed: hits use up its Health; at zero it turns destroyed
+/// (intact parts off, wreckage on, explosion), gives Score points and records it
+/// for the replay.
 /// </summary>
 public class DestroyableElement : ReplayObject
 {
@@ -19,7 +19,7 @@ public class DestroyableElement : ReplayObject
 	[HideInInspector] public bool Destroyed;
 	[HideInInspector] public string PendingReplayEvents = string.Empty;
 
-	// Rimosso dalla scena, esce anche dal replay
+	// Removed from the scene, it leaves the replay too
 	void OnDestroy()
 	{
 		if (Level.ActiveLevel != null) {
@@ -27,7 +27,7 @@ public class DestroyableElement : ReplayObject
 		}
 	}
 
-	// Un colpo ricevuto
+	// A hit taken
 	public void Hit(float damage)
 	{
 		if (Destroyed) {
@@ -59,7 +59,7 @@ public class DestroyableElement : ReplayObject
 		if (tag != null) {
 			tag.enabled = false;
 		}
-		// Con RemoveAfter l'oggetto intero sparisce poco dopo
+		// With RemoveAfter the whole object disappears shortly after
 		if (RemoveAfter) {
 			gameObject.AddComponent<TimeDestroyer>().Delay = 3;
 		}

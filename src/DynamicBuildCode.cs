@@ -1,5 +1,5 @@
 /// <summary>
-/// Codice della build, mostrato nelle impostazioni accanto alla versione.
+/// The build code, shown in the settings beside the version.
 /// </summary>
 public static class DynamicBuildCode
 {

@@ -1,13 +1,6 @@
 using UnityEngine;
 
-public enum EasingType {
-	Linear,
-	Quadratic,
-	Cubic,
-	Quartic
-}
-
-// Curve di easing: t da 0 a 1 (fuori intervallo viene limitato)
+// Easing curves: t from 0 to 1 (clamped outside that range)
 public static class Easing {
 	public static float EaseIn(float t, EasingType type) {
 		t = Mathf.Clamp01(t);

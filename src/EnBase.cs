@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Base nemica: si rivela quando l'aereo entra nel suo raggio, può acquisirlo (ILS in allarme)
-/// e lo acquisisce dopo AcquireTime secondi passati a tiro.
+/// Enemy base: it shows itself when the aircraft enters its range, can lock on it (ILS alarm)
+/// and locks on it after AcquireTime seconds within range.
 /// </summary>
 public class EnBase : MonoBehaviour
 {

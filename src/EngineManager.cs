@@ -1,19 +1,19 @@
 using UnityEngine;
 
-// Motore dell'aereo: si accende, si spegne e arriva a regime in qualche secondo
+// The aircraft's engine: it starts, stops and spools up in a few seconds
 public class EngineManager : MonoBehaviour {
 	public bool Running = true;		// Motore acceso?
 	public float SpoolTime = 5;		// Tempo per arrivare a regime
 	public float Power = 1;			// Regime del motore (0-1)
 
-	// Accende il motore
+	// Starts the engine
 	public void FireEngine() {
 		Running = true;
 		if (audio != null)
 			audio.Play();
 	}
 
-	// Spegne il motore (guasto o carburante chiuso)
+	// Stops the engine (failure or fuel cut off)
 	public void BrokeEngine() {
 		Running = false;
 		if (audio != null)

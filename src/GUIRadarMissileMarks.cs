@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Punti del radar per i missili in volo (oggetti con tag "Missile") entro la portata.
+/// Radar blips for the missiles in flight (objects tagged "Missile") within range.
 /// </summary>
 public class GUIRadarMissileMarks : MonoBehaviour
 {

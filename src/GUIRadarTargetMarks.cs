@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Punti del radar: i bersagli nemici entro la portata, in posizione relativa all'aereo attivo.
+/// Radar blips: the enemy targets within range, placed relative to the active aircraft.
 /// </summary>
 public class GUIRadarTargetMarks : MonoBehaviour
 {
@@ -25,7 +25,7 @@ public class GUIRadarTargetMarks : MonoBehaviour
 		}
 	}
 
-	// Aggiunge il punto, se entro la portata, relativo all'aereo e in frazioni della portata
+	// Adds the blip, if within range, relative to the aircraft and in fractions of the range
 	public static void AddMark(List<Vector2> marks, Vector3 position, float range)
 	{
 		Transform aircraft = Level.ActiveLevel.ActiveAircraft.transform;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Segni sullo schermo dei bersagli visibili: per ciascuno la posizione nella vista della camera attiva.
+/// On-screen marks of the visible targets: for each, its position in the active camera's view.
 /// </summary>
 public class GUITargetMarks : MonoBehaviour
 {
@@ -16,7 +16,7 @@ public class GUITargetMarks : MonoBehaviour
 		instance = this;
 	}
 
-	// La camera da cui si guarda: quella di cockpit nelle viste 1 e 2
+	// The camera looked through: the cockpit's in views 1 and 2
 	public void InitCamera()
 	{
 		Level l = Level.ActiveLevel;

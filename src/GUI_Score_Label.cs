@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Etichetta del punteggio: mostra il totale e per un attimo i punti appena presi
+// The score label: shows the total and, for a moment, the points just scored
 public class GUI_Score_Label : MonoBehaviour {
 	public float AddedShowTime = 2f;
 	UILabel label;

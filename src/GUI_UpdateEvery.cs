@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Chiama UpdateEvery a intervalli regolari mentre e' attivo
+// Calls UpdateEvery at regular intervals while active
 public class GUI_UpdateEvery : MonoBehaviour {
 	public float Interval = 0.25f;
 

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Sistema ottico di atterraggio: misura gli angoli dell'aereo attivo rispetto al sentiero di
-/// discesa (VAngle, in gradi sopra o sotto la pendenza ideale) e all'asse della pista (HAngle).
+/// Optical landing system: measures the active aircraft's angles from the glide
+/// path (VAngle, in degrees above or below the ideal slope) and from the runway's axis (HAngle).
 /// </summary>
 public class Iflols : MonoBehaviour
 {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Tasti della tastiera per armi, radar e motore (gli assi usano frecce e WASD)
+// Keyboard keys for weapons, radar and engine (the axes use the arrows and WASD)
 public static class InputKeys {
 	public static KeyCode KeyFireGun = KeyCode.Space;
 	public static KeyCode KeyFireMissile = KeyCode.M;

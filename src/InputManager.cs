@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// Comandi del giocatore: potenza, flap, aerofreno, timone, inclinazione del dispositivo,
-// carrello, ali, modalita' verticale, pausa e viste. Vive nella GUI del livello.
+// The player's controls: power, flaps, airbrake, rudder, the device's tilt,
+// gear, wings, vertical mode, pause and views. It lives in the level's GUI.
 public class InputManager : MonoBehaviour {
 	public static InputManager ActiveInputManager;
 
@@ -27,7 +27,7 @@ public class InputManager : MonoBehaviour {
 		get { return Level.ActiveLevel != null ? Level.ActiveLevel.ActiveAircraft : null; }
 	}
 
-	// A terra, in combattimento (obiettivo nemico sul radar) o in volo
+	// On the ground, in combat (an enemy target on the radar) or in flight
 	public eStatoAereo StatoAereo {
 		get {
 			if (Network.isClient)
@@ -51,8 +51,8 @@ public class InputManager : MonoBehaviour {
 	}
 
 	void Update() {
-		// Inclinazione del dispositivo: x rollio, y e z beccheggio (a faccia in su vale -90);
-		// comandata da un telecomando, arriva dalla rete (NetworkManager)
+		// The device's tilt: x roll, y and z pitch (face up gives -90);
+		// driven by a remote, it comes from the network (NetworkManager)
 		Vector3 acc = Input.acceleration;
 		if (Screen.orientation != ScreenOrientation.LandscapeLeft)
 			acc.x = -acc.x;
@@ -63,14 +63,14 @@ public class InputManager : MonoBehaviour {
 			PitchYaw = new Vector3(Mathf.Clamp(Pitch * sens, -90, 90), 0, Mathf.Clamp(YawNoSens * sens, -90, 90));
 		}
 
-		// Lo sguardo (trascinamento, o dal telecomando) gira la camera del cockpit
+		// The look (a drag, or from the remote) turns the cockpit camera
 		if (Level.ActiveLevel != null && Level.ActiveLevel.CockpitCamera != null) {
 			CameraCockpitTouch look = Level.ActiveLevel.CockpitCamera.GetComponent<CameraCockpitTouch>();
 			if (look != null)
 				look.SetPanAngle(PanAngle);
 		}
 
-		// Ali: si aprono e chiudono in WingsTime secondi
+		// Wings: they open and fold in WingsTime seconds
 		if (ActiveAircraft != null && (StatoWings == eGearState.TOUP || StatoWings == eGearState.TODOWN)) {
 			float target = StatoWings == eGearState.TOUP ? WingsFoldedAngle : 0;
 			float angle = Mathf.MoveTowards(ActiveAircraft.WingsAngle, target, WingsFoldedAngle / WingsTime * Time.deltaTime);
@@ -84,13 +84,13 @@ public class InputManager : MonoBehaviour {
 		return Mathf.Atan2(acc.z, -acc.y) * Mathf.Rad2Deg;
 	}
 
-	// La posizione attuale del dispositivo diventa quella di riposo
+	// The device's current position becomes the rest position
 	public void SetCalibration() {
 		OffsetPitch = RawPitch(Input.acceleration);
 		PlayerPrefs.SetFloat("OffsetPitch", OffsetPitch);
 	}
 
-	// Stato iniziale dei comandi all'avvio del livello
+	// The controls' initial state when the level starts
 	public void InitializeInputGUI(int gear, float potenza) {
 		Potenza = potenza;
 		Airbrake = 0;
@@ -125,7 +125,7 @@ public class InputManager : MonoBehaviour {
 		ActiveAircraft.Vertical = vertical;
 	}
 
-	// Lancio dalla catapulta (pulsante di lancio)
+	// Catapult launch (the launch button)
 	public void Launch() {
 		if (Remote("Launch"))
 			return;
@@ -153,7 +153,7 @@ public class InputManager : MonoBehaviour {
 		Level.ActiveLevel.NextCameraView();
 	}
 
-	// Torna alla vista esterna
+	// Back to the external view
 	public void SetViewBase() {
 		if (Remote("SetViewBase"))
 			return;
@@ -165,7 +165,7 @@ public class InputManager : MonoBehaviour {
 		Level.ActiveLevel.SetGUIEnabled(true);
 	}
 
-	// Sul telecomando il comando va alla partita sullo schermo
+	// On the remote the command goes to the game on the screen
 	bool Remote(string command) {
 		if (!Network.isClient)
 			return false;
@@ -178,7 +178,7 @@ public class InputManager : MonoBehaviour {
 		Level.ActiveLevel.SetView(view);
 	}
 
-	// Riporta lo sguardo e lo zoom al centro
+	// Brings the look and the zoom back to the centre
 	public void ResetView(bool immediate) {
 		if (immediate) {
 			PanAngle = Vector2.zero;

@@ -2,9 +2,9 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Messaggio di presentazione del box scelto (Master.SelectedPlayBox): scrive titolo e descrizione
-/// con GUIMessageIntro e, quando il messaggio si chiude, mostra la schermata di caricamento (nel
-/// menu) o la vista View (a fine missione, il riepilogo).
+/// The chosen box's intro message (Master.SelectedPlayBox): writes the title and description
+/// with GUIMessageIntro and, when the message closes, shows the loading screen (in the
+/// menu) or the view View (at the end of a mission, the debriefing).
 /// </summary>
 public class IntroMessage : MonoBehaviour
 {
@@ -23,7 +23,7 @@ public class IntroMessage : MonoBehaviour
 
 	IEnumerator WaitMessage()
 	{
-		// GUIMessageIntro si nasconde da solo allo scadere della durata
+		// GUIMessageIntro hides itself when its duration is over
 		while (Message.gameObject.activeSelf) {
 			yield return null;
 		}

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Interfaccia di gioco di un livello (risorsa Menu/Manager): i messaggi a video, i controlli e le
-/// maschere della camera principale.
+/// A level's game interface (the Menu/Manager resource): the on-screen messages, the controls and the
+/// main camera's masks.
 /// </summary>
 public class Manager : MonoBehaviour
 {

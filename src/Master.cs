@@ -3,24 +3,9 @@ using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
-public enum eGameState
-{
-	INTRO,
-	PLAYING,
-	WIN,
-	GAMEOVER
-}
-
-public enum eMarket
-{
-	APPLE,
-	GOOGLE,
-	AMAZON
-}
-
 /// <summary>
-/// Stato globale del gioco: impostazioni salvate, scenari disponibili e selezione corrente.
-/// Il costruttore (chiamato dall'intro) rilegge le impostazioni dalle preferenze.
+/// The game's global state: saved settings, available scenarios and the current selection.
+/// The constructor (called by the intro) reads the settings again from the preferences.
 /// </summary>
 public class Master
 {
@@ -31,19 +16,10 @@ public class Master
 	public static bool InputKeyboard = true;										// Si gioca con la tastiera
 
 	public static string MarketUrl {
-		get {
-			switch (Market) {
-			case eMarket.APPLE:
-				return "itms-apps://itunes.apple.com/app/id000000000";
-			case eMarket.AMAZON:
-				return "amzn://apps/android?p=com.cyvavan.flight";
-			default:
-				return "market://details?id=com.cyvavan.flight";
-			}
-		}
+		get { return string.Format("http://store.example/app_{0}", Market.ToString().ToLower()); }
 	}
 
-	// Scenari del gioco: il primo è gratuito, gli altri si acquistano nello store
+	// The game's scenarios: the first is free, the others are bought in the store
 	public static List<ScenarioItem> Scenarios = new List<ScenarioItem> {
 		new ScenarioItem("Carrier", "scene1"),
 		new ScenarioItem("Railway", "scene2"),
@@ -56,13 +32,13 @@ public class Master
 	public static bool AudioRadioEnabled;
 	public static string Scenario = "Carrier";										// Scenario mostrato nella campagna
 
-	// Aerei disponibili, ciascuno con la portaerei (risorsa in Carriers/) da cui parte
+	// Available aircraft, each with the carrier (a resource in Carriers/) it starts from
 	public static List<AircraftItem> Aircrafts = new List<AircraftItem> {
 		new AircraftItem("SH60B", "CVN")
 	};
 	public static string Aircraft = "SH60B";										// Aereo dei voli liberi
 
-	// Stato della partita in corso
+	// State of the game in progress
 	public static PlayBox SelectedPlayBox;
 	public static eGameState GameState = eGameState.INTRO;
 	public static bool Paused;
@@ -80,13 +56,13 @@ public class Master
 		Load();
 	}
 
-	// Rilegge le impostazioni salvate e ricostruisce il catalogo dei livelli
+	// Reads the saved settings again and rebuilds the catalogue of levels
 	static void Load()
 	{
 		AudioRadioEnabled = PlayerPrefs.GetString("AudioRadioEnabled", "1") == "1";
 		Scenario = PlayerPrefs.GetString("Scenario", "Carrier");
 		AudioListener.volume = SoundOn ? 1 : 0;
-		// Gli scenari in vendita restano bloccati finché non sono acquistati
+		// The scenarios for sale stay locked until they are bought
 		ScenariosAvailable = Scenarios.Where(a => a.ID == "Carrier").ToList();
 		PlayBox.LoadPlayBoxes();
 	}
@@ -116,7 +92,7 @@ public class Master
 		set { PlayerPrefs.SetString("Username", value); }
 	}
 
-	// Cancella i progressi e le impostazioni salvate
+	// Deletes the saved progress and settings
 	public static void ResetPrefs()
 	{
 		PlayerPrefs.DeleteAll();
@@ -128,13 +104,13 @@ public class Master
 		return Aircrafts[Random.Range(0, Aircrafts.Count)].ID;
 	}
 
-	// Cerca tra i figli attivi (a qualsiasi profondità) l'oggetto con il nome indicato
+	// Finds among the active children (at any depth) the object with the given name
 	public static Transform FindGO(Transform parent, string name)
 	{
 		return parent.GetComponentsInChildren<Transform>().FirstOrDefault(a => a.name == name);
 	}
 
-	// Cerca tra i figli (a qualsiasi profondità) l'oggetto con il nome indicato
+	// Finds among the children (at any depth) the object with the given name
 	public static Transform FindInChildrens(Transform parent, string name)
 	{
 		foreach (Transform t in parent) {

@@ -2,8 +2,8 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Dissolvenza di una vista: la porta a trasparente, chiama il suo CrossFadeMiddle (dove la vista
-/// scambia i pannelli) e la riporta visibile. Usa il tempo reale, così funziona anche in pausa.
+/// A view's cross fade: fades it out, calls its CrossFadeMiddle (where the view
+/// swaps its panels) and fades it back in. It uses real time, so it works in pause too.
 /// </summary>
 public class MenuCrossFade : MonoBehaviour
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Schermata di caricamento (MenuMaster.Loading): appena mostrata carica la scena del box scelto.
+/// The loading screen (MenuMaster.Loading): once shown it loads the chosen box's scene.
 /// </summary>
 public class MenuLoading : MonoBehaviour
 {

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// Gestisce le viste della scena (i suoi figli, per nome) e ne mostra una alla volta.
+/// Manages the scene's views (its children, by name) and shows one at a time.
 /// </summary>
 public class MenuMaster : MonoBehaviour
 {
@@ -19,8 +19,8 @@ public class MenuMaster : MonoBehaviour
 
 	void Start()
 	{
-		// Master.ActiveMenu, se indicato, sceglie la vista al ritorno nel menu, una volta sola;
-		// nulla si apre se il livello ha già aperto una vista
+		// Master.ActiveMenu, if set, chooses the view on the return to the menu, once only;
+		// nothing opens if the level has already opened a view
 		string view = string.IsNullOrEmpty(Master.ActiveMenu) ? FirstView : Master.ActiveMenu;
 		Master.ActiveMenu = string.Empty;
 		if (ActiveMenuView == null) {

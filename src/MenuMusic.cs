@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Musica dei menu e di fine livello (risorse Audio/Music/NOME), se la musica è abilitata.
+/// Music of the menus and of the level's end (resources Audio/Music/NAME), if music is enabled.
 /// </summary>
 public class MenuMusic : MonoBehaviour
 {
@@ -13,13 +13,13 @@ public class MenuMusic : MonoBehaviour
 		instance = this;
 	}
 
-	// Suona una volta la clip indicata
+	// Plays the given clip once
 	public void PlayClip(string clip)
 	{
 		PlayClips(clip, null);
 	}
 
-	// Suona la prima clip e poi, in loop, la seconda
+	// Plays the first clip and then the second, looping
 	public void PlayClips(string clip, string next)
 	{
 		nextClip = next;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Base delle viste del menu: una vista si mostra con InitView e si nasconde con CloseView.
+/// Base of the menu's views: a view is shown with InitView and hidden with CloseView.
 /// </summary>
 public class MenuView : MonoBehaviour
 {

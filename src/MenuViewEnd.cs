@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Vista di fine gioco (Level.GameOver): mostra il messaggio della sconfitta (Level.EndMessage);
-/// Restart, Home e Replay fanno come nella vista Win.
+/// The game over view (Level.GameOver): shows the defeat's message (Level.EndMessage);
+/// Restart, Home and Replay do as in the Win view.
 /// </summary>
 public class MenuViewEnd : MenuView
 {

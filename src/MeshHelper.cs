@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Mostra o nasconde tutte le mesh di un oggetto e dei suoi figli
+// Shows or hides all the meshes of an object and its children
 public static class MeshHelper {
 	public static void HideMesh(GameObject go) {
 		SetMesh(go, false);

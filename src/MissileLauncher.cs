@@ -1,7 +1,7 @@
 using System.Collections;
 using UnityEngine;
 
-// Missili dell'aereo: ognuno vola verso l'obiettivo scelto sul radar e lo colpisce
+// The aircraft's missiles: each flies to the target chosen on the radar and hits it
 public class MissileLauncher : MonoBehaviour {
 	public int InitialAmmo = 4;
 	public float Speed = 400;		// Velocita' del missile
@@ -9,7 +9,7 @@ public class MissileLauncher : MonoBehaviour {
 	public float MaxTime = 15;		// Durata massima del volo
 	int ammo = 4;
 
-	// Assegnare le munizioni le rende anche la dotazione iniziale
+	// Setting the ammo also makes it the initial supply
 	public int Ammo {
 		get { return ammo; }
 		set { ammo = InitialAmmo = value; }

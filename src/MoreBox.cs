@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Un gioco dell'elenco "more games": icona, titolo, testo e il link che si apre al tap.
+/// A game of the "more games" list: icon, title, text and the link that a tap opens.
 /// </summary>
 public class MoreBox : MonoBehaviour
 {

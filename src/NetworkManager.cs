@@ -2,11 +2,11 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// Gioco in rete: questo gioco fa da schermo (server) e aspetta un telecomando, oppure fa da
-/// telecomando (client), trova lo schermo e lo comanda. Il telecomando manda i suoi comandi
-/// all'InputManager dello schermo e i pulsanti delle sue viste al livello e al replay dello
-/// schermo; lo schermo gli manda la vista aperta e lo stato della partita.
-/// L'indirizzo e la porta dello schermo vengono dalle impostazioni.
+/// Network play: this game is the screen (server) and waits for a remote, or it is the
+/// remote (client), finds the screen and drives it. The remote sends its controls
+/// to the screen's InputManager and its views' buttons to the screen's level and
+/// replay; the screen sends it the open view and the state of the game.
+/// The screen's address and port come from the settings.
 /// </summary>
 public class NetworkManager : MonoBehaviour
 {
@@ -35,7 +35,7 @@ public class NetworkManager : MonoBehaviour
 		DontDestroyOnLoad(gameObject);
 	}
 
-	// Schermo
+	// Screen
 
 	public void StartServer()
 	{
@@ -60,7 +60,7 @@ public class NetworkManager : MonoBehaviour
 		Master.RemoteControlled = false;
 	}
 
-	// Telecomando
+	// Remote
 
 	public void StartClient()
 	{
@@ -69,7 +69,7 @@ public class NetworkManager : MonoBehaviour
 		Search();
 	}
 
-	// Cerca lo schermo finche' non risponde
+	// Looks for the screen until it answers
 	void Search()
 	{
 		if (searching && !Network.isClient && Network.Connect(ServerAddress, Port) != NetworkConnectionError.NoError) {
@@ -104,7 +104,7 @@ public class NetworkManager : MonoBehaviour
 		ServerIP = string.Empty;
 	}
 
-	// Lascia la partita in corso sullo schermo
+	// Leaves the game in progress on the screen
 	public void EndClient()
 	{
 		Network.RPC("End");
@@ -145,7 +145,7 @@ public class NetworkManager : MonoBehaviour
 		Network.RPC("ReplayView");
 	}
 
-	// Il livello scelto sul telecomando parte anche sullo schermo
+	// The level chosen on the remote starts on the screen too
 	void OnLevelWasLoaded(int level)
 	{
 		stateSent = null;
@@ -165,7 +165,7 @@ public class NetworkManager : MonoBehaviour
 		}
 	}
 
-	// I comandi del telecomando, quando cambiano
+	// The remote's controls, when they change
 	void SendInput()
 	{
 		InputManager im = InputManager.ActiveInputManager;
@@ -179,7 +179,7 @@ public class NetworkManager : MonoBehaviour
 		}
 	}
 
-	// La vista aperta sullo schermo e lo stato della partita, quando cambiano
+	// The view open on the screen and the state of the game, when they change
 	void SendState()
 	{
 		if (MenuMaster.instance == null || MenuMaster.instance.ActiveMenuView == null) {
@@ -195,7 +195,7 @@ public class NetworkManager : MonoBehaviour
 		}
 	}
 
-	// Sul telecomando: apre la vista che corrisponde a quella dello schermo
+	// On the remote: opens the view that matches the screen's
 	[RPC]
 	void SetState(string scene, string view, int gameState, bool paused, int stato, float levelTime, float potenza)
 	{
@@ -208,7 +208,7 @@ public class NetworkManager : MonoBehaviour
 		if (Master.SelectedPlayBox == null || scene != Application.loadedLevelName || scene != Master.SelectedPlayBox.sceneName || MenuMaster.instance == null) {
 			return;
 		}
-		// La manetta del telecomando parte da quella del livello
+		// The remote's throttle starts from the level's
 		if (!synced) {
 			synced = true;
 			InputManager.ActiveInputManager.Potenza = potenza;
@@ -229,7 +229,7 @@ public class NetworkManager : MonoBehaviour
 			remoteView = "EndRemote";
 			break;
 		default:
-			// Le pagine d'aiuto prima del via
+			// The help pages before the start
 			remoteView = paused ? "StartRemote" : "InGame";
 			break;
 		}
@@ -238,7 +238,7 @@ public class NetworkManager : MonoBehaviour
 		}
 	}
 
-	// Sullo schermo: quanto chiede il telecomando
+	// On the screen: what the remote asks
 
 	[RPC]
 	void LoadLevel(string boxID, string aircraft, string scene)
@@ -300,7 +300,7 @@ public class NetworkManager : MonoBehaviour
 		}
 	}
 
-	// Come l'uscita dalla pausa: un volo libero lasciato vale come vittoria
+	// As the exit from the pause: a free flight left counts as a win
 	[RPC]
 	void End()
 	{

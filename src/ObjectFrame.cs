@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Fotogramma di replay di un oggetto
+// A replay frame of an object
 public class ObjectFrame {
 	public Vector3 Position;
 	public Vector3 EulerAngles;

@@ -1,4 +1,4 @@
-// Fotogramma di replay di un elemento distruttibile
+// A replay frame of a destroyable element
 public class ObjectFrameDE : ObjectFrame {
 	public bool Destroyed;
 }

@@ -1,4 +1,4 @@
 /// <summary>
-/// Avviso che un oggetto è stato distrutto (TimeDestroyer).
+/// Notice that an object has been destroyed (TimeDestroyer).
 /// </summary>
 public delegate void OnDestroyed();

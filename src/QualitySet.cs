@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Livello di dettaglio scelto nelle impostazioni ("DetailLevel"): 0 basso, 1 medio, 2 pieno.
+/// The detail level chosen in the settings ("DetailLevel"): 0 low, 1 medium, 2 full.
 /// </summary>
 public static class QualitySet
 {

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Camera fissa del replay: quando è attiva porta a sé la camera principale, ne mostra il nome
-/// nella vista del replay e, ad ogni passo del replay, la punta sull'aereo.
+/// A fixed camera of the replay: when active it takes the main camera to itself, shows its name
+/// in the replay view and, at each step of the replay, points it at the aircraft.
 /// </summary>
 public class ReplayCamera : MonoBehaviour
 {

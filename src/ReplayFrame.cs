@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Un fotogramma del replay: lo stato registrato di ogni oggetto del replay.
+/// A frame of the replay: the recorded state of each object of the replay.
 /// </summary>
 public class ReplayFrame
 {

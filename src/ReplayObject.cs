@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Oggetto che viene registrato e riprodotto nel replay
+// An object that is recorded and played back in the replay
 public class ReplayObject : MonoBehaviour {
 	// The object joins the level's replay objects
 	protected virtual void Start() {

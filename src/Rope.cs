@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Fune dell'elicottero: una catena di punti appesi, ognuno a distanza fissa dal precedente
+// The helicopter's rope: a chain of hanging points, each at a fixed distance from the one before
 public class Rope : MonoBehaviour {
 	public Transform[] RopePoints;		// Punti della fune, dal verricello all'estremita'
 	public float SegmentLength = 2;		// Distanza tra due punti
@@ -9,7 +9,7 @@ public class Rope : MonoBehaviour {
 		if (RopePoints == null)
 			return;
 		for (int i = 1; i < RopePoints.Length; i++) {
-			// Ogni punto scende per gravita' e resta a SegmentLength dal precedente
+			// Each point falls by gravity and stays SegmentLength from the one before
 			Vector3 anchor = RopePoints[i - 1].position;
 			Vector3 p = RopePoints[i].position + Vector3.down * 9.81f * Time.deltaTime;
 			Vector3 d = p - anchor;

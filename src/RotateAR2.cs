@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A fine partita il gruppo delle camere gira lentamente attorno all'aereo.
+/// At the end of the game the camera group turns slowly around the aircraft.
 /// </summary>
 public class RotateAR2 : MonoBehaviour
 {

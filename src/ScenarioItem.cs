@@ -1,5 +1,5 @@
 /// <summary>
-/// Uno scenario del gioco: il suo identificativo nello store e la scena che lo contiene.
+/// A scenario of the game: its id in the store and the scene that holds it.
 /// </summary>
 public class ScenarioItem
 {

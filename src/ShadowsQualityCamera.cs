@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Distanza delle ombre per la camera a cui è attaccato: prima di ogni ripresa la imposta nelle
-/// impostazioni di qualità.
+/// The shadow distance for the camera it is attached to: before each render it sets it in the
+/// quality settings.
 /// </summary>
 public class ShadowsQualityCamera : MonoBehaviour
 {

@@ -1,3 +1,3 @@
-// Pulsante: tenuto premuto (fuoco) o toccato
+// Button: held (fire) or tapped
 public class SingleControlManager_Button : SingleControlManager {
 }

@@ -1,3 +1,3 @@
-// Cursore: sa se e' tenuto premuto mentre si trascina
+// Slider: knows whether it is held while dragged
 public class SingleControlManager_Slider : SingleControlManager {
 }

@@ -1,4 +1,4 @@
-// Interruttore: il tocco lo accende o lo spegne
+// Switch: a touch turns it on or off
 public class SingleControlManager_Slider_And_Switch : SingleControlManager {
 	protected override void Refresh() {
 		base.Refresh();

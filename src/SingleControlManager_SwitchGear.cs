@@ -1,4 +1,4 @@
-// Interruttore: il tocco lo accende o lo spegne
+// Switch: a touch turns it on or off
 public class SingleControlManager_SwitchGear : SingleControlManager {
 	protected override void Refresh() {
 		base.Refresh();

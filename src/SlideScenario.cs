@@ -3,9 +3,9 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// Slide della campagna: elenca un MissionBox per ogni PlayBox dello scenario mostrato
-/// (Master.Scenario) del tipo della slide. Le slide sono le schede della vista Campaign:
-/// se ne vede una alla volta, quella salvata in "{Scenario}_tabSelected" (Level.LoadNextLevel la avanza).
+/// A slide of the campaign: lists a MissionBox for each PlayBox of the scenario shown
+/// (Master.Scenario) of the slide's kind. The slides are the Campaign view's tabs:
+/// one is seen at a time, the one saved in "{Scenario}_tabSelected" (Level.LoadNextLevel moves it on).
 /// </summary>
 public class SlideScenario : MonoBehaviour
 {
@@ -17,7 +17,7 @@ public class SlideScenario : MonoBehaviour
 
 	void OnEnable()
 	{
-		// Tornati nella campagna (anche dallo store), lo store riprende a offrire tutti i pacchetti
+		// Back in the campaign (from the store too), the store offers all the packs again
 		MenuViewMore.SourceMenu = string.Empty;
 		MenuViewMore.ProductID = string.Empty;
 		if (PlayerPrefs.GetInt(Master.Scenario + "_tabSelected", 0) == Tab) {
@@ -25,7 +25,7 @@ public class SlideScenario : MonoBehaviour
 		}
 	}
 
-	// Tap sulla scheda: mostra questa slide, con i box aggiornati, e nasconde le altre
+	// A tap on the tab: shows this slide, with its boxes updated, and hides the others
 	public void Select()
 	{
 		PlayerPrefs.SetInt(Master.Scenario + "_tabSelected", Tab);
@@ -35,7 +35,7 @@ public class SlideScenario : MonoBehaviour
 		LoadBoxes();
 	}
 
-	// Passa allo scenario seguente; i box degli scenari non acquistati restano bloccati
+	// Moves to the next scenario; the boxes of scenarios not bought stay locked
 	public void NextScenario()
 	{
 		int i = Master.Scenarios.FindIndex(a => a.ID == Master.Scenario);
@@ -46,7 +46,7 @@ public class SlideScenario : MonoBehaviour
 		}
 	}
 
-	// Apre lo store sul pacchetto dello scenario mostrato; Back riporta alla campagna
+	// Opens the store on the pack of the scenario shown; Back returns to the campaign
 	public void Store()
 	{
 		MenuViewMore.SourceMenu = "Campaign";
@@ -59,7 +59,7 @@ public class SlideScenario : MonoBehaviour
 		return transform.parent.GetComponentsInChildren<SlideScenario>(true);
 	}
 
-	// I box si costruiscono con la griglia visibile: MissionBox.Init cerca il suo bottone tra i figli attivi
+	// The boxes are built with the grid visible: MissionBox.Init looks for its button among the active children
 	void LoadBoxes()
 	{
 		foreach (Transform child in Grid.transform.Cast<Transform>().ToList()) {
@@ -68,7 +68,7 @@ public class SlideScenario : MonoBehaviour
 		ScenarioItem scenario = Master.Scenarios.First(a => a.ID == Master.Scenario);
 		foreach (PlayBox pb in PlayBox.PlayBoxes.Where(a => a.sceneName == scenario.Scene && a.playBoxType == Kind).OrderBy(a => a.index)) {
 			GameObject go = NGUITools.AddChild(Grid.gameObject, (GameObject)Resources.Load("Menu/MissionItem"));
-			go.name = pb.ID;													// La griglia ordina i box per nome
+			go.name = pb.ID;													// The grid sorts the boxes by name
 			go.GetComponent<MissionBox>().Init(pb);
 		}
 		Grid.Reposition();

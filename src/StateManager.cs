@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// Stato di gioco mostrato dalla GUI: posizione dell'aereo attivo, il waypoint corrente del radar,
-// il tempo del livello e la modalita' verticale
+// The game state that the GUI shows: the active aircraft's position, the radar's current waypoint,
+// the level's time and the vertical mode
 public class StateManager : MonoBehaviour {
 	public static StateManager ActiveStateManager;
 	public UILabel TargetLabel;					// Etichetta col nome del waypoint

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Un pacchetto dello store (uno scenario o un insieme di scenari) con titolo, descrizione e Buy.
+/// A pack of the store (a scenario or a set of scenarios) with title, description and Buy.
 /// </summary>
 public class StoreBox : MonoBehaviour
 {
@@ -18,7 +18,7 @@ public class StoreBox : MonoBehaviour
 		LblDescription.text = Localization.Get(string.Format("store{0}Descr", id));
 	}
 
-	// L'acquisto passa dallo StoreManager: lo scenario si sblocca solo a pagamento avvenuto
+	// The purchase goes through the StoreManager: the scenario unlocks only once paid
 	public void Buy()
 	{
 		StoreManager.instance.PurchaseProduct(productID);

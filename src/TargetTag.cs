@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Marca un oggetto come bersaglio o waypoint: il radar e il mirino lo cercano per nome.
+/// Marks an object as a target or waypoint: the radar and the sight look it up by name.
 /// </summary>
 public class TargetTag : MonoBehaviour
 {

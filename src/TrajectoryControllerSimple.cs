@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Fa seguire all'oggetto i punti figli di Trajectory, in giro chiuso, alla velocità TargetSpeed.
-/// Lo usa la portaerei; TrajectoryControllerAircraft lo estende per gli aerei nemici.
+/// Moves the object along the child points of Trajectory, round a closed loop, at the speed TargetSpeed.
+/// The carrier uses it; TrajectoryControllerAircraft extends it for the enemy aircraft.
 /// </summary>
 public class TrajectoryControllerSimple : MonoBehaviour
 {

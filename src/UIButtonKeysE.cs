@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Estensione di NGUI per la navigazione da tastiera: con il bottone selezionato, le frecce su e giù
-/// passano la selezione ai bottoni vicini (le liste del menu li collegano mentre si costruiscono).
+/// An NGUI extension for keyboard navigation: with the button selected, the up and down arrows
+/// pass the selection to the neighbouring buttons (the menu's lists link them as they are built).
 /// </summary>
 public class UIButtonKeysE : MonoBehaviour
 {

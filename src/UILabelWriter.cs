@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Macchina da scrivere su una UILabel: il testo compare un carattere alla volta, in tempo reale
-/// (anche a gioco fermo), oppure tutto insieme.
+/// A typewriter on a UILabel: the text appears one character at a time, in real time
+/// (even with the game paused), or all at once.
 /// </summary>
 public class UILabelWriter : MonoBehaviour
 {
@@ -17,7 +17,7 @@ public class UILabelWriter : MonoBehaviour
 		label = GetComponent<UILabel>();
 	}
 
-	// Scrive il testo: a macchina (typewriter) o subito
+	// Writes the text: typed out (typewriter) or at once
 	public void setText(string text, bool typewriter)
 	{
 		if (label == null) {

@@ -1,10 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Insieme di condizioni meteo (risorse WeatherSets/DAY, DAWN, OVERCAST, NIGHT): luce del sole e
-/// ambiente, luci accese, raffiche. Quando entra in scena diventa quello attivo, prende il vento
-/// scelto dal livello e aggiunge pioggia, neve e tempesta (risorse Scene/Rain, Snow, Storm) e le
-/// nuvole (Scene/Cloud) secondo Clouds e la copertura del livello.
+/// A set of weather conditions (resources WeatherSets/DAY, DAWN, OVERCAST, NIGHT): sunlight and
+/// ambient light, lights on, gusts. When it enters the scene it becomes the active one, takes the wind
+/// chosen by the level and adds rain, snow and storm (resources Scene/Rain, Snow, Storm) and the
+/// clouds (Scene/Cloud) by Clouds and the level's cover.
 /// </summary>
 public class WeatherSet : MonoBehaviour
 {
@@ -45,7 +45,7 @@ public class WeatherSet : MonoBehaviour
 		if (level.SettingsStorm) {
 			Object.Instantiate(Resources.Load("Scene/Storm"));
 		}
-		// Nuvole sparse nel quadrato attorno al centro, tante quante la copertura del cielo chiede
+		// Clouds scattered in the square around the centre, as many as the sky's cover asks
 		if (QualitySet.GlobalLevel >= Clouds.ActiveFromQualityLevel) {
 			int count = Mathf.RoundToInt(Random.Range(Clouds.CloudsQuantityMin, Clouds.CloudsQuantityMax) * level.SettingsClouds);
 			for (int i = 0; i < count; i++) {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Ruota dell'aereo: sa se tocca una superficie e quale, e lo dice all'aereo
+// The aircraft's wheel: knows whether it touches a surface, and which, and tells the aircraft
 public class Wheel : MonoBehaviour {
 	public string ColliderName = string.Empty;	// Nome del collider toccato per ultimo
 	public bool Touched;						// La ruota tocca qualcosa?
@@ -19,7 +19,7 @@ public class Wheel : MonoBehaviour {
 
 	void OnCollisionEnter(Collision collision) { Touch(collision.collider); }
 	void OnCollisionStay(Collision collision) { Touch(collision.collider); }
-	// Delle zone (trigger) contano solo quelle di avvicinamento (over_...), che dicono la superficie
+	// Of the zones (triggers) only the approach ones (over_...) count, which tell the surface
 	void OnTriggerEnter(Collider other) { if (other.name.StartsWith("over_")) Touch(other); }
 	void OnTriggerStay(Collider other) { if (other.name.StartsWith("over_")) Touch(other); }
 

@@ -1,4 +1,4 @@
-// Allineamento orizzontale di un elemento sullo schermo (AnElement)
+// Horizontal alignment of an element on the screen (AnElement)
 public enum eAnControlAlign {
 	LEFT,
 	RIGHT

@@ -1,4 +1,4 @@
-// Come un elemento si adatta al formato dello schermo: in base alla larghezza o all'altezza (AnElement)
+// How an element fits the screen's format: by the width or by the height (AnElement)
 public enum eAnControlScaleType {
 	SCALEBYWIDTH,
 	SCALEBYHEIGHT

@@ -1,4 +1,4 @@
-// Allineamento verticale di un elemento sullo schermo (AnElement)
+// Vertical alignment of an element on the screen (AnElement)
 public enum eAnControlVAlign {
 	TOP,
 	BOTTOM

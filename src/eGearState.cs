@@ -1,4 +1,4 @@
-// Stato del carrello (e delle ali): UP, il default, e' il carrello retratto in volo
+// The state of the gear (and of the wings): UP, the default, is the gear retracted in flight
 public enum eGearState {
 	UP,
 	DOWN,

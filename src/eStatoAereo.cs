@@ -1,4 +1,4 @@
-// Stato dell'aereo come lo vedono i controlli: in volo, a terra, in combattimento
+// The aircraft's state as the controls see it: in flight, on the ground, in combat
 public enum eStatoAereo {
 	INVOLO,
 	ATERRA,

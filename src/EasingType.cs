@@ -1,0 +1,6 @@
+public enum EasingType {
+	Linear,
+	Quadratic,
+	Cubic,
+	Quartic
+}

@@ -1,0 +1,6 @@
+public enum eGameState {
+	INTRO,
+	PLAYING,
+	WIN,
+	GAMEOVER
+}

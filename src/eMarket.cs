@@ -1,0 +1,5 @@
+public enum eMarket {
+	APPLE,
+	GOOGLE,
+	AMAZON
+}
