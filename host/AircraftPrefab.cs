@@ -5,10 +5,9 @@ namespace Host
 {
 	public static partial class Scenes
 	{
-		/// <summary>The aircraft the missions fly, its shadow and its cockpit.</summary>
+		/// <summary>The shadow and the cockpit of the aircraft the missions fly.</summary>
 		static void RegisterAircraft()
 		{
-			Engine.RegisterResource("Aircrafts/SH60B/Aircraft", AircraftPrefab);
 			Engine.RegisterResource("Aircrafts/SH60B/Shadow", () =>
 			{
 				// A projector, off unless the detail level wants it, with a low detail one under it

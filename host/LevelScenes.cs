@@ -14,7 +14,6 @@ namespace Host
 				Engine.RegisterScene("scene" + i, () => LevelScene(scenario));
 			}
 			Engine.RegisterResource("Menu/Manager", ManagerPrefab);
-			Engine.RegisterResource("Carriers/CVN", CarrierPrefab);
 			foreach (string set in new[] { "DAY", "DAWN", "OVERCAST", "NIGHT" })
 			{
 				string name = set;

@@ -7,7 +7,7 @@ namespace Host
 {
 	public static partial class Scenes
 	{
-		/// <summary>The world's parts of the prefabs that the level loads: the aircraft's dust and wheel smoke, the carrier's trail and lights.</summary>
+		/// <summary>The aircraft and the carrier that the level loads, with their world's parts: the aircraft's dust and wheel smoke, the carrier's trail and lights.</summary>
 		static void RegisterWorld()
 		{
 			Engine.RegisterResource("Aircrafts/SH60B/Aircraft", () => AircraftEffects(AircraftPrefab()));
