@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -56,6 +57,32 @@ namespace Tests
 			string crash = s.Run("wait 3", "show");
 			Assert.Contains("log: Collisione ponte", crash);
 			Assert.Contains("view: End", crash);
+		}
+
+		[Fact]
+		public void VerticalModeHoldsItUpSlowAndSetsItDownUnderItsLimitOutOfItItStalls()
+		{
+			Session s = Start("0125");
+			// Slow, out of vertical mode: the wing stalls and it falls
+			s.FlyAt(new Vector3(0, 300, 0), new Vector3(0, 300, 100), 20);
+			string stalled = s.Run("press Throttle", "slide Throttle 0.5", "wait 3", "show");
+			Assert.Matches("aircraft: INVOLO, speed [0-5]?[0-9], altitude 2[0-8][0-9], .*, stall", stalled);
+			// The rotor holds it up at any speed: hovering, then moving slowly with the stick
+			string hover = s.Run("tap Vertical.OnClick", "wait 8", "show");
+			Assert.Matches("aircraft: INVOLO, speed [0-2], altitude 2[0-9][0-9], .*, vertical", hover);
+			Assert.DoesNotContain(", stall", hover);
+			Assert.Matches("aircraft: INVOLO, speed [4-9], .*, vertical", s.Run("key UpArrow down", "wait 8", "key UpArrow up", "show"));
+
+			// Over LND1, gear down, sinking at 4: down on the zone; up again, then down at 10: crashed
+			Vector3 l = GameObject.Find("LND1").transform.position;
+			s.FlyAt(l + new Vector3(0, 30, 0), l + new Vector3(0, 30, 10), 0);
+			string down = s.Run("tap Gear.OnClick", "wait 6", "slide Throttle 0.3", "wait 12", "show");
+			Assert.Contains("log: LND1", down);
+			Assert.Contains("aircraft: ATERRA, speed 0", down);
+			Assert.Contains("log: UpdateDecollo", s.Run("slide Throttle 1", "wait 5"));
+			string fast = s.Run("slide Throttle 0", "wait 10", "show");
+			Assert.Contains("log: Collisione terrain", fast);
+			Assert.Contains("aircraft: ESPLOSO", fast);
 		}
 	}
 }

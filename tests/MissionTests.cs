@@ -5,12 +5,12 @@ namespace Tests
 {
 	public class MissionTests
 	{
-		/// <summary>Lands on the zone named: the last seconds of a slow approach, touching down 140 m short of its middle at 21 m/s, throttle off, brakes on.</summary>
+		/// <summary>Sets down on the zone named in vertical mode: the end of the approach, 30 over it and slow, then sinking at 4 (throttle 0.3), under MaxVerticalLandingSpeed.</summary>
 		internal static void LandOn(Session s, string zone)
 		{
 			Vector3 l = GameObject.Find(zone).transform.position;
-			s.Run("slide Throttle 0", "slide Airbrake 1");
-			s.FlyAt(l + new Vector3(0, 1.25f, -140), l + new Vector3(0, 1.25f, 0), 21);
+			s.FlyAt(l + new Vector3(0, 30, -30), l + new Vector3(0, 30, 0), 10);
+			s.Run("tap Vertical.OnClick", "press Throttle", "slide Throttle 0.3");
 		}
 
 		[Fact]
@@ -35,9 +35,9 @@ namespace Tests
 			s.Run("press FireGun", "wait 1.5", "release FireGun", "tap Gear.OnClick");
 			s.FlyAt(new Vector3(0, 300, 2500), new Vector3(0, 300, 2000), 110);
 			Assert.Matches("step 4 LevelStep_LandingNear, time [0-9.]+, score 100", s.Run("wait 5", "show"));
-			// Down on the zone LND1, stopped there, the seals let out
+			// Down on the zone LND1 in vertical mode, the throttle off there, the seals let out
 			LandOn(s, "LND1");
-			Assert.Contains("log: LND1", s.Run("wait 16", "show"));
+			Assert.Contains("log: LND1", s.Run("wait 12", "slide Throttle 0", "show"));
 			string win = s.Run("wait 20", "show");
 			Assert.Contains("view: Win", win);
 			Assert.Contains("Result/Value: \"100 Pt | Mission complete\"", win);

@@ -29,10 +29,10 @@ namespace Tests
 			Assert.Contains("log: Collisione terrain", fast);
 			Assert.Contains("GAMEOVER", fast);
 
-			// Slow, but the wheels still up: down on the zone, then crashed
+			// Set down slowly, but the wheels still up: down on the zone, then crashed
 			s = CameraViewTests.FreeFlight();
 			MissionTests.LandOn(s, "LND1");
-			string gearUp = s.Run("wait 10", "show");
+			string gearUp = s.Run("wait 14", "show");
 			Assert.Contains("log: LND1", gearUp);
 			Assert.Contains("GAMEOVER", gearUp);
 		}

@@ -18,10 +18,10 @@ namespace Tests
 			Assert.Matches("; Traffic1 [^;]* to P3", later);
 			Assert.InRange(CarrierZ(later) - CarrierZ(start), 230, 250);			// 15 a second
 
-			// A dive toward the sea, then vertical flight: below 35 the dust plays
+			// A dive toward the sea, then vertical flight sinking at full rate: below 35 the dust plays
 			s = new Session();
 			string low = s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "tap 0101/Play.OnClick", "wait 8", "tap Info.Next", "tap Info.Next", "tap Info.Next",
-				"key UpArrow down", "wait 4.5", "key UpArrow up", "tap GUI.SetVertical true", "wait 1.6", "show");
+				"key UpArrow down", "wait 4.5", "key UpArrow up", "tap GUI.SetVertical true", "slide Throttle 0", "wait 4", "show");
 			Assert.Contains("; dust at", low);
 		}
 	}
