@@ -137,7 +137,7 @@ namespace Host
 			MenuMaster views = Master("InGame");
 			views.transform.parent = gui.transform;
 			MenuViewInGame inGame = View<MenuViewInGame>("InGame", views.transform);
-			inGame.BtnView = Add<SingleControlManager>("BtnView", inGame.transform);
+			inGame.BtnView = Control<SingleControlManager>("BtnView", inGame.transform);
 			EndViews(views);
 			InGameViews(views.transform, gui, inGame);
 			MenuViewInfo info = View<MenuViewInfo>("Info", views.transform);

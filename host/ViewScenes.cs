@@ -22,7 +22,8 @@ namespace Host
 			gui.AddComponent<UIRoot>();
 			UIEventListener.Get(inGame.BtnView.gameObject).onPress = (go, pressed) => inGame.OnViewPress(pressed);
 			Button("Calibrate", inGame.transform, "Calibrate").gameObject.AddComponent<GUI_Calibrate_NGUI>();
-			Obj("FireView", inGame.transform, typeof(SingleControlManager), typeof(GUI_FireView_NGUI));
+			Control<GUI_FireView_NGUI>("FireView", inGame.transform, typeof(SingleControlManager));
+			Button("Pause", inGame.transform, "Pause", inGame, "Pause");
 
 			MenuViewPause pause = View<MenuViewPause>("Pause", master);
 			pause.LblDescription = Label("Description", pause.transform);

@@ -16,7 +16,7 @@ public class MissileLauncher : MonoBehaviour {
 	}
 
 	public void Fire() {
-		if (ammo <= 0 || Level.ActiveLevel.RadarCurrentTarget == null)
+		if (ammo <= 0 || Level.ActiveLevel.RadarCurrentTarget == null || !Level.ActiveLevel.RadarCurrentTarget.enabled)
 			return;
 		ammo--;
 		if (audio != null)

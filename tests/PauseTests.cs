@@ -19,7 +19,7 @@ namespace Tests
 			Session s = Mission01();
 			// DEL7 reaches its route's end: the follow step is done, help pages 4 to 6 follow
 			s.Run("tap level1mission01.FollowCompleted", "wait 1", "tap Info.Next", "tap Info.Next", "tap Info.Next");
-			string pause = s.Run("key Return", "wait 0.1", "show").Replace("\r", "");
+			string pause = s.Run("tap InGame/Pause.OnClick", "wait 0.1", "show").Replace("\r", "");
 			Assert.Contains("view: Pause", pause);
 			Assert.Contains("Step(Clone)/Text: \"Follow DEL7 and stay close.\"\n  GUI/MenuMaster/Pause/Grid/Step(Clone)/Check: sprite briefing_check_box_on", pause);
 			Assert.Contains("Step(Clone)/Text: \"Destroy the enemy targets.\"\n  GUI/MenuMaster/Pause/Grid/Step(Clone)/Check: sprite briefing_check_box_off", pause);

@@ -34,8 +34,11 @@ namespace Tests
 			s.Run("wait 5", "tap MenuMaster.LoadView Campaign", "tap Challenges.OnClick", "tap 0109/Play.OnClick", "wait 8");
 			// Target practice: level toward TGT1, TGT2 in sight beyond it; TGT1 shot down
 			s.FlyAt(new Vector3(0, 300, -500), new Vector3(0, 300, 1500), 100);
-			Assert.Contains("step 1 LevelStep_Destroy", s.Run("wait 1", "key M", "wait 6", "show"));
-			// The wreck is no longer locked on: the next missile goes to TGT2
+			s.Run("wait 1", "key M");
+			for (int i = 0; i < 400 && !s.Run("wait 0.02", "show").Contains("step 1 LevelStep_Destroy"); i++) { }
+			// Pressed right after the kill, while the lock still points at the wreck: nothing is spent
+			Assert.Contains("FireMissile/Ammo: sprite ammo_missile fill 0.75", s.Run("key M", "wait 0.1", "show"));
+			// Later the wreck is no longer locked on: the next missile goes to TGT2
 			string next = s.Run("wait 1", "key M", "wait 8", "show");
 			Assert.Contains("step 2 LevelStep_Destroy", next);
 			Assert.Contains("FireMissile/Ammo: sprite ammo_missile fill 0.5", next);
