@@ -51,11 +51,17 @@ namespace Tests
 			s.OnDeck(60);
 			Assert.Contains("aircraft: LANCIOPRONTO", s.Run("wait 0.2", "show"));
 
+			// In vertical mode, sinking onto the deck's middle at the ship's speed: held on the moving deck and parked
+			s = Start("0126");
+			s.Run("tap Gear.OnClick", "tap Vertical.OnClick", "press Throttle", "slide Throttle 0.3", "wait 6");
+			s.OnDeck(0, 0, 3);
+			Assert.Contains("aircraft: LANCIOPRONTO", s.Run("wait 3", "show"));
+
 			s = Start("0126");
 			s.Run("tap Gear.OnClick", "wait 6");
 			s.OnDeck(95);
 			string crash = s.Run("wait 3", "show");
-			Assert.Contains("log: Collisione ponte", crash);
+			Assert.Matches("log: Collisione (over_)?ponte", crash);
 			Assert.Contains("view: End", crash);
 		}
 

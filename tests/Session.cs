@@ -50,12 +50,12 @@ namespace Tests
 			a.Velocita = speed;
 		}
 
-		/// <summary>Sets the flying aircraft down on the carrier's deck, along the ship, at the speed given over the ship's.</summary>
-		public void OnDeck(float speed)
+		/// <summary>Sets the flying aircraft on the carrier's deck (z from its middle, over the wires by default, height above it), along the ship, at the speed given over the ship's.</summary>
+		public void OnDeck(float speed, float z = -100, float height = 0)
 		{
 			Aircraft a = Level.ActiveLevel.ActiveAircraft;
 			Transform ship = a.goCarrierShip.transform;
-			a.SetPosition(ship.TransformPoint(new Vector3(0, a.goCarrier.GetComponent<Carrier>().DeckHeight, -100)));
+			a.SetPosition(ship.TransformPoint(new Vector3(0, a.goCarrier.GetComponent<Carrier>().DeckHeight + height, z)));
 			a.transform.rotation = ship.rotation;
 			a.rigidbody.velocity = ship.forward * speed + a.goCarrier.rigidbody.velocity;
 			a.Velocita = speed;

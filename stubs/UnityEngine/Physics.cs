@@ -45,15 +45,16 @@ namespace UnityEngine
 		public void WakeUp() { sleeping = false; }
 		public bool IsSleeping() { return sleeping; }
 
-		internal void Integrate(float dt)
+		/// <summary>Moves the body from the pose the step found it in, so a moving parent's step does not carry it too.</summary>
+		internal void Integrate(float dt, Vector3 position, Quaternion rotation)
 		{
 			if (isKinematic || sleeping) return;
 			if (useGravity) velocity += Physics.gravity * dt;
 			velocity *= Mathf.Clamp01(1 - drag * dt);
 			angularVelocity *= Mathf.Clamp01(1 - angularDrag * dt);
-			transform.position += velocity * dt;
+			transform.position = position + velocity * dt;
 			float w = angularVelocity.magnitude;
-			if (w > 1e-6f) transform.rotation = Quaternion.AngleAxis(w * dt * Mathf.Rad2Deg, angularVelocity / w) * transform.rotation;
+			transform.rotation = w > 1e-6f ? Quaternion.AngleAxis(w * dt * Mathf.Rad2Deg, angularVelocity / w) * rotation : rotation;
 		}
 	}
 
@@ -158,7 +159,10 @@ namespace UnityEngine
 		/// <summary>One fixed step: bodies move, then colliders that meet or part send their messages.</summary>
 		internal static void Simulate(float dt)
 		{
-			foreach (Rigidbody r in Object.FindObjectsOfType(typeof(Rigidbody)).Cast<Rigidbody>()) r.Integrate(dt);
+			// Parents first: a kinematic or sleeping child is carried along, a moving one keeps its own path
+			var bodies = Object.FindObjectsOfType(typeof(Rigidbody)).Cast<Rigidbody>().OrderBy(r => Depth(r.transform)).ToList();
+			var poses = bodies.Select(r => (r.transform.position, r.transform.rotation)).ToList();
+			for (int i = 0; i < bodies.Count; i++) bodies[i].Integrate(dt, poses[i].position, poses[i].rotation);
 			var all = Colliders().ToList();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < all.Count; i++)
@@ -180,10 +184,12 @@ namespace UnityEngine
 			touching.UnionWith(now);
 		}
 
-		/// <summary>A moving body that comes down on a still or kinematic collider (ground, deck, sea) rests on its top; a braking wheel slows it.</summary>
+		static int Depth(Transform t) { return t.parent == null ? 0 : 1 + Depth(t.parent); }
+
+		/// <summary>A moving body that comes down on a still, kinematic or heavier collider (ground, sea, a ship's deck) rests on its top; a braking wheel slows it.</summary>
 		static void Hold(Collider a, Rigidbody ra, Collider b, Rigidbody rb, float dt)
 		{
-			if (a.isTrigger || b.isTrigger || ra == null || ra.isKinematic || (rb != null && !rb.isKinematic) || !a.enabled || !b.enabled) return;
+			if (a.isTrigger || b.isTrigger || ra == null || ra.isKinematic || (rb != null && !rb.isKinematic && rb.mass <= ra.mass) || !a.enabled || !b.enabled) return;
 			Bounds ba = a.bounds, bb = b.bounds;
 			float depth = bb.max.y - ba.min.y;
 			if (depth <= 0 || depth > ba.size.y || ba.center.y < bb.center.y) return;
