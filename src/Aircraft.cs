@@ -1313,14 +1313,14 @@ public class Aircraft : AircraftBase {
 			{
 				goSplash.particleEmitter.transform.position=new Vector3(transform.position.x,0,transform.position.z);
 				
-				if(rigidbody.velocity.magnitude<2 || transform.position.y>0)
+				if(Velocita<2 || transform.position.y>0)
 				{
 					goSplash.particleEmitter.emit=false;
 				}
 			}
 			else
 			{
-				if(rigidbody.velocity.magnitude>2)
+				if(Velocita>2)
 				{
 					if(transform.position.y<=0)
 					{

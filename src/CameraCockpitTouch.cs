@@ -120,6 +120,7 @@ public class CameraCockpitTouch : MonoBehaviour
                             }
                             break;
                         case TouchPhase.Ended:
+                        case TouchPhase.Canceled:
                             if (touch.fingerId == fingerId1)
                             {
                                 // A tap without dragging recenters pan and zoom and hands the pan

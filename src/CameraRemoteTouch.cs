@@ -100,6 +100,7 @@ public class CameraRemoteTouch : MonoBehaviour
                         }
                         break;
                     case TouchPhase.Ended:
+                    case TouchPhase.Canceled:
                         if (touch.fingerId == fingerId1)
                         {
                             // A tap without dragging resets the pan and zoom targets to centre.

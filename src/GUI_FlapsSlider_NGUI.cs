@@ -37,14 +37,14 @@ public class GUI_FlapsSlider_NGUI : MonoBehaviour {
 		float val = 1 - slider.value;	
 		
 		// Thresholds sit midway between the quarter steps, so 0.3 becomes 10; the last band ends
-		// at 0.785, so 0.78 still gives 25.
+		// at 0.875, so 0.8 still gives 25.
 		if(val < 0.125f) {
 			requestedFlapsAngle = 0;	
 		} else if(val >= 0.125f && val < 0.375f) {
 			requestedFlapsAngle = 10;	
 		} else if(val >= 0.375f && val < 0.625f) {
 			requestedFlapsAngle = 15;	
-		} else if(val >= 0.625f && val < 0.785f) {
+		} else if(val >= 0.625f && val < 0.875f) {
 			requestedFlapsAngle = 25;	
 		} else {
 			requestedFlapsAngle = 40;

@@ -669,9 +669,9 @@ public class Level : MonoBehaviour {
 				}
 			}
 			
-			// When the selected waypoint is no longer listed, the current step's target tag is
+			// When the selected waypoint is no longer enabled, the current step's target tag is
 			// preferred over simply moving to the next tag.
-			if (!TargetTags.Contains(RadarCurrentWaypoint) && RadarCurrentWaypoint != null) {
+			if (!tt.Contains(RadarCurrentWaypoint) && RadarCurrentWaypoint != null) {
 				// Displays current step target if it has a target tag
 				if (ActiveLevel.CurrentStep != null && ActiveLevel.CurrentStep.TargetGO != null && ActiveLevel.CurrentStep.TargetGO.GetComponentInChildren<TargetTag>() != null) {
 					ActiveLevel.SetRadarTarget(ActiveLevel.CurrentStep.TargetGO.GetComponentInChildren<TargetTag>());

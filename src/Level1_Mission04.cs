@@ -9,8 +9,7 @@ public class Level1_Mission04 : Level_Mission
 	protected override void Awake()
 	{
 		base.Awake();
-		// This briefing key follows a different naming pattern from the step message keys below.
-		this.BriefingText = Localization.Get("msg_level4mission01_00");
+		this.BriefingText = Localization.Get("msg_level1mission04_00");
 		this.Steps.Add(new LevelStep_TakeOffCarrier());
 		this.Steps[this.Steps.Count - 1].TargetName = "WPT1";
 		this.Steps[this.Steps.Count - 1].TargetGO = GameObject.Find("WPT1");

@@ -14,7 +14,7 @@ public class Level3_Mission05 : Level_Mission
     {
         base.Awake();
         
-        BriefingText = Localization.Get("msg_level1mission05_00");
+        BriefingText = Localization.Get("msg_level3mission05_00");
         LevelStep_FlyTo step00 = new LevelStep_FlyTo();
         // GameObject.Find matches only active scene objects with this exact name and returns null
         // otherwise, so every named target must exist and be active when Awake runs.

@@ -14,7 +14,7 @@ public class Level3_Mission06 : Level_Mission
     {
         base.Awake();
         
-        BriefingText = Localization.Get("msg_level1mission04_00");
+        BriefingText = Localization.Get("msg_level3mission06_00");
         LevelStep_FlyTo step00 = new LevelStep_FlyTo();
         step00.TargetGO = GameObject.Find("WPT1");
         step00.TargetName = "WPT1"; 

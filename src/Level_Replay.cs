@@ -336,7 +336,7 @@ public class Level_Replay : Level
 			// Cameras further than 2000 units are skipped unless AlwaysInclude is set.
 			if (replayCamera != null && (num < 2000f || replayCamera.AlwaysInclude))
 			{
-				Ray ray = new Ray(replayCamera.transform.position, replayCamera.transform.position - this.replayFrames[this.replayIndex].ObjectFrames[this.ActiveAircraft.gameObject].Position);
+				Ray ray = new Ray(replayCamera.transform.position, this.replayFrames[this.replayIndex].ObjectFrames[this.ActiveAircraft.gameObject].Position - replayCamera.transform.position);
 				RaycastHit raycastHit;
 				// Within 100 units a camera is taken without checking line of sight.
 				if (num < 100f || !Physics.Raycast(ray, out raycastHit, num, mask))

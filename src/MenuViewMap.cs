@@ -7,6 +7,7 @@ public class MenuViewMap : MenuView
 {
     public Transform MapCamera;
     public UISprite SpriteAircraft;
+    private int lightmapCount;          // Lightmap della scena, ricostruiti da restore
 
     public MenuViewMap()
     {
@@ -32,7 +33,8 @@ public class MenuViewMap : MenuView
         // screen.
         this.SpriteAircraft.transform.localEulerAngles = new Vector3(0f, 0f, -Level.ActiveLevel.ActiveAircraft.transform.eulerAngles.y);
         // Lightmaps and fog are dropped so the map is evenly lit; restore must run before play
-        // resumes.
+        // resumes, and rebuilds as many lightmaps as are counted here.
+        this.lightmapCount = LightmapSettings.lightmaps.Length;
         LightmapSettings.lightmaps = null;
         GameObject.Find("Sun1").transform.eulerAngles = new Vector3(90f, 0f, 0f);
         GameObject.Find("Sun1").light.intensity = 1f;
@@ -48,13 +50,13 @@ public class MenuViewMap : MenuView
     /// </summary>
     private void restore()
     {
-        LightmapData[] lightmaps = LightmapSettings.lightmaps;
+        LightmapData[] lightmaps = new LightmapData[this.lightmapCount];
         for (int i = 0; i < lightmaps.Length; i++)
         {
             LightmapData data1 = new LightmapData();
             data1.lightmapFar = (Texture2D) Resources.Load(string.Format("Lightmaps/{0}{1}{2}", Application.loadedLevelName, WeatherSet.ActiveWeatherSet.Name, i));
             data1.lightmapNear = null;
-            lightmaps[0] = data1;
+            lightmaps[i] = data1;
         }
         LightmapSettings.lightmaps = lightmaps;
         GameObject.Find("Sun1").transform.eulerAngles = WeatherSet.ActiveWeatherSet.SunDirection;

@@ -522,7 +522,7 @@ public class PlayBox
 		PlayBoxes.Add (new PlayBox ("0416", "scene4", 10, "level4challenge16", "0417", PlayBox.PlayBoxType.Challenge, new ChallengerWeatherCondition(ChallengerWeatherCondition.WeatherHours.NIGHT, 0f, 0f, ChallengerWeatherCondition.WeatherState.NORMAL, 0), PlayBox.ChallengerType.ShipLanding, 130f, 110f, 90f));
 		PlayBoxes.Add (new PlayBox ("0417", "scene4", 11, "level4challenge17", "0418", PlayBox.PlayBoxType.Challenge, new ChallengerWeatherCondition(ChallengerWeatherCondition.WeatherHours.DAY, 8f, 30f, ChallengerWeatherCondition.WeatherState.RAIN, 0), PlayBox.ChallengerType.FastCarrierLanding, 140f, 120f, 100f));
 		PlayBoxes.Add (new PlayBox ("0418", "scene4", 12, "level4challenge18", "0419", PlayBox.PlayBoxType.Challenge, new ChallengerWeatherCondition(ChallengerWeatherCondition.WeatherHours.DAY, 2f, 40f, ChallengerWeatherCondition.WeatherState.CLOUDS, 0), PlayBox.ChallengerType.FollowLow, 160f, 120f, 80f));
-		PlayBoxes.Add (new PlayBox ("0419", "scene4", 13, "level4challenge19", "0420", PlayBox.PlayBoxType.Challenge, new ChallengerWeatherCondition(ChallengerWeatherCondition.WeatherHours.NIGHT, 4f, 100f, ChallengerWeatherCondition.WeatherState.NORMAL, 0), PlayBox.ChallengerType.LandingPoint, 10f, 5f, 11f));
+		PlayBoxes.Add (new PlayBox ("0419", "scene4", 13, "level4challenge19", "0420", PlayBox.PlayBoxType.Challenge, new ChallengerWeatherCondition(ChallengerWeatherCondition.WeatherHours.NIGHT, 4f, 100f, ChallengerWeatherCondition.WeatherState.NORMAL, 0), PlayBox.ChallengerType.LandingPoint, 10f, 5f, 1f));
 		PlayBoxes.Add (new PlayBox ("0420", "scene4", 14, "level4challenge20", "0421", PlayBox.PlayBoxType.Challenge, new ChallengerWeatherCondition(ChallengerWeatherCondition.WeatherHours.DAY, 4f, 0f, ChallengerWeatherCondition.WeatherState.NORMAL, 0), PlayBox.ChallengerType.FastCarrierLanding, 140f, 120f, 100f));
 		PlayBoxes.Add (new PlayBox ("0421", "scene4", 15, "level4challenge21", "0422", PlayBox.PlayBoxType.Challenge, new ChallengerWeatherCondition(ChallengerWeatherCondition.WeatherHours.NIGHT, 0f, 0f, ChallengerWeatherCondition.WeatherState.NORMAL, 0), PlayBox.ChallengerType.ShipLanding, 140f, 120f, 100f));
 		PlayBoxes.Add (new PlayBox ("0422", "scene4", 16, "level4challenge22", "0423", PlayBox.PlayBoxType.Challenge, new ChallengerWeatherCondition(ChallengerWeatherCondition.WeatherHours.DAWN, 4f, 20f, ChallengerWeatherCondition.WeatherState.NORMAL, 0), PlayBox.ChallengerType.ReleaseSeals, 70f, 55f, 40f));
@@ -717,6 +717,7 @@ public class PlayBox
     /// </summary>
     public void SaveScore(float _score)
     {
+        LoadRecord();
         score = _score;
 
         // record == 0 means nothing is stored yet. For a nonzero score, compareValue would already

@@ -15,6 +15,7 @@ public class ScreenBlurBase : MonoBehaviour {
 	}
 
 	void OnEnable () {
+		Destroy(uiTexture.mainTexture);
 		uiTexture.mainTexture = null;
 		StartCoroutine(blurEffect());
 	}

@@ -12,7 +12,7 @@ public class TimeLights : MonoBehaviour {
     void Start() {
 
         // Lights blink only when a level with an active aircraft exists.
-        if (Level.ActiveLevel != null && Level.ActiveLevel.ActiveAircraft.gameObject != null) {
+        if (Level.ActiveLevel != null && Level.ActiveLevel.ActiveAircraft != null) {
             LightsGroup = transform.GetChild(0).gameObject;
 
             StartCoroutine(updateValue());

@@ -92,7 +92,7 @@ public class TrajectoryControllerAircraft : TrajectoryControllerSimple {
         // speed.
         if (TargetSpeed > 0f) {
             rigidbody.isKinematic = false;
-            rigidbody.velocity = Vector3.forward * currentSpeed;
+            rigidbody.velocity = transform.forward * currentSpeed;
         } else {
             rigidbody.isKinematic = true;
         }

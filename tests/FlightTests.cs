@@ -41,6 +41,8 @@ namespace Tests
 			string shown = s.Run("wait 2", "show");
 			Assert.Contains("Gear/GearDown: sprite gear_down", shown);
 			Assert.DoesNotContain("GearMoving", shown);
+			// The flaps slider runs inverted: 0.2 is in 25's band, up to 0.875 of the travel
+			Assert.Contains("flaps 25,", s.Run("slide Flaps 0.2", "wait 4", "show"));
 		}
 
 		[Fact]

@@ -25,11 +25,16 @@ namespace Tests
 			Assert.Contains("Step(Clone)/Text: \"Destroy the enemy targets.\"\n  GUI/MenuMaster/Pause/Grid/Step(Clone)/Check: sprite briefing_check_box_off", pause);
 			Assert.Equal(0, Time.timeScale);
 
+			// A scene lit by two lightmaps: the map drops them, leaving it rebuilds both
+			LightmapSettings.lightmaps = new[] { new LightmapData(), new LightmapData() };
 			Assert.Contains("Map/Aircraft: sprite map_aircraft", s.Run("tap Pause.Map", "show"));
+			Assert.Empty(LightmapSettings.lightmaps);
 			Assert.False(RenderSettings.fog);
 			Assert.Equal(1, GameObject.Find("Sun1").light.intensity);
 			Assert.Contains("view: Pause", s.Run("tap Map.Back"));
 			Assert.True(RenderSettings.fog);
+			Assert.Equal(2, LightmapSettings.lightmaps.Length);
+			Assert.All(LightmapSettings.lightmaps, Assert.NotNull);
 			Assert.Equal(WeatherSet.ActiveWeatherSet.SunIntensity, GameObject.Find("Sun1").light.intensity);
 
 			Assert.Contains("Info/Page2: \"Gear, flaps", s.Run("tap Pause.Info", "tap Info.Next", "show"));

@@ -47,6 +47,8 @@ namespace Tests
 
 			Assert.Contains("Replay/Camera: \"CHASE\"", s.Run("tap Replay.View", "show"));
 			Assert.Contains("Replay/Camera: \"FOLLOW\"", s.Run("tap Replay.View", "show"));
+			// The tower, low and ahead, sees the aircraft over the sea between them
+			Assert.Contains("Replay/Camera: \"TOWER\"", s.Run("tap Replay.View", "show"));
 			Assert.Contains("view: End", s.Run("tap Replay.Back"));
 			Assert.False(Master.Replay);
 		}
