@@ -1025,7 +1025,7 @@ public class Aircraft : AircraftBase {
 			wheelRight.brakeTorque=20000;
 			rigidbody.drag=5;
 			rigidbody.angularDrag=7;
-			SpringJoint SJ= gameObject.GetComponent<SpringJoint>() as SpringJoint;
+			SpringJoint SJ= gameObject.GetComponent<SpringJoint>();
 			if(SJ!=null)
 				Destroy(SJ);
 			transform.parent=goCarrierShip.transform;
@@ -1111,7 +1111,7 @@ public class Aircraft : AircraftBase {
 			timeStopLeft-=Time.deltaTime;
 			if(timeStopLeft<0)
 			{
-				SpringJoint SJ= gameObject.GetComponent<SpringJoint>() as SpringJoint;
+				SpringJoint SJ= gameObject.GetComponent<SpringJoint>();
 				if(SJ!=null)
 					Destroy(SJ);
 				transform.parent=goCarrierShip.transform;
