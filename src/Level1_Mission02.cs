@@ -12,15 +12,15 @@ public class Level1_Mission02 : Level_Mission
 		base.Awake();
 		BriefingText = Localization.Get("msg_level1mission02_00");
 		// LND1 must exist in the scene. Its position and yaw become the takeoff start.
-		GameObject gameObject = GameObject.Find("LND1");
+		GameObject lnd1 = GameObject.Find("LND1");
 		LevelStep_TakeOff levelStep_TakeOff = new LevelStep_TakeOff();
 		levelStep_TakeOff.TargetName = "DEL7";
 		// The takeoff step looks DEL7 up by name, while the follow step uses the assigned field.
 		levelStep_TakeOff.TargetGO = GameObject.Find("DEL7");
 		levelStep_TakeOff.MessageBriefing = Localization.Get("msg_takeoff");
 		levelStep_TakeOff.Message = TextMessageEntity.CreateLocalized("msg_level1mission02_01");
-		levelStep_TakeOff.StartPosition = gameObject.transform.position;
-		levelStep_TakeOff.StartAngle = gameObject.transform.eulerAngles.y;
+		levelStep_TakeOff.StartPosition = lnd1.transform.position;
+		levelStep_TakeOff.StartAngle = lnd1.transform.eulerAngles.y;
 		levelStep_TakeOff.Distance = 1000f;
 		levelStep_TakeOff.AudioClipName = "takeoff";
 		Steps.Add(levelStep_TakeOff);

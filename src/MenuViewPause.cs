@@ -31,12 +31,12 @@ public class MenuViewPause : MenuView {
 			foreach (var step in Level.ActiveLevel.Steps)
 			{
 				if (string.IsNullOrEmpty(step.MessageBriefing)) continue;
-				var prefab = Instantiate(Resources.Load("Menu/Step")) as GameObject;
-				prefab.transform.parent = Grid;
-				prefab.transform.localScale = Vector3.one;
-				prefab.GetComponentInChildren<UILabel>().text = step.MessageBriefing;
+				var row = Instantiate(Resources.Load("Menu/Step")) as GameObject;
+				row.transform.parent = Grid;
+				row.transform.localScale = Vector3.one;
+				row.GetComponentInChildren<UILabel>().text = step.MessageBriefing;
 				if (step.Accomplished)
-					prefab.GetComponentInChildren<UISprite>().spriteName = "briefing_check_box_on";
+					row.GetComponentInChildren<UISprite>().spriteName = "briefing_check_box_on";
 			}
 			Grid.GetComponent<UIGrid>().Reposition();
 		}
@@ -50,9 +50,9 @@ public class MenuViewPause : MenuView {
 	{
 		// Children are copied out first so Grid is not enumerated while its rows are destroyed.
 		// Clearing here keeps the next InitView from adding duplicate rows.
-		var aaChildren = new List<Transform>();
-		foreach (Transform child in Grid) aaChildren.Add(child);
-		foreach( var child in aaChildren) NGUITools.Destroy(child.gameObject);
+		var children = new List<Transform>();
+		foreach (Transform child in Grid) children.Add(child);
+		foreach( var child in children) NGUITools.Destroy(child.gameObject);
 		base.CloseView();
 	}
 	

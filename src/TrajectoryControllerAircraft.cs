@@ -210,11 +210,11 @@ public class TrajectoryControllerAircraft : TrajectoryControllerSimple {
                     }
                     #endregion
                     
-                    float catchup = 0f;
+                    float turnRate = 0f;
                     if (Time.deltaTime > 0f) {
                         // DeltaAngle handles the wrap at 360. The time check avoids dividing by
                         // zero while time is stopped.
-                        catchup = Mathf.DeltaAngle(transform.eulerAngles.y, lastOrientationY) / Time.deltaTime;
+                        turnRate = Mathf.DeltaAngle(transform.eulerAngles.y, lastOrientationY) / Time.deltaTime;
                     }
 
                     // Stored before this step's rotation, so the next step measures the turn made
@@ -235,7 +235,7 @@ public class TrajectoryControllerAircraft : TrajectoryControllerSimple {
                     // rate.
                     transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, 0f);
                     //Roll the model
-                    transform.GetChild(0).localEulerAngles = new Vector3(transform.eulerAngles.x, 180, Mathf.LerpAngle(transform.GetChild(0).localEulerAngles.z, - catchup * 2f, Time.deltaTime)); 
+                    transform.GetChild(0).localEulerAngles = new Vector3(transform.eulerAngles.x, 180, Mathf.LerpAngle(transform.GetChild(0).localEulerAngles.z, - turnRate * 2f, Time.deltaTime)); 
 
                     // Moves this step's fraction of the gap toward the target speed. Example: 0.02
                     // * 5 = 0.1. Lerp clamps values above 1.
