@@ -871,7 +871,7 @@ public class Aircraft : AircraftBase {
 	{
 		Stallo=false;
 		// On the ground this uses the previous step's Velocita. It gives 0.02 at StallSpeed, 0.04
-		// at StableFlight and 0 at standstill.
+		// at StableFlight, and -0.01 at standstill when StallSpeed is 60 and StableFlight 100.
 		LowPassFilterFactorTarget=.02f + ((Velocita-StallSpeed)/(StableFlight-StallSpeed))*.02f;
 		Velocita=Vector3.Project(rigidbody.velocity,transform.forward).magnitude;
 		// Wheel contacts are counted over 0.3 s windows. A window with none, when not hooked,
