@@ -63,13 +63,13 @@ public class Level_Replay : Level
 			if (this.replayTime - this.lastReplayFrame > this.frameSpan)
 			{
 				this.lastReplayFrame = this.replayTime;
-				foreach (GameObject gameObject in this.ReplayObjectList)
+				foreach (GameObject replayObject in this.ReplayObjectList)
 				{
 					// Objects that appeared after this frame was recorded have no entry and are
 					// left where they are.
-					if (this.replayFrames[this.replayIndex].ObjectFrames.ContainsKey(gameObject))
+					if (this.replayFrames[this.replayIndex].ObjectFrames.ContainsKey(replayObject))
 					{
-						gameObject.GetComponent<ReplayObject>().SetReplayFrame(this.replayFrames[this.replayIndex].ObjectFrames[gameObject]);
+						replayObject.GetComponent<ReplayObject>().SetReplayFrame(this.replayFrames[this.replayIndex].ObjectFrames[replayObject]);
 					}
 				}
 				// On the last frame the replay rewinds to frame 0 and tells the replay menu that
@@ -105,9 +105,9 @@ public class Level_Replay : Level
 					this.replayFrames.RemoveAt(0);
 				}
 				ReplayFrame replayFrame = new ReplayFrame();
-				foreach (GameObject gameObject2 in this.ReplayObjectList)
+				foreach (GameObject replayObject in this.ReplayObjectList)
 				{
-					replayFrame.ObjectFrames.Add(gameObject2, gameObject2.GetComponent<ReplayObject>().RecordReplayFrame());
+					replayFrame.ObjectFrames.Add(replayObject, replayObject.GetComponent<ReplayObject>().RecordReplayFrame());
 				}
 				this.replayFrames.Add(replayFrame);
 			}
@@ -126,24 +126,24 @@ public class Level_Replay : Level
 		// index of 5 or more would point past the end.
 		this.replayIndex = Mathf.FloorToInt((float)this.ReplayFrameCount / 5f * (float)index);
 		this.GUIMessage.Stop();
-		GameObject gameObject = GameObject.Find("Rain(Clone)");
-		if (gameObject != null)
+		GameObject weather = GameObject.Find("Rain(Clone)");
+		if (weather != null)
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(weather);
 			// Weather objects are swapped for their replay variants before anything else, even
 			// when no frames exist.
 			UnityEngine.Object.Instantiate(Resources.Load("Scene/RainReplay"));
 		}
-		gameObject = GameObject.Find("Snow(Clone)");
-		if (gameObject != null)
+		weather = GameObject.Find("Snow(Clone)");
+		if (weather != null)
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(weather);
 			UnityEngine.Object.Instantiate(Resources.Load("Scene/SnowReplay"));
 		}
-		gameObject = GameObject.Find("Storm(Clone)");
-		if (gameObject != null)
+		weather = GameObject.Find("Storm(Clone)");
+		if (weather != null)
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(weather);
 			UnityEngine.Object.Instantiate(Resources.Load("Scene/StormReplay"));
 		}
 		// Playback starts paused; StartReplay or PlayPauseReplay sets timeScale back to 1.
@@ -154,37 +154,37 @@ public class Level_Replay : Level
 		}
 		// The live aircraft script is turned off so it does not fight the recorded positions.
 		this.ActiveAircraft.enabled = false;
-		foreach (GameObject gameObject2 in this.ReplayObjectList)
+		foreach (GameObject replayObject in this.ReplayObjectList)
 		{
-			if (this.replayFrames[this.replayIndex].ObjectFrames.ContainsKey(gameObject2))
+			if (this.replayFrames[this.replayIndex].ObjectFrames.ContainsKey(replayObject))
 			{
-				gameObject2.GetComponent<ReplayObject>().InitReplay(this.replayFrames[this.replayIndex].ObjectFrames[gameObject2]);
+				replayObject.GetComponent<ReplayObject>().InitReplay(this.replayFrames[this.replayIndex].ObjectFrames[replayObject]);
 			}
 		}
 		if (!WeatherSet.ActiveWeatherSet.Lights)
 		{
-			GameObject[] gameObjectsWithTag = GameObject.FindGameObjectsWithTag("LandingLights");
-			foreach (GameObject gameObject3 in gameObjectsWithTag)
+			GameObject[] landingLights = GameObject.FindGameObjectsWithTag("LandingLights");
+			foreach (GameObject landingLight in landingLights)
 			{
-				gameObject3.SetActive(false);
+				landingLight.SetActive(false);
 			}
 		}
 		if (QualitySettings.GetQualityLevel() == 0)
 		{
-			GameObject[] gameObjectsWithTag2 = GameObject.FindGameObjectsWithTag("LandingLights");
-			foreach (GameObject gameObject4 in gameObjectsWithTag2)
+			GameObject[] landingLights = GameObject.FindGameObjectsWithTag("LandingLights");
+			foreach (GameObject landingLight in landingLights)
 			{
-				Light[] componentsInChildren = gameObject4.GetComponentsInChildren<Light>();
-				foreach (Light light in componentsInChildren)
+				Light[] lights = landingLight.GetComponentsInChildren<Light>();
+				foreach (Light light in lights)
 				{
 					light.enabled = false;
 				}
 			}
 		}
 		this.replayCameras = new List<ReplayCamera>();
-		foreach (UnityEngine.Object @object in UnityEngine.Object.FindObjectsOfType(typeof(ReplayCamera)))
+		foreach (UnityEngine.Object cameraObject in UnityEngine.Object.FindObjectsOfType(typeof(ReplayCamera)))
 		{
-			this.replayCameras.Add(@object as ReplayCamera);
+			this.replayCameras.Add(cameraObject as ReplayCamera);
 		}
 		for (int j = 0; j < this.replayCameras.Count; j++)
 		{
@@ -324,7 +324,7 @@ public class Level_Replay : Level
 		{
 			return;
 		}
-		bool flag = false;
+		bool found = false;
 		// Searches only after the current index, so repeated calls cycle forward and end in the
 		// follow view.
 		for (int i = this.replayCameraIndex + 1; i < this.replayCameras.Count; i++)
@@ -332,22 +332,22 @@ public class Level_Replay : Level
 			ReplayCamera replayCamera = this.replayCameras[i];
 			// Assumes the current frame holds the active aircraft; the dictionary lookup throws
 			// otherwise.
-			float num = Vector3.Distance(replayCamera.transform.position, this.replayFrames[this.replayIndex].ObjectFrames[this.ActiveAircraft.gameObject].Position);
+			float distance = Vector3.Distance(replayCamera.transform.position, this.replayFrames[this.replayIndex].ObjectFrames[this.ActiveAircraft.gameObject].Position);
 			// Cameras further than 2000 units are skipped unless AlwaysInclude is set.
-			if (replayCamera != null && (num < 2000f || replayCamera.AlwaysInclude))
+			if (replayCamera != null && (distance < 2000f || replayCamera.AlwaysInclude))
 			{
 				Ray ray = new Ray(replayCamera.transform.position, this.replayFrames[this.replayIndex].ObjectFrames[this.ActiveAircraft.gameObject].Position - replayCamera.transform.position);
-				RaycastHit raycastHit;
+				RaycastHit hit;
 				// Within 100 units a camera is taken without checking line of sight.
-				if (num < 100f || !Physics.Raycast(ray, out raycastHit, num, mask))
+				if (distance < 100f || !Physics.Raycast(ray, out hit, distance, mask))
 				{
 					this.SetReplayCamera(i);
-					flag = true;
+					found = true;
 					break;
 				}
 			}
 		}
-		if (!flag)
+		if (!found)
 		{
 			this.SetReplayCamera(-1);
 		}
