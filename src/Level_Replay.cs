@@ -163,19 +163,16 @@ public class Level_Replay : Level
 		}
 		if (!WeatherSet.ActiveWeatherSet.Lights)
 		{
-			GameObject[] landingLights = GameObject.FindGameObjectsWithTag("LandingLights");
-			foreach (GameObject landingLight in landingLights)
+			foreach (GameObject landingLight in GameObject.FindGameObjectsWithTag("LandingLights"))
 			{
 				landingLight.SetActive(false);
 			}
 		}
 		if (QualitySettings.GetQualityLevel() == 0)
 		{
-			GameObject[] landingLights = GameObject.FindGameObjectsWithTag("LandingLights");
-			foreach (GameObject landingLight in landingLights)
+			foreach (GameObject landingLight in GameObject.FindGameObjectsWithTag("LandingLights"))
 			{
-				Light[] lights = landingLight.GetComponentsInChildren<Light>();
-				foreach (Light light in lights)
+				foreach (Light light in landingLight.GetComponentsInChildren<Light>())
 				{
 					light.enabled = false;
 				}
