@@ -59,10 +59,10 @@ public class Level1_Mission01 : Level_Mission
 	{
 		// Completes the current step only when it is a follow step, so a late call cannot end any
 		// other step.
-		LevelStep_Follow levelStep_Follow = CurrentStep as LevelStep_Follow;
-		if (levelStep_Follow != null)
+		LevelStep_Follow followStep = CurrentStep as LevelStep_Follow;
+		if (followStep != null)
 		{
-			levelStep_Follow.Complete();
+			followStep.Complete();
 		}
 	}
 

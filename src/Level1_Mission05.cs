@@ -42,10 +42,10 @@ public class Level1_Mission05 : Level_Mission
 
 	private void FollowCompleted()
 	{
-		LevelStep_Follow levelStep_Follow = CurrentStep as LevelStep_Follow;
-		if (levelStep_Follow != null)
+		LevelStep_Follow followStep = CurrentStep as LevelStep_Follow;
+		if (followStep != null)
 		{
-			levelStep_Follow.Complete();
+			followStep.Complete();
 		}
 	}
 

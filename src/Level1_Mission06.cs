@@ -30,23 +30,23 @@ public class Level1_Mission06 : Level_Mission
 		this.Steps[this.Steps.Count - 1].TargetName = "LND1";
 		this.Steps[this.Steps.Count - 1].AudioClipName = "rescue";
 		// Built in a local variable, so its fields are set before it is added to Steps.
-		LevelStep_FlyTo levelStep_FlyTo = new LevelStep_FlyTo();
-		levelStep_FlyTo.TargetGO = GameObject.Find("Carrier");
+		LevelStep_FlyTo flyToCarrier = new LevelStep_FlyTo();
+		flyToCarrier.TargetGO = GameObject.Find("Carrier");
 		// TargetName "CAR" is a short label, while the object found in the scene is named
 		// "Carrier".
-		levelStep_FlyTo.TargetName = "CAR";
-		levelStep_FlyTo.MessageBriefing = Localization.Get("msg_flytocarrier");
-		levelStep_FlyTo.Message = TextMessageEntity.CreateLocalized("msg_flytocarrier", TextMessageEntity.Expression.Normal1, TextMessageEntity.MessageUrgency.Normal, 1f, -1f, false);
+		flyToCarrier.TargetName = "CAR";
+		flyToCarrier.MessageBriefing = Localization.Get("msg_flytocarrier");
+		flyToCarrier.Message = TextMessageEntity.CreateLocalized("msg_flytocarrier", TextMessageEntity.Expression.Normal1, TextMessageEntity.MessageUrgency.Normal, 1f, -1f, false);
 		// Reaching 2000 units from the carrier moves on to the carrier landing step.
-		levelStep_FlyTo.Distance = 2000f;
-		levelStep_FlyTo.AudioClipName = "flycarrier";
-		this.Steps.Add(levelStep_FlyTo);
-		LevelStep_LandingCarrier levelStep_LandingCarrier = new LevelStep_LandingCarrier();
-		levelStep_LandingCarrier.TargetGO = GameObject.Find("Carrier");
-		levelStep_LandingCarrier.TargetName = "CAR";
-		levelStep_LandingCarrier.MessageBriefing = Localization.Get("msg_landoncarrier");
-		levelStep_LandingCarrier.Message = TextMessageEntity.CreateLocalized("msg_level1mission06_03", TextMessageEntity.Expression.Normal1, TextMessageEntity.MessageUrgency.Normal, 1f, -1f, false);
-		levelStep_LandingCarrier.AudioClipName = "land";
-		this.Steps.Add(levelStep_LandingCarrier);
+		flyToCarrier.Distance = 2000f;
+		flyToCarrier.AudioClipName = "flycarrier";
+		this.Steps.Add(flyToCarrier);
+		LevelStep_LandingCarrier landOnCarrier = new LevelStep_LandingCarrier();
+		landOnCarrier.TargetGO = GameObject.Find("Carrier");
+		landOnCarrier.TargetName = "CAR";
+		landOnCarrier.MessageBriefing = Localization.Get("msg_landoncarrier");
+		landOnCarrier.Message = TextMessageEntity.CreateLocalized("msg_level1mission06_03", TextMessageEntity.Expression.Normal1, TextMessageEntity.MessageUrgency.Normal, 1f, -1f, false);
+		landOnCarrier.AudioClipName = "land";
+		this.Steps.Add(landOnCarrier);
 	}
 }

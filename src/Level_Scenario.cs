@@ -9,10 +9,10 @@ public class Level_Scenario : Level
 	{
 		base.Awake();
 		// The result is not used; only the lookups run.
-		GameObject aircraft = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
-		LevelStep levelStep = new LevelStep();
-		levelStep.TargetName = string.Empty;
-		levelStep.Message = TextMessageEntity.CreateLocalized("msg_freeflight", TextMessageEntity.Expression.Normal1, TextMessageEntity.MessageUrgency.Normal, 1f, -1f, false);
-		this.Steps.Add(levelStep);
+		GameObject takeoffTag = Level.FindGO(GameObject.Find("ARP1"), "TakeoffTag");
+		LevelStep step = new LevelStep();
+		step.TargetName = string.Empty;
+		step.Message = TextMessageEntity.CreateLocalized("msg_freeflight", TextMessageEntity.Expression.Normal1, TextMessageEntity.MessageUrgency.Normal, 1f, -1f, false);
+		this.Steps.Add(step);
 	}
 }
