@@ -33,18 +33,18 @@ public class MenuViewMoregames : MenuView
     {
         if(Application.internetReachability != NetworkReachability.NotReachable)
         {
-            string credits_url = string.Empty;
+            string moregames_url = string.Empty;
             
             if (Master.LiteVersion)
             {
-                credits_url = string.Format("http://helicopter.gameservices.example/hel/more_{0}.txt", Master.Market.ToString().ToLower());
+                moregames_url = string.Format("http://helicopter.gameservices.example/hel/more_{0}.txt", Master.Market.ToString().ToLower());
             }
             else
             {
-                credits_url = string.Format("http://helicopter.gameservices.example/hel/more_pro_{0}.txt", Master.Market.ToString().ToLower());
+                moregames_url = string.Format("http://helicopter.gameservices.example/hel/more_pro_{0}.txt", Master.Market.ToString().ToLower());
             }
             
-            WWW w = new WWW(credits_url);
+            WWW w = new WWW(moregames_url);
             
             float duration = 0;
             
