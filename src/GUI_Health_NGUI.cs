@@ -12,7 +12,7 @@ public class GUI_Health_NGUI : GUI_UpdateEvery
             {
                 // Health fraction; 75 of 100 gives 0.75. Paused or outside play, the bar keeps its
                 // last fill.
-                HealthSprite.fillAmount = (float)Level.ActiveLevel.ActiveAircraft.Health / (float)Level.ActiveLevel.ActiveAircraft.InitialHealth;
+                HealthSprite.fillAmount = Level.ActiveLevel.ActiveAircraft.Health / (float)Level.ActiveLevel.ActiveAircraft.InitialHealth;
             }
         }
     }

@@ -135,7 +135,7 @@ public class Level : MonoBehaviour {
 	//Aggiunge il punteggio
 	public virtual void AddScore(int Score) {
 		this.Score += Score;
-		SingleControls["Score"].GetComponent<GUI_Score_Label>().AddedScore((int)Score);
+		SingleControls["Score"].GetComponent<GUI_Score_Label>().AddedScore(Score);
 	}
 	
 	//Cambia la Camera
@@ -262,7 +262,7 @@ public class Level : MonoBehaviour {
 		
 		if (WeatherSetMode == "random") {
 			// The int overload of Random.Range excludes the maximum, so the index is 0 to 3.
-			wr = string.Format("WeatherSets/{0}", WeatherSets[(int)UnityEngine.Random.Range(0, WeatherSets.Length)]);
+			wr = string.Format("WeatherSets/{0}", WeatherSets[UnityEngine.Random.Range(0, WeatherSets.Length)]);
 		} else {
 			// The stored value is scaled by 20. The default 0.2 gives a wind of 4.
 			SettingsWind = PlayerPrefs.GetFloat("weatherwind", 0.2f) * 20;
