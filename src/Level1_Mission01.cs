@@ -45,8 +45,8 @@ public class Level1_Mission01 : Level_Mission
 	{
 		base.StartMission();
 		// Missile and flare buttons are hidden for this whole mission.
-		SingleControls["FireMissile"].gameObject.SetActive(value: false);
-		SingleControls["FireFlares"].gameObject.SetActive(value: false);
+		SingleControls["FireMissile"].gameObject.SetActive(false);
+		SingleControls["FireFlares"].gameObject.SetActive(false);
 		// Input is paused and the Info view opens on page 1 of 3 before play begins.
 		InputManager.ActiveInputManager.SetPaused();
 		MenuViewInfo.currentPage = 1;
