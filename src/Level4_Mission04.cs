@@ -47,7 +47,7 @@ public class Level4_Mission04 : Level_Mission
         Steps.Add( new LevelStep_ReleaseSeals());
         Steps[Steps.Count-1].TargetGO = GameObject.Find("LND1");
         Steps[Steps.Count-1].TargetName = "LND1";
-        // The release counts only within 20 of LND1, the tightest distance in these missions.
+        // The release counts only within 20 of LND1.
         Steps[Steps.Count-1].Distance = 20;
         Steps[Steps.Count-1].MessageBriefing = Localization.Get("challengeReleaseSealsDescr");
         Steps[Steps.Count-1].Message = TextMessageEntity.CreateLocalized("challengeReleaseSealsDescr", TextMessageEntity.Expression.Normal1, TextMessageEntity.MessageUrgency.Normal, 1.0f);
