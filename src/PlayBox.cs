@@ -297,9 +297,9 @@ public class PlayBox
                 // Splits a time in seconds into minutes, seconds and milliseconds, each truncated.
                 // Example: 75.25 gives 1, 15 and 250, shown as "01:15.250". Unlike the other
                 // branches, this format passes no culture.
-                int min = (int)((float)value / 60);
-                int sec = (int)((float)value % 60);
-                int ms = (int)(((float)value % 1f) * 1000);
+                int min = (int)(value / 60);
+                int sec = (int)(value % 60);
+                int ms = (int)((value % 1f) * 1000);
                 return string.Format("{0:00}:{1:00}.{2:000}", min, sec, ms);
 
             default:
