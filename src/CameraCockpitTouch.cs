@@ -64,9 +64,9 @@ public class CameraCockpitTouch : MonoBehaviour
         // Nothing moves while paused or outside play, including the camera easing below.
         if (Master.GameState != eGameState.PLAYING || Master.Paused)
             return;
-        if (!@Master.RemoteControlled)
+        if (!Master.RemoteControlled)
         {
-            if (!@Master.InputKeyboard)
+            if (!Master.InputKeyboard)
             {
                 foreach (Touch touch in Input.touches)
                 {

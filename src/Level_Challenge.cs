@@ -168,6 +168,6 @@ public class Level_Challenge : Level_Replay
 		}
 		
 		// True if the list has any entries, whichever call added them.
-		return (AchievementsUnlocked.Count > (0));
+		return (AchievementsUnlocked.Count > 0);
 	}
 }
