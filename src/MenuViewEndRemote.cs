@@ -40,9 +40,9 @@ public class MenuViewEndRemote : MenuView
         {
             // A landing contest restarts with a random aircraft and a random scene; an empty
             // scenario list makes the index below fail.
-            ScenarioItem[] array = Master.ScenariosAvailable.ToArray();
+            ScenarioItem[] scenarios = Master.ScenariosAvailable.ToArray();
             Master.Aircraft = Master.GetRandomAircraft();
-            Master.SelectedPlayBox.sceneName = array[UnityEngine.Random.Range(0, array.Length)].Scene;
+            Master.SelectedPlayBox.sceneName = scenarios[UnityEngine.Random.Range(0, scenarios.Length)].Scene;
             MenuMaster.PlaySceneLevel(Master.SelectedPlayBox.sceneName);
         }
         else

@@ -53,10 +53,10 @@ public class MenuViewMap : MenuView
         LightmapData[] lightmaps = new LightmapData[this.lightmapCount];
         for (int i = 0; i < lightmaps.Length; i++)
         {
-            LightmapData data1 = new LightmapData();
-            data1.lightmapFar = (Texture2D) Resources.Load(string.Format("Lightmaps/{0}{1}{2}", Application.loadedLevelName, WeatherSet.ActiveWeatherSet.Name, i));
-            data1.lightmapNear = null;
-            lightmaps[i] = data1;
+            LightmapData lightmap = new LightmapData();
+            lightmap.lightmapFar = (Texture2D) Resources.Load(string.Format("Lightmaps/{0}{1}{2}", Application.loadedLevelName, WeatherSet.ActiveWeatherSet.Name, i));
+            lightmap.lightmapNear = null;
+            lightmaps[i] = lightmap;
         }
         LightmapSettings.lightmaps = lightmaps;
         GameObject.Find("Sun1").transform.eulerAngles = WeatherSet.ActiveWeatherSet.SunDirection;
