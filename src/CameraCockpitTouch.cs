@@ -41,7 +41,7 @@ public class CameraCockpitTouch : MonoBehaviour
     void Start()
     {
         // Only presses starting in the central 60% of the screen count; for 1280x720 that is x 256
-        // to 1280 and y 144 to 720.
+        // to 1024 and y 144 to 576.
         rectBoundingBox = new Rect(0.2f * Screen.width, 0.2f * Screen.height, 0.6f * Screen.width, 0.6f * Screen.height);
     }
 
