@@ -310,7 +310,7 @@ public class MenuViewMore : MenuView
                     link = "http://www.cyvavan.example";
                     break;
             }
-            go = (GameObject)NGUITools.AddChild(grid1.gameObject, (GameObject)Resources.Load("Menu/MoreItem"));
+            go = NGUITools.AddChild(grid1.gameObject, (GameObject)Resources.Load("Menu/MoreItem"));
             go.GetComponent<MoreBox>().LoadItem("el_128", "EXTREME LANDINGS", "Take the real control.", link);
             go.GetComponentsInChildren<UIButtonKeysE>(true)[0].selectOnUp = lastPlane;
             lastPlane.selectOnDown = go.GetComponentsInChildren<UIButtonKeysE>(true)[0];
@@ -329,7 +329,7 @@ public class MenuViewMore : MenuView
                     link = "http://www.cyvavan.example";
                     break;
             }
-            go = (GameObject)NGUITools.AddChild(grid1.gameObject, (GameObject)Resources.Load("Menu/MoreItem"));
+            go = NGUITools.AddChild(grid1.gameObject, (GameObject)Resources.Load("Menu/MoreItem"));
             go.GetComponent<MoreBox>().LoadItem("f18ii_128", "F18 CARRIER LANDING II", "The most advanced flight system ever.", link);
             go.GetComponentsInChildren<UIButtonKeysE>(true)[0].selectOnUp = lastPlane;
             lastPlane.selectOnDown = go.GetComponentsInChildren<UIButtonKeysE>(true)[0];
@@ -351,7 +351,7 @@ public class MenuViewMore : MenuView
                     link = "http://www.cyvavan.example";
                     break;
             }
-            go = (GameObject)NGUITools.AddChild(grid1.gameObject, (GameObject)Resources.Load("Menu/MoreItem"));
+            go = NGUITools.AddChild(grid1.gameObject, (GameObject)Resources.Load("Menu/MoreItem"));
             go.GetComponent<MoreBox>().LoadItem("af_128", "AIRFIGHTERS", "The most advanced fighter plane flight simulator.", link);
             go.GetComponentsInChildren<UIButtonKeysE>(true)[0].selectOnUp = lastPlane;
             lastPlane.selectOnDown = go.GetComponentsInChildren<UIButtonKeysE>(true)[0];
@@ -373,7 +373,7 @@ public class MenuViewMore : MenuView
                     link = "http://www.cyvavan.example";
                     break;
             }
-            go = (GameObject)NGUITools.AddChild(grid1.gameObject, (GameObject)Resources.Load("Menu/MoreItem"));
+            go = NGUITools.AddChild(grid1.gameObject, (GameObject)Resources.Load("Menu/MoreItem"));
             go.GetComponent<MoreBox>().LoadItem("hl_128", "HISTORICAL LANDINGS", "Immerse yourself in the flight historical atmospher.", link);
             go.GetComponentsInChildren<UIButtonKeysE>(true)[0].selectOnUp = lastPlane;
             lastPlane.selectOnDown = go.GetComponentsInChildren<UIButtonKeysE>(true)[0];
@@ -395,7 +395,7 @@ public class MenuViewMore : MenuView
                     link = "http://www.cyvavan.example";
                     break;
             }
-            go = (GameObject)NGUITools.AddChild(grid1.gameObject, (GameObject)Resources.Load("Menu/MoreItem"));
+            go = NGUITools.AddChild(grid1.gameObject, (GameObject)Resources.Load("Menu/MoreItem"));
             go.GetComponent<MoreBox>().LoadItem("hms_128", "Battleship Destroyer", "Gyroscopic 3D naval warfare simulator. ", link);
             go.GetComponentsInChildren<UIButtonKeysE>(true)[0].selectOnUp = lastPlane;
             lastPlane.selectOnDown = go.GetComponentsInChildren<UIButtonKeysE>(true)[0];
@@ -405,7 +405,7 @@ public class MenuViewMore : MenuView
         else
         {
             link = "http://www.cyvavan.example";
-            go = (GameObject)NGUITools.AddChild(grid1.gameObject, (GameObject)Resources.Load("Menu/MoreItem"));
+            go = NGUITools.AddChild(grid1.gameObject, (GameObject)Resources.Load("Menu/MoreItem"));
             go.GetComponent<MoreBox>().LoadItem("f18ii_128", "F18 Carrier Landing II MAC OSX", "The most advanced flight system ever.\nFor Mac OSX with mobile remote support.", link);
             go.GetComponentsInChildren<UIButtonKeysE>(true)[0].selectOnUp = lastPlane;
             lastPlane.selectOnDown = go.GetComponentsInChildren<UIButtonKeysE>(true)[0];
@@ -420,7 +420,7 @@ public class MenuViewMore : MenuView
                 {
                     continue;
                 }
-                go = (GameObject)NGUITools.AddChild(grid1.gameObject, (GameObject)Resources.Load("Menu/MoreItem"));
+                go = NGUITools.AddChild(grid1.gameObject, (GameObject)Resources.Load("Menu/MoreItem"));
                 go.GetComponent<MoreBox>().LoadItem(field[0], field[1], field[2], field[3]);
                 go.GetComponentsInChildren<UIButtonKeysE>(true)[0].selectOnUp = lastPlane;
                 lastPlane.selectOnDown = go.GetComponentsInChildren<UIButtonKeysE>(true)[0];
