@@ -51,7 +51,7 @@ public class CameraRemoteTouch : MonoBehaviour
         // Nothing updates while paused or outside play, so the manager keeps its last values.
         if (Master.GameState != eGameState.PLAYING || Master.Paused)
             return;
-        if (!@Master.InputKeyboard)
+        if (!Master.InputKeyboard)
         {
             foreach (Touch touch in Input.touches)
             {

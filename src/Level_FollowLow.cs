@@ -30,7 +30,7 @@ public class Level_FollowLow : Level_Challenge
 	void FollowCompleted()
 	{
 		if(CurrentStep is LevelStep_Follow)
-		((CurrentStep as LevelStep_Follow)).Complete();
+		(CurrentStep as LevelStep_Follow).Complete();
 	}
 
 	public override void Win ()
