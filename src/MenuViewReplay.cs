@@ -96,11 +96,11 @@ public class MenuViewReplay : MenuView
     {
         if(!Network.isClient)
         {
-            float min = ((1.0f / mRoot.transform.localScale.x) * 2f) * Screen.width / Screen.height;
+            float width = ((1.0f / mRoot.transform.localScale.x) * 2f) * Screen.width / Screen.height;
             
             float val = (float)((Level_Replay)Level.ActiveLevel).replayIndex / (float)((Level_Replay)Level.ActiveLevel).ReplayFrameCount;
                
-            ThumbReplay.localPosition = new Vector3(-min / 2 + 24 + (min - 48) * val, ThumbReplay.localPosition.y, ThumbReplay.localPosition.z);
+            ThumbReplay.localPosition = new Vector3(-width / 2 + 24 + (width - 48) * val, ThumbReplay.localPosition.y, ThumbReplay.localPosition.z);
         }
     }
     
