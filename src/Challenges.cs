@@ -59,8 +59,8 @@ public class Level_RescueSeals : Level_Challenge
         LndStep1.Distance = 200;
         Steps.Add(LndStep1);
 
-        // The argument 2 is passed straight to the rope rescue step; its meaning is defined by
-        // that step.
+        // Two seals are to be lifted with the rope; the step ends when both have reached the
+        // aircraft.
         Steps.Add(new LevelStep_RopeRescueSeals(2));
         Steps[Steps.Count - 1].TargetGO = GameObject.Find("LND1");
         Steps[Steps.Count - 1].TargetName = "LND1";

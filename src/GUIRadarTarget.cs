@@ -30,7 +30,7 @@ public class GUIRadarTarget : MonoBehaviour {
 					float y = -targetAngle + aircraftAngle + x;
 					
 					transform.localEulerAngles = new Vector3(0f, 0f, y);
-					// Distance 3000 with Factor 50000 puts the blip 0.06 units out.
+					// Distance 1500 with Factor 50000 puts the blip 0.03 units out.
 					transform.localPosition = new Vector3(0f, distance / Factor, 0f);
 					
 					renderer.enabled = true;
