@@ -13,17 +13,17 @@ public class Level1_Mission02 : Level_Mission
 		BriefingText = Localization.Get("msg_level1mission02_00");
 		// LND1 must exist in the scene. Its position and yaw become the takeoff start.
 		GameObject lnd1 = GameObject.Find("LND1");
-		LevelStep_TakeOff levelStep_TakeOff = new LevelStep_TakeOff();
-		levelStep_TakeOff.TargetName = "DEL7";
+		LevelStep_TakeOff takeOffStep = new LevelStep_TakeOff();
+		takeOffStep.TargetName = "DEL7";
 		// The takeoff step looks DEL7 up by name, while the follow step uses the assigned field.
-		levelStep_TakeOff.TargetGO = GameObject.Find("DEL7");
-		levelStep_TakeOff.MessageBriefing = Localization.Get("msg_takeoff");
-		levelStep_TakeOff.Message = TextMessageEntity.CreateLocalized("msg_level1mission02_01");
-		levelStep_TakeOff.StartPosition = lnd1.transform.position;
-		levelStep_TakeOff.StartAngle = lnd1.transform.eulerAngles.y;
-		levelStep_TakeOff.Distance = 1000f;
-		levelStep_TakeOff.AudioClipName = "takeoff";
-		Steps.Add(levelStep_TakeOff);
+		takeOffStep.TargetGO = GameObject.Find("DEL7");
+		takeOffStep.MessageBriefing = Localization.Get("msg_takeoff");
+		takeOffStep.Message = TextMessageEntity.CreateLocalized("msg_level1mission02_01");
+		takeOffStep.StartPosition = lnd1.transform.position;
+		takeOffStep.StartAngle = lnd1.transform.eulerAngles.y;
+		takeOffStep.Distance = 1000f;
+		takeOffStep.AudioClipName = "takeoff";
+		Steps.Add(takeOffStep);
 		Steps.Add(new LevelStep_Follow());
 		Steps[Steps.Count - 1].TargetGO = DEL7;
 		Steps[Steps.Count - 1].TargetName = "DEL7";
@@ -55,15 +55,15 @@ public class Level1_Mission02 : Level_Mission
 	public override void StartMission()
 	{
 		base.StartMission();
-		SingleControls["FireMissile"].gameObject.SetActive(value: false);
+		SingleControls["FireMissile"].gameObject.SetActive(false);
 	}
 
 	private void FollowCompleted()
 	{
-		LevelStep_Follow levelStep_Follow = CurrentStep as LevelStep_Follow;
-		if (levelStep_Follow != null)
+		LevelStep_Follow followStep = CurrentStep as LevelStep_Follow;
+		if (followStep != null)
 		{
-			levelStep_Follow.Complete();
+			followStep.Complete();
 		}
 	}
 

@@ -259,17 +259,17 @@ public class MenuViewMore : MenuView
     {
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
-            string credits_url = string.Empty;
+            string moregames_url = string.Empty;
             if (Master.LiteVersion)
             {
-                credits_url = string.Format("http://helicopter.rortosservices.example/hel/more_{0}.txt", Master.Market.ToString().ToLower());
+                moregames_url = string.Format("http://helicopter.rortosservices.example/hel/more_{0}.txt", Master.Market.ToString().ToLower());
             }
             else
             {
-                credits_url = string.Format("http://helicopter.rortosservices.example/hel/more_pro_{0}.txt", Master.Market.ToString().ToLower());
+                moregames_url = string.Format("http://helicopter.rortosservices.example/hel/more_pro_{0}.txt", Master.Market.ToString().ToLower());
             }
 
-            WWW w = new WWW(credits_url);
+            WWW w = new WWW(moregames_url);
             float duration = 0;
             while (!w.isDone && duration < 30 && w.error == null)
             {
